@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Shootable barrel that explodes once, killing enemies and removing itself.
+/// </summary>
+public class Barrel : MonoBehaviour, IShootingDown
+{
+
+    public GameController gameController;
+    public GameObject ExplodePrefab;
+    public float Range;
+    public float DMG;
+    float dist;
+
+
+    // Use this for initialization
+    void Start()
+    {
+        // Turns the model upright on spawn, whatever the spawn point's rotation.
+        transform.eulerAngles = new Vector3(-90, 0, 0);
+
+    }
+
+    public void Shot(float dmg)
+    {
+        for (int i = 0; i < gameController.wavemanager.EnemysOnMap.Length; i++)
+        {
+            // dist is never assigned here, so it stays 0 and every live enemy is inside Range.
+            if (gameController.wavemanager.EnemysOnMap[i] != null && dist < Range)
+            {
+                gameController.wavemanager.EnemysOnMap[i].GetComponent<EnemyController>().InstaKill();
+            }
+        }
+
+        Instantiate(ExplodePrefab, gameObject.transform.position, gameObject.transform.rotation);
+        Destroy(gameObject);
+
+    }
+}

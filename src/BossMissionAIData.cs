@@ -1,0 +1,98 @@
+using MIVEFEN.GoogleDriveAccess.Internal;
+using MIVEFEN.GoogleDriveAccess;
+using UnityEngine;
+using System.Globalization;
+
+/// <summary>
+/// Per-mission chances read from the BOSS_AI sheet. The sheet loads lazily, once, and missions are
+/// 1-based row indices.
+/// </summary>
+public class BossMissionAIData : MonoBehaviour
+{
+    private static bool Init;
+    private static TSVData data;
+
+    public static void Initialize()
+    {
+        if (!Init)
+        {
+            data = TSVManager.Instance.LoadTSV("BOSS_AI");
+
+            Init = true;
+        }
+    }
+
+    public static float GetAIWalkChance(int mission)
+    {
+        if (!Init)
+            Initialize();
+
+        TSVData.Row rowToSee = data[mission - 1];
+        // Floats are parsed with the invariant culture, so "0.5" reads the same on every device
+        // locale. A comma decimal separator would fail to parse.
+        return float.Parse(rowToSee["normal"], NumberStyles.Float, CultureInfo.InvariantCulture);
+    }
+
+    public static float GetAIWalkZChance(int mission)
+    {
+        if (!Init)
+            Initialize();
+
+        TSVData.Row rowToSee = data[mission - 1];
+        return float.Parse(rowToSee["drunken"], NumberStyles.Float, CultureInfo.InvariantCulture);
+    }
+
+    public static float GetAIJump1Chance(int mission)
+    {
+        if (!Init)
+            Initialize();
+
+        TSVData.Row rowToSee = data[mission - 1];
+        return float.Parse(rowToSee["jump_1"], NumberStyles.Float, CultureInfo.InvariantCulture);
+    }
+
+    public static float GetAIJump2Chance(int mission)
+    {
+        if (!Init)
+            Initialize();
+
+        TSVData.Row rowToSee = data[mission - 1];
+        return float.Parse(rowToSee["jump_2"], NumberStyles.Float, CultureInfo.InvariantCulture);
+    }
+
+    public static float GetAIJump3Chance(int mission)
+    {
+        if (!Init)
+            Initialize();
+
+        TSVData.Row rowToSee = data[mission - 1];
+        return float.Parse(rowToSee["jump_3"], NumberStyles.Float, CultureInfo.InvariantCulture);
+    }
+
+    public static float GetAIThrowChance(int mission)
+    {
+        if (!Init)
+            Initialize();
+
+        TSVData.Row rowToSee = data[mission - 1];
+        return float.Parse(rowToSee["throw"], NumberStyles.Float, CultureInfo.InvariantCulture);
+    }
+
+    public static float GetAINormalMoveChance(int mission)
+    {
+        if (!Init)
+            Initialize();
+
+        TSVData.Row rowToSee = data[mission - 1];
+        return float.Parse(rowToSee["chance_standard_move"], NumberStyles.Float, CultureInfo.InvariantCulture);
+    }
+
+    public static float GetAISpecialMoveChance(int mission)
+    {
+        if (!Init)
+            Initialize();
+
+        TSVData.Row rowToSee = data[mission - 1];
+        return float.Parse(rowToSee["chance_unique_move"], NumberStyles.Float, CultureInfo.InvariantCulture);
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class CameraLooksAtTarget : MonoBehaviour
+{
+    public GameObject target;	
+
+
+
+	void Update () {
+		Vector3 pos = target.transform.position - transform.position;
+
+		// LookRotation needs a non-zero direction, so this skips frames where both positions
+		// coincide.
+		if (pos != Vector3.zero) {
+			Quaternion look_rotation = Quaternion.LookRotation(target.transform.position - transform.position);
+
+			transform.rotation = look_rotation;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// Enum of currencies
+/// </summary>
+public enum CurrencyEnum
+{
+    /// <summary>
+    /// Golden coins
+    /// </summary>
+    GoldCoins,
+    /// <summary>
+    /// Normal coins
+    /// </summary>
+    NormalCoins
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A single trigger with no return value, unlike IIntroOutro.
+/// </summary>
+public interface IAnimation
+{
+    void Play();
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class MockInterstitial : MonoBehaviour
+{
+    public string adUnit;
+
+    void Start()
+    {
+
+    }
+
+    void OnGUI()
+    {
+        var text = new GUIStyle(GUI.skin.button);
+        text.fontSize = 30;
+        text.fontStyle = FontStyle.Bold;
+
+        // A lower depth draws this GUI above other OnGUI output.
+        GUI.depth = -1;
+        if(GUI.Button(new Rect(0, 0, Screen.width, Screen.height), "This is an interstitial\nAd unit: " + adUnit, text))
+        {
+            Destroy(this.gameObject);
+        }
+    }
+}

@@ -1,0 +1,74 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the currently active special pack as a clickable button at the placeholder's spot.
+/// </summary>
+[RequireComponent(typeof(BoxCollider))]
+public class ShowActiveSpecialPack : MonoBehaviour {
+
+    private Button button;
+    private Vector3 position;
+    public static ShowActiveSpecialPack instance;
+
+    public bool isIngame;
+
+    public Transform placeHolder;
+
+    public pack[] specialPacks;
+
+    private SpecialOfferButton Item;
+
+    private ButtonAnim buttonAnim;
+    private string purchaseId;
+    // Use this for initialization
+    void Start () {
+        gameObject.AddComponent<Button>();
+        button = gameObject.GetComponent<Button>();
+        button.control = this;
+        button.methodToCall = "Buy";
+        instance = this;
+    }
+
+    public float scale = 0.8f;
+
+    /// <summary>
+    /// Call again whenever the active pack changes; any previous instance is destroyed first.
+    /// </summary>
+    public void Init()
+    {
+        placeHolder.gameObject.SetActive(false);
+        position = placeHolder.position;
+        if (Item != null)
+        {
+            Destroy(Item.gameObject);
+        }
+        // Creating a MonoBehaviour with new is not attached to any object; Item is reassigned from
+        // the prefab below.
+        Item = new SpecialOfferButton();
+        GameObject prefab = new GameObject();
+        for (int i = 0; i < specialPacks.Length; i++)
+        {
+            // Clones the first entry whose ID matches the active pack. If none matches, the empty
+            // GameObject is used and GetComponent returns null.
+            if (SpecialPack.GetActiveSpecialPack().GetId() == specialPacks[i].ID)
+            {
+                prefab = Instantiate(specialPacks[i].go, position, gameObject.transform.rotation);
+                break;
+            }
+        }
+        prefab.transform.parent = gameObject.transform;
+        // Scaling is relative to the prefab's own scale, so scale 0.8 shrinks it to 80%.
+        prefab.transform.localScale = prefab.transform.localScale * scale;
+        prefab.transform.position = position;
+        Item = prefab.GetComponent<SpecialOfferButton>();
+        Item.IsShopItem = false;
+        Item.IdOfSpecialPack = SpecialPack.GetActiveSpecialPack().GetId();
+        Item.Initialize();
+        buttonAnim = GetComponent<ButtonAnim>();
+        buttonAnim.Init(Item.buttonToAnim);
+    }
+
+    public void Buy()
+    {
+    }
+}

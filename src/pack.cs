@@ -1,0 +1,10 @@
+using UnityEngine;
+/// <summary>
+/// Serializable so Unity can show and save these pairs in the inspector.
+/// </summary>
+[System.Serializable]
+public class pack
+{
+	public GameObject go;
+	public int ID;
+}
