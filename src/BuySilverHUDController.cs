@@ -29,7 +29,7 @@ public class BuySilverHUDController : MonoBehaviour
     /// </summary>
     private void UpdateCSCost()
     {
-        if(GameController.instance.playercontroller.weaponenum == Enum_Weapontype.Primary)
+        if(GameController.instance.playercontroller.weaponenum == WeaponEnum.Primary)
         {
             SliverCSCost.text = "I magazine cost : " + GameController.instance.playercontroller.PrimaryGun.CsCost.ToString();
         }

@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class CloseLoader : MonoBehaviour, IClickable
 {
-    public Loader loader; 
+    public NewLoader loader; 
         
     /// <summary>
-    /// Closing is left to Loader. Returning 0 keeps taps unlocked.
+    /// NewLoader hides its privacy marker, which ends its wait. Returning 0 keeps taps unlocked.
     /// </summary>
     public float Clicked()
     {

@@ -6,8 +6,8 @@ public class CloseRewardPaneButton : MonoBehaviour, IClickable
         
     public float Clicked()
     {
-        // Ignored while a Loader instance exists. During the tutorial it sets the page to 1 first.
-        if(Loader.instance != null)
+        // Ignored while the loader still exists. During the tutorial it sets the page to 1 first.
+        if(NewLoader.instance != null)
             return 0;
         if(MenuController.IsTutorial)
         {

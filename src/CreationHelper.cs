@@ -6,7 +6,7 @@ public static class CreationHelper
     /// Creates an empty GameObject named after T under anchor and returns the newly added
     /// component.
     /// </summary>
-    public static T SpawnScriptInstance<T>(Transform anchor) where T : Component
+    public static T SpawnScriptInstance<T>(Transform anchor = null) where T : Component
     {
         GameObject obj = new GameObject(typeof(T).ToString());
         obj.transform.parent = anchor;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Tapjoy;
 
 /// <summary>
 /// Task panel with two kill-count tasks and a third Claim/Go bonus; tjAwardCalimed is static so a

@@ -530,7 +530,7 @@ public class GameController : MonoBehaviour
 		int boost_used = 0;
 		for (int i =0; i<5;i++ )
 		{
-			if (BoostData.GetBoostEquiped(i) != BoostEnum.NONE && BoostData.GetBoostEquiped(i) != BoostEnum.LOCK)
+			if (BoostData.GetBoostEquiped(i) != BoostEnum.NOPE && BoostData.GetBoostEquiped(i) != BoostEnum.LOCK)
 			{
 				boost_used++;
 			}

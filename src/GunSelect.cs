@@ -30,7 +30,7 @@ public class GunSelect : ShopPosition
 			this.Guns[i].SetSelected(this.Guns[i].GunNum == GunData.GetSecondaryWeapon() || this.Guns[i].GunNum == GunData.GetPrimaryWeapon());
 		}
 		this.SortGuns();
-		if (this.missionArmory.weaponFocus == MissionArmory.WeaponFocus.Secondary)
+		if (this.missionArmory.weaponFocus == WeaponEnum.Secondary)
 		{
 			this.gunX = GunData.GetSecondaryWeapon();
 			for (int i = 0; i < this.Guns.Length; i++)
@@ -293,7 +293,7 @@ public class GunSelect : ShopPosition
 		// A locked gun opens the weapon pane for it instead of equipping it.
 		if (!Lock)
 		{
-			if (this.missionArmory.weaponFocus == MissionArmory.WeaponFocus.Secondary)
+			if (this.missionArmory.weaponFocus == WeaponEnum.Secondary)
 			{
 				this.gunX = GunData.GetSecondaryWeapon();
 				if (GunNum != this.gunX)

@@ -302,7 +302,7 @@ public class MenuController : MonoBehaviour
 			VirtualCurrencyManager.AddCurrencyBalance(CurrencyEnum.NormalCoins.ToString(), l.Silver);
 			VirtualCurrencyManager.AddCurrencyBalance(CurrencyEnum.GoldCoins.ToString(), l.Gold);
 		
-			if (l.boostEnum != BoostEnum.None)
+			if (l.boostEnum != BoostEnum.NOPE)
 			{
 				Global.AddBoostAmount(l.boostEnum, 3);
 			}
@@ -355,7 +355,7 @@ public class MenuController : MonoBehaviour
 				return;
 			}
 
-			if (FindObjectOfType<Loader>() != null)
+			if (FindObjectOfType<NewLoader>() != null)
 			{
 				return;
 			}

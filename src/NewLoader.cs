@@ -92,6 +92,7 @@ public class NewLoader : MonoBehaviour, IClickable
         yield return new WaitForSeconds(0.5f);
 
         AppRaterController.GetDebugString();
+        MIVEFEN.Rater.Standard.StandardRaterBase<StandartAppRaterNew>.Instance.Init();
         Global.SesionCounter += 1;
         SessionInfo.Session = Global.SesionCounter;
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
@@ -249,6 +250,9 @@ public class NewLoader : MonoBehaviour, IClickable
         {
             yield return null;
         }
+        // The bank exists only in the menu scene.
+        if (BankItemsController.instance != null)
+            BankItemsController.instance.Init();
         this.gameObject.SetActive(false);
         Autodestruct();
     }
@@ -314,7 +318,7 @@ public class NewLoader : MonoBehaviour, IClickable
 
     private void EntryClosed()
 	{
-		ActivateScene();
+		StartCoroutine(ActivateScene());
 		entryShowing = false;
 	}
 

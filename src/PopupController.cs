@@ -253,7 +253,7 @@ public class PopupController : MonoBehaviour {
 		};
 	}	
 
-	public void ShowInfoPopup(string desc, Action b1)
+	public void ShowInfoPopup(string desc, Action b1 = null)
 	{
 			InfoPopupDesc.text = desc;
 			Button1Action = b1;

@@ -37,7 +37,7 @@ public class PurchaseData : MonoBehaviour {
 	static int GetPurchaseRow(string ID)
 	{
         int row = -1;
-
+		for (int i = 0; i < data.Count; i++) if (data[i]["id"] == ID) return i;
 		return row;
 	}
 
@@ -94,7 +94,6 @@ public class PurchaseData : MonoBehaviour {
 			Initialize();
 		}
 
-		// GetPurchaseRow always returns -1, so the lookups that use it index row -1.
 		int rate = GetPurchaseRow(ID);
 		
 		TSVData.Row row = data[rate];

@@ -55,7 +55,7 @@ public class UIFloatingElement : MonoBehaviour {
 	}
 
 
-	public static Vector3 AdjustPosition(Vector3 position, UIFloatSide side, UIFloatType type){
+	public static Vector3 AdjustPosition(Vector3 position, UIFloatSide side, UIFloatType type = UIFloatType.Relative){
 		float designLimit = 1.3333334f;
 		Vector3 local = position;
 		if (type == UIFloatType.Relative) {

@@ -1,0 +1,146 @@
+using System;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Unity's part: starts the first scene, runs frames, and turns typed commands into taps, drags,
+/// the Back key and waits, and prints what the screen holds.
+/// </summary>
+public static class Program
+{
+	public const float FrameTime = 1f / 30f;
+
+	const string Help = "commands: tap NAME | drag NAME DX DY | back | wait SECONDS | frames N | screen | coins | pref KEY | help | quit";
+
+	public static void Main(string[] args)
+	{
+		Console.OutputEncoding = Encoding.UTF8;
+		Start();
+		Console.WriteLine(Help);
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0)
+				continue;
+			if (words[0] == "quit")
+				break;
+			try
+			{
+				Console.WriteLine(Command(words));
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine("error: " + e.Message);
+			}
+		}
+		Engine.Quit();
+	}
+
+	/// <summary>Starts the first scene as Unity does, and runs its first frames.</summary>
+	public static void Start()
+	{
+		Scenes.Install();
+		SceneManager.LoadScene(Scenes.First);
+		Wait(0.1f);
+	}
+
+	static string Command(string[] w)
+	{
+		switch (w[0])
+		{
+			case "tap": Tap(w[1]); return "tapped " + w[1];
+			case "drag": Drag(w[1], float.Parse(w[2]), float.Parse(w[3])); return "dragged " + w[1];
+			case "back": Back(); return "back";
+			case "wait": Wait(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture)); return "scene " + SceneManager.GetActiveScene().name;
+			case "frames": for (int i = 0; i < int.Parse(w[1]); i++) Engine.Frame(FrameTime); return "scene " + SceneManager.GetActiveScene().name;
+			case "screen": return Screen();
+			case "coins": return "silver " + VirtualCurrencyManager.GetCurrencyBalance("NormalCoins") + ", gold " + VirtualCurrencyManager.GetCurrencyBalance("GoldCoins");
+			case "pref": return w[1] + " = " + (PlayerPrefs.HasKey(w[1]) ? PlayerPrefs.GetString(w[1], PlayerPrefs.GetInt(w[1]).ToString()) : "(none)");
+			default: return Help;
+		}
+	}
+
+	public static void Wait(float seconds)
+	{
+		for (float t = 0; t < seconds; t += FrameTime)
+			Engine.Frame(FrameTime);
+	}
+
+	/// <summary>The active object of that name (a path "a/b" also works).</summary>
+	public static GameObject Find(string name)
+	{
+		GameObject g = GameObject.Find(name);
+		if (g == null)
+			throw new ArgumentException("no active object " + name);
+		return g;
+	}
+
+	/// <summary>
+	/// A tap as a finger gives it: the pointer goes down and up over the object. The object's
+	/// collider is brought in front of the camera under the pointer for the tap, so that the game's
+	/// own picking (Clicker's raycast, the engine's OnMouse messages) finds it.
+	/// </summary>
+	public static void Tap(string name)
+	{
+		Drag(name, 0, 0);
+	}
+
+	public static void Drag(string name, float dx, float dy)
+	{
+		GameObject g = Find(name);
+		BoxCollider box = g.GetComponent<BoxCollider>() ?? g.AddComponent<BoxCollider>();
+		Camera cam = Camera.main;
+		Vector3 point = new Vector3(UnityEngine.Screen.width / 2f, UnityEngine.Screen.height / 2f, 0);
+		Vector3 center = box.center, size = box.size;
+		Ray ray = cam.ScreenPointToRay(point);
+		box.center = g.transform.InverseTransformPoint(ray.origin + ray.direction * (cam.nearClipPlane + 0.5f));
+		box.size = Vector3.one * 0.1f;
+		Input.SetMouse(point, true);
+		Engine.Frame(FrameTime);
+		for (int i = 1; i <= 5 && (dx != 0 || dy != 0); i++)
+		{
+			Input.SetMouse(point + new Vector3(dx * i / 5, dy * i / 5, 0), true);
+			Engine.Frame(FrameTime);
+		}
+		Input.SetMouse(point + new Vector3(dx, dy, 0), false);
+		Engine.Frame(FrameTime);
+		if (box != null)
+		{
+			box.center = center;
+			box.size = size;
+		}
+		Wait(0.2f);
+	}
+
+	/// <summary>The Android back key.</summary>
+	public static void Back()
+	{
+		Input.PressKey(KeyCode.Escape);
+		Wait(0.2f);
+	}
+
+	/// <summary>The scene, and every active object with its text.</summary>
+	static string Screen()
+	{
+		var sb = new StringBuilder("scene " + SceneManager.GetActiveScene().name + "\n");
+		foreach (GameObject g in UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.transform.parent == null))
+			Print(g, 0, sb);
+		return sb.ToString();
+	}
+
+	static void Print(GameObject g, int depth, StringBuilder sb)
+	{
+		if (!g.activeSelf)
+			return;
+		TextMesh text = g.GetComponents<TextMesh>().FirstOrDefault();
+		sb.Append(new string(' ', depth * 2)).Append(g.name);
+		if (text != null && !string.IsNullOrEmpty(text.text))
+			sb.Append(" \"").Append(text.text.Replace("\n", " ")).Append('"');
+		sb.Append('\n');
+		foreach (Transform child in g.transform)
+			Print(child.gameObject, depth + 1, sb);
+	}
+}

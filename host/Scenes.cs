@@ -1,0 +1,197 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// The scenes the code loads, as Unity would build them: each entry is "path:Script,Script", a path
+/// of object names (a '!' before a name starts that object inactive) and the components on the last
+/// one. No Unity scene or prefab files exist; everything else is a blank placeholder.
+/// </summary>
+public static class Scenes
+{
+	/// <summary>The scene Unity starts first.</summary>
+	public const string First = "Boot";
+
+	static readonly string[] Mission = {
+		"Camera:Camera,AudioListener", "Clicker:Clicker",
+	};
+
+	public static readonly Dictionary<string, string[]> Objects = new Dictionary<string, string[]>
+	{
+		["Boot"] = new[] { "QuickLoader:QuickLoader" },
+		["Intro_level1"] = new[] { "Camera:Camera,AudioListener", "Clicker:Clicker", "StartScene:StartScene", "StartScene/SkipButton:BoxCollider" },
+		["Loader"] = new[] {
+			"Camera:Camera,AudioListener", "Clicker:Clicker",
+			"NewLoader:NewLoader,AudioListener", "NewLoader/!privacyPolicyPopup/CloseLoader:CloseLoader,BoxCollider", "NewLoader/!privacyPolicyActive",
+			"NewLoader/PrivacyPolicyExample:PrivacyPolicyExample", "NewLoader/Notifications:Notifications",
+			"NewLoader/PlacementOfferwall:PlacementOfferwall", "NewLoader/WeaponSpriteController:WeaponSpriteController",
+			"NewLoader/TwitterAppsManager:TwitterAppsManager", "NewLoader/TapjoyUnityInit:TapjoyUnity.Internal.TapjoyUnityInit",
+			"NewLoader/TimeSmoother:MIVEFEN.TimeSmoother",
+		},
+		["Menu3.0"] = new[] {
+			"Camera:Camera,AudioListener", "Clicker:Clicker",
+			// the frame
+			"MenuController:MenuController", "UpperBarcontroller:UpperBarcontroller", "PopupController:PopupController",
+			"PopupController/!InfoPupup/Button1:Button1", "PopupController/!InfoPupup/Button2:Button2",
+			"PopupController/!levelUP:LevelUP", "PopupController/!levelUP/CheckItButton:CheckItButton", "PopupController/!levelUP/CloseLevelUpPopup:CloseLevelUpPopup",
+			"PopupController/newRater:NewRaterController", "PopupController/!AppRater/RateAppButton:RateAppButton", "PopupController/!AppRater/LaterButton:LaterButton",
+			"PopupController/!SuggestionPopup/SuggestionPopupButton:SuggestionPopupButton", "PopupController/!SuggestionPopup/SuggestionPopupClose:SuggestionPopupClose",
+			"PopupController/ClosePopup:ClosePopup",
+			// the map
+			"MissionController:MissionController", "MissionPopup:MissionPopup", "MissionPopup/ButtonPlay:ButtonPlay", "MissionPopup/ButtonBackMap:ButtonBackMap",
+			// the armory
+			"MissionArmory:MissionArmory", "MissionArmory/GunSelect:GunSelect", "MissionArmory/GunChoosenStamp:GunChoosenStamp",
+			"MissionArmory/EquipWeapon:EquipWeapon", "MissionArmory/BoostButton:BoostButton", "MissionArmory/EquipBoostButton:EquipBoostButton",
+			"MissionArmory/BuyBoostButton:BuyBoostButton", "MissionArmory/UnequipBoost:UnequipBoost", "MissionArmory/BuyOneGrenade:BuyOneGrenade",
+			"MissionArmory/BuyOneMedKit:BuyOneMedKit", "MissionArmory/PlayMission:PlayMission",
+			// the shop
+			"ShopController:ShopController", "ShopController/ShopEnumButton:ShopEnumButton", "ShopController/ShopScrollBar:ShopScrollBar",
+			"ShopController/ShopFirstPurchaseBonus:ShopFirstPurchaseBonus", "ShopController/goldItemsController:BankItemsController",
+			"ShopController/silverItemsController:BankItemsController", "ShopController/packsController:BankItemsController",
+			"ShopController/ShopItemController:ShopItemController", "ShopController/BoostItemController:BoostItemController",
+			"ShopController/SpecialPackShopController:SpecialPackShopController", "ShopController/SpecialOfferButton:SpecialOfferButton",
+			"ShopController/ShowActiveSpecialPack:ShowActiveSpecialPack", "GoToShopButton:GoToShopButton",
+			// daily tasks
+			"DailyTask:DailyTaskContoller", "DailyTask/ShowDailyTask:ShowDailyTask", "DailyTask/SharePopupMenu:SharePopupMenu",
+			"DailyTask/CloseSharePopupMenu:CloseSharePopupMenu", "DailyTaskButton:DailyTaskButton",
+			// mercenaries
+			"MercenaryController:MercenaryController", "MercenaryController/MercenaryPhoto:MercenaryPhoto", "MercenaryController/MecenaryDesc:MecenaryDesc",
+			"MercenaryController/MercenaryHireButton:MercenaryHireButton", "MercenaryController/MercenaryUnlockButton:MercenaryUnlockButton",
+			"MercenaryController/MercenaryUpgradeButton:MercenaryUpgradeButton", "MercenaryController/MercenaryFreeButton:MercenaryFreeButton",
+			"MercenaryController/MercenaryGoldUnlock:MercenaryGoldUnlock",
+			// weapons
+			"WeaponController:WeaponController", "WeaponController/GunSwipe:GunSwipe", "WeaponController/GunDesc:GunDesc",
+			"WeaponController/WeaponStatisticsController:WeaponStatisticsController", "WeaponController/EquipGunController:EquipGunController",
+			"WeaponController/WeaponUnlockButton:WeaponUnlockButton", "WeaponController/WeaponGoldUnlockButton:WeaponGoldUnlockButton",
+			"WeaponController/WeaponUpgradeButton:WeaponUpgradeButton", "WeaponController/WeaponEquipButton:WeaponEquipButton",
+			"WeaponController/WeaponUnequipButton:WeaponUnequipButton", "WeaponController/WeaponAmmoButton:WeaponAmmoButton",
+			"WeaponController/CoolDownWeaponButton:CoolDownWeaponButton", "WeaponController/WeaponsScrollBar:WeaponsScrollBar",
+			// profile, slots, options
+			"ProfilController:ProfilController", "ProfilButton:ProfilButton", "ProfilController/ProfilEnumButton:ProfilEnumButton",
+			"SlotController:SlotController", "SlotController/DrumController:DrumController", "SlotController/SpinButton:SpinButton",
+			"SlotController/FreeSpinButton:FreeSpinButton", "SlotController/VideoSpinButton:VideoSpinButton", "SlotButton:SlotButton",
+			"OptionsController:OptionsController", "OptionsButton:OptionsButton", "OptionsController/MusicButton:MusicButton",
+			"OptionsController/SoundButton:SoundButton", "OptionsController/SensitivityButton:SensitivityButton",
+			"OptionsController/NotificationButton:NotificationButton", "OptionsController/PrivacyPolicyButton:PrivacyPolicyButton",
+			// the other panes and buttons
+			"DailyRewardController:DailyRewardController", "DailyRewardController/CloseRewardPaneButton:CloseRewardPaneButton",
+			"GalleryController:GalleryController", "GalleryController/GallerySwipe:GallerySwipe", "GalleryButton:GalleryButton",
+			"!StarterGift:StarterGift", "FreeWeaponPopupController:FreeWeaponPopupController", "FreeGoldButton:FreeGoldButton",
+			"WatchVideo:WatchVideo", "MercenaryButton:MercenaryButton", "ShowWeaponPaneButton:ShowWeaponPaneButton",
+			"NoteController:NoteController", "TutorialButtonController:TutorialButtonController",
+			"BackButton:BoxCollider", "GameplayMissionStatus:GameplayMissionStatus",
+		},
+		["LoadGame"] = new[] { "Camera:Camera,AudioListener", "Clicker:Clicker", "LoadingGame:LoadingGame", "LoadingGame/Button:BoxCollider" },
+	};
+
+	/// <summary>The inspector values the code depends on: "Type.field" or "object.field"; a number for an array field is its length.</summary>
+	public static readonly Dictionary<string, object> Values = new Dictionary<string, object>
+	{
+		["StartScene.Scene"] = "Loader",
+		["StartScene.Delay"] = 3f,
+		["Clicker.layerMask"] = new LayerMask { value = -1 },
+		["MenuController.levels"] = 20,
+		["LoadingGame.Zombies"] = 9,
+		["LoadingGame.ZombiesRenderer"] = 9,
+		["LoadingGame.Bosses"] = 6,
+	};
+
+	/// <summary>"Type.field" of placeholders that start inactive (popups and windows).</summary>
+	public static readonly HashSet<string> Inactive = new HashSet<string>
+	{
+		"PopupController.BuyItemGoldPopup", "PopupController.BuyItemNormalPopup", "PopupController.ExitPopup",
+		"PopupController.LevelUpTutorial", "PopupController.AppRaterThanks",
+		"NewRaterController.MainWindow", "NewRaterController.FeedWindow", "NewRaterController.ClaimWindow",
+	};
+
+	static readonly Type[] assemblies = { typeof(MenuController), typeof(GameObject), typeof(iTween) };
+
+	static SceneFiller filler;
+	static readonly Dictionary<string, UnityEngine.Object> resources = new Dictionary<string, UnityEngine.Object>();
+
+	/// <summary>Points the engine stand-in at these scenes, and at a blank prefab for each resource path.</summary>
+	public static void Install()
+	{
+		Engine.SceneBuilder = Build;
+		GameObject.placeholderFiller = c => filler.FillAdded(c);
+		resources.Clear();
+		Engine.ResourceLoader = Resource;
+	}
+
+	/// <summary>A resource prefab: a blank object with the script its path names, if there is one.</summary>
+	static UnityEngine.Object Resource(string path)
+	{
+		if (resources.TryGetValue(path, out UnityEngine.Object found) && found != null)
+			return found;
+		GameObject prefab = Engine.CreatePrefab(path.Substring(path.LastIndexOf('/') + 1));
+		prefab.placeholder = true;
+		Type script = typeof(MenuController).Assembly.GetType(prefab.name);
+		if (script != null)
+			prefab.GetComponent(script);
+		return resources[path] = prefab;
+	}
+
+	static Type Resolve(string name)
+	{
+		foreach (Type a in assemblies)
+		{
+			Type t = a.Assembly.GetType(name) ?? a.Assembly.GetType("UnityEngine." + name);
+			if (t != null)
+				return t;
+		}
+		throw new ArgumentException("no script " + name);
+	}
+
+	/// <summary>Creates the scene's objects and components, then fills their fields.</summary>
+	public static void Build(string scene)
+	{
+		string[] entries;
+		if (!Objects.TryGetValue(scene, out entries))
+			entries = scene.StartsWith("Level_") ? Mission : new string[0];
+		var created = new List<GameObject>();
+		var byPath = new Dictionary<string, GameObject>();
+		var scripts = new List<Component>();
+		foreach (string entry in entries)
+		{
+			string[] parts = entry.Split(':');
+			GameObject g = null;
+			string path = "";
+			foreach (string segment in parts[0].Split('/'))
+			{
+				string name = segment.TrimStart('!');
+				path += "/" + name;
+				if (!byPath.TryGetValue(path, out GameObject next))
+				{
+					next = new GameObject(name);
+					if (g != null)
+						next.transform.SetParent(g.transform, false);
+					if (segment.StartsWith("!"))
+						next.SetActive(false);
+					byPath[path] = next;
+					created.Add(next);
+				}
+				g = next;
+			}
+			if (parts.Length > 1)
+				foreach (string script in parts[1].Split(','))
+					scripts.Add(g.AddComponent(Resolve(script)));
+			if (g.GetComponent<Camera>() != null)
+				g.tag = "MainCamera";
+		}
+		filler = new SceneFiller(created, Values, Inactive);
+		foreach (Component c in scripts)
+			if (c is MonoBehaviour)
+				filler.Fill(c, c.gameObject);
+		foreach (Component c in scripts)
+			if (Clickable(c) && c.GetComponent<Collider>() == null)
+				c.gameObject.AddComponent<BoxCollider>();
+	}
+
+	/// <summary>Scripts that take taps: an IClickable, or a handler of the engine's mouse messages.</summary>
+	static bool Clickable(Component c)
+	{
+		return c is IClickable || c.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
+			.Any(m => m.Name.StartsWith("OnMouse"));
+	}
+}

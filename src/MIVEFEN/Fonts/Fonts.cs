@@ -1,0 +1,4 @@
+namespace MIVEFEN.Fonts
+{
+	// Imported by NewLoader.cs; nothing in it is used.
+}

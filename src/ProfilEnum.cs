@@ -1,0 +1,14 @@
+/// <summary>
+/// Tabs of the profile pane.
+/// </summary>
+public enum ProfilEnum
+{
+	/// <summary>
+	/// Profile stats tab
+	/// </summary>
+	PROFIL,
+	/// <summary>
+	/// Achievements tab
+	/// </summary>
+	ACHIEVEMENTS
+}

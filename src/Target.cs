@@ -1,0 +1,14 @@
+/// <summary>
+/// Whom a zombie attacks.
+/// </summary>
+public enum Target
+{
+	/// <summary>
+	/// The player
+	/// </summary>
+	PLAYER,
+	/// <summary>
+	/// The mercenary
+	/// </summary>
+	MERCENARY
+}
