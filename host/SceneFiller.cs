@@ -35,7 +35,7 @@ public class SceneFiller
 		{
 			string key = target.GetType().Name + "." + field.Name;
 			object current = field.GetValue(target);
-			if (values.TryGetValue(key, out object value))
+			if (values.TryGetValue(owner.name + "." + field.Name, out object value) || values.TryGetValue(key, out value))
 			{
 				field.SetValue(target, Convert(value, field.FieldType, field.Name, owner));
 			}

@@ -8,16 +8,12 @@ using UnityEngine;
 /// of object names (a '!' before a name starts that object inactive) and the components on the last
 /// one. No Unity scene or prefab files exist; everything else is a blank placeholder.
 /// </summary>
-public static class Scenes
+public static partial class Scenes
 {
 	/// <summary>The scene Unity starts first.</summary>
 	public const string First = "Boot";
 
-	static readonly string[] Mission = {
-		"Camera:Camera,AudioListener", "Clicker:Clicker",
-	};
-
-	public static readonly Dictionary<string, string[]> Objects = new Dictionary<string, string[]>
+	static readonly Dictionary<string, string[]> StartObjects = new Dictionary<string, string[]>
 	{
 		["Boot"] = new[] { "QuickLoader:QuickLoader" },
 		["Intro_level1"] = new[] { "Camera:Camera,AudioListener", "Clicker:Clicker", "StartScene:StartScene", "StartScene/SkipButton:BoxCollider" },
@@ -29,80 +25,22 @@ public static class Scenes
 			"NewLoader/TwitterAppsManager:TwitterAppsManager", "NewLoader/TapjoyUnityInit:TapjoyUnity.Internal.TapjoyUnityInit",
 			"NewLoader/TimeSmoother:MIVEFEN.TimeSmoother",
 		},
-		["Menu3.0"] = new[] {
-			"Camera:Camera,AudioListener", "Clicker:Clicker",
-			// the frame
-			"MenuController:MenuController", "UpperBarcontroller:UpperBarcontroller", "PopupController:PopupController",
-			"PopupController/!InfoPupup/Button1:Button1", "PopupController/!InfoPupup/Button2:Button2",
-			"PopupController/!levelUP:LevelUP", "PopupController/!levelUP/CheckItButton:CheckItButton", "PopupController/!levelUP/CloseLevelUpPopup:CloseLevelUpPopup",
-			"PopupController/newRater:NewRaterController", "PopupController/!AppRater/RateAppButton:RateAppButton", "PopupController/!AppRater/LaterButton:LaterButton",
-			"PopupController/!SuggestionPopup/SuggestionPopupButton:SuggestionPopupButton", "PopupController/!SuggestionPopup/SuggestionPopupClose:SuggestionPopupClose",
-			"PopupController/ClosePopup:ClosePopup",
-			// the map
-			"MissionController:MissionController", "MissionPopup:MissionPopup", "MissionPopup/ButtonPlay:ButtonPlay", "MissionPopup/ButtonBackMap:ButtonBackMap",
-			// the armory
-			"MissionArmory:MissionArmory", "MissionArmory/GunSelect:GunSelect", "MissionArmory/GunChoosenStamp:GunChoosenStamp",
-			"MissionArmory/EquipWeapon:EquipWeapon", "MissionArmory/BoostButton:BoostButton", "MissionArmory/EquipBoostButton:EquipBoostButton",
-			"MissionArmory/BuyBoostButton:BuyBoostButton", "MissionArmory/UnequipBoost:UnequipBoost", "MissionArmory/BuyOneGrenade:BuyOneGrenade",
-			"MissionArmory/BuyOneMedKit:BuyOneMedKit", "MissionArmory/PlayMission:PlayMission",
-			// the shop
-			"ShopController:ShopController", "ShopController/ShopEnumButton:ShopEnumButton", "ShopController/ShopScrollBar:ShopScrollBar",
-			"ShopController/ShopFirstPurchaseBonus:ShopFirstPurchaseBonus", "ShopController/goldItemsController:BankItemsController",
-			"ShopController/silverItemsController:BankItemsController", "ShopController/packsController:BankItemsController",
-			"ShopController/ShopItemController:ShopItemController", "ShopController/BoostItemController:BoostItemController",
-			"ShopController/SpecialPackShopController:SpecialPackShopController", "ShopController/SpecialOfferButton:SpecialOfferButton",
-			"ShopController/ShowActiveSpecialPack:ShowActiveSpecialPack", "GoToShopButton:GoToShopButton",
-			// daily tasks
-			"DailyTask:DailyTaskContoller", "DailyTask/ShowDailyTask:ShowDailyTask", "DailyTask/SharePopupMenu:SharePopupMenu",
-			"DailyTask/CloseSharePopupMenu:CloseSharePopupMenu", "DailyTaskButton:DailyTaskButton",
-			// mercenaries
-			"MercenaryController:MercenaryController", "MercenaryController/MercenaryPhoto:MercenaryPhoto", "MercenaryController/MecenaryDesc:MecenaryDesc",
-			"MercenaryController/MercenaryHireButton:MercenaryHireButton", "MercenaryController/MercenaryUnlockButton:MercenaryUnlockButton",
-			"MercenaryController/MercenaryUpgradeButton:MercenaryUpgradeButton", "MercenaryController/MercenaryFreeButton:MercenaryFreeButton",
-			"MercenaryController/MercenaryGoldUnlock:MercenaryGoldUnlock",
-			// weapons
-			"WeaponController:WeaponController", "WeaponController/GunSwipe:GunSwipe", "WeaponController/GunDesc:GunDesc",
-			"WeaponController/WeaponStatisticsController:WeaponStatisticsController", "WeaponController/EquipGunController:EquipGunController",
-			"WeaponController/WeaponUnlockButton:WeaponUnlockButton", "WeaponController/WeaponGoldUnlockButton:WeaponGoldUnlockButton",
-			"WeaponController/WeaponUpgradeButton:WeaponUpgradeButton", "WeaponController/WeaponEquipButton:WeaponEquipButton",
-			"WeaponController/WeaponUnequipButton:WeaponUnequipButton", "WeaponController/WeaponAmmoButton:WeaponAmmoButton",
-			"WeaponController/CoolDownWeaponButton:CoolDownWeaponButton", "WeaponController/WeaponsScrollBar:WeaponsScrollBar",
-			// profile, slots, options
-			"ProfilController:ProfilController", "ProfilButton:ProfilButton", "ProfilController/ProfilEnumButton:ProfilEnumButton",
-			"SlotController:SlotController", "SlotController/DrumController:DrumController", "SlotController/SpinButton:SpinButton",
-			"SlotController/FreeSpinButton:FreeSpinButton", "SlotController/VideoSpinButton:VideoSpinButton", "SlotButton:SlotButton",
-			"OptionsController:OptionsController", "OptionsButton:OptionsButton", "OptionsController/MusicButton:MusicButton",
-			"OptionsController/SoundButton:SoundButton", "OptionsController/SensitivityButton:SensitivityButton",
-			"OptionsController/NotificationButton:NotificationButton", "OptionsController/PrivacyPolicyButton:PrivacyPolicyButton",
-			// the other panes and buttons
-			"DailyRewardController:DailyRewardController", "DailyRewardController/CloseRewardPaneButton:CloseRewardPaneButton",
-			"GalleryController:GalleryController", "GalleryController/GallerySwipe:GallerySwipe", "GalleryButton:GalleryButton",
-			"!StarterGift:StarterGift", "FreeWeaponPopupController:FreeWeaponPopupController", "FreeGoldButton:FreeGoldButton",
-			"WatchVideo:WatchVideo", "MercenaryButton:MercenaryButton", "ShowWeaponPaneButton:ShowWeaponPaneButton",
-			"NoteController:NoteController", "TutorialButtonController:TutorialButtonController",
-			"BackButton:BoxCollider", "GameplayMissionStatus:GameplayMissionStatus",
-		},
 		["LoadGame"] = new[] { "Camera:Camera,AudioListener", "Clicker:Clicker", "LoadingGame:LoadingGame", "LoadingGame/Button:BoxCollider" },
 	};
 
-	/// <summary>The inspector values the code depends on: "Type.field" or "object.field"; a number for an array field is its length.</summary>
-	public static readonly Dictionary<string, object> Values = new Dictionary<string, object>
+	/// <summary>
+	/// The inspector values the code depends on, here and in each scene's file: "object.field" or
+	/// "Type.field"; a number for an array field is its length. A "Type.field" of the Inactive sets
+	/// starts that placeholder inactive (popups and windows).
+	/// </summary>
+	static readonly Dictionary<string, object> StartValues = new Dictionary<string, object>
 	{
 		["StartScene.Scene"] = "Loader",
 		["StartScene.Delay"] = 3f,
 		["Clicker.layerMask"] = new LayerMask { value = -1 },
-		["MenuController.levels"] = 20,
 		["LoadingGame.Zombies"] = 9,
 		["LoadingGame.ZombiesRenderer"] = 9,
 		["LoadingGame.Bosses"] = 6,
-	};
-
-	/// <summary>"Type.field" of placeholders that start inactive (popups and windows).</summary>
-	public static readonly HashSet<string> Inactive = new HashSet<string>
-	{
-		"PopupController.BuyItemGoldPopup", "PopupController.BuyItemNormalPopup", "PopupController.ExitPopup",
-		"PopupController.LevelUpTutorial", "PopupController.AppRaterThanks",
-		"NewRaterController.MainWindow", "NewRaterController.FeedWindow", "NewRaterController.ClaimWindow",
 	};
 
 	static readonly Type[] assemblies = { typeof(MenuController), typeof(GameObject), typeof(iTween) };
@@ -147,8 +85,8 @@ public static class Scenes
 	public static void Build(string scene)
 	{
 		string[] entries;
-		if (!Objects.TryGetValue(scene, out entries))
-			entries = scene.StartsWith("Level_") ? Mission : new string[0];
+		if (!StartObjects.TryGetValue(scene, out entries))
+			entries = scene == "Menu3.0" ? MenuObjects : scene.StartsWith("Level_") ? MissionObjects : new string[0];
 		var created = new List<GameObject>();
 		var byPath = new Dictionary<string, GameObject>();
 		var scripts = new List<Component>();
@@ -179,7 +117,8 @@ public static class Scenes
 			if (g.GetComponent<Camera>() != null)
 				g.tag = "MainCamera";
 		}
-		filler = new SceneFiller(created, Values, Inactive);
+		var values = StartValues.Concat(MenuValues).Concat(MissionValues).ToDictionary(v => v.Key, v => v.Value);
+		filler = new SceneFiller(created, values, new HashSet<string>(MenuInactive.Concat(MissionInactive)));
 		foreach (Component c in scripts)
 			if (c is MonoBehaviour)
 				filler.Fill(c, c.gameObject);
