@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 
-/// <summary>The menu scene, Menu3.0: every script the menu's jobs go through.</summary>
+/// <summary>
+/// The menu scene, Menu3.0: its frame, the map, the armory, the shop, the slots and the other panes
+/// and buttons; MenuPanesScene.cs holds the mercenaries, weapons, profile and options panes.
+/// </summary>
 public static partial class Scenes
 {
 	static readonly string[] MenuObjects = {
@@ -29,25 +32,9 @@ public static partial class Scenes
 		// daily tasks
 		"DailyTask:DailyTaskContoller", "DailyTask/ShowDailyTask:ShowDailyTask", "DailyTask/SharePopupMenu:SharePopupMenu",
 		"DailyTask/CloseSharePopupMenu:CloseSharePopupMenu", "DailyTaskButton:DailyTaskButton",
-		// mercenaries
-		"MercenaryController:MercenaryController", "MercenaryController/MercenaryPhoto:MercenaryPhoto", "MercenaryController/MecenaryDesc:MecenaryDesc",
-		"MercenaryController/MercenaryHireButton:MercenaryHireButton", "MercenaryController/MercenaryUnlockButton:MercenaryUnlockButton",
-		"MercenaryController/MercenaryUpgradeButton:MercenaryUpgradeButton", "MercenaryController/MercenaryFreeButton:MercenaryFreeButton",
-		"MercenaryController/MercenaryGoldUnlock:MercenaryGoldUnlock",
-		// weapons
-		"WeaponController:WeaponController", "WeaponController/GunSwipe:GunSwipe", "WeaponController/GunDesc:GunDesc",
-		"WeaponController/WeaponStatisticsController:WeaponStatisticsController", "WeaponController/EquipGunController:EquipGunController",
-		"WeaponController/WeaponUnlockButton:WeaponUnlockButton", "WeaponController/WeaponGoldUnlockButton:WeaponGoldUnlockButton",
-		"WeaponController/WeaponUpgradeButton:WeaponUpgradeButton", "WeaponController/WeaponEquipButton:WeaponEquipButton",
-		"WeaponController/WeaponUnequipButton:WeaponUnequipButton", "WeaponController/WeaponAmmoButton:WeaponAmmoButton",
-		"WeaponController/CoolDownWeaponButton:CoolDownWeaponButton", "WeaponController/WeaponsScrollBar:WeaponsScrollBar",
-		// profile, slots, options
-		"ProfilController:ProfilController", "ProfilButton:ProfilButton", "ProfilController/ProfilEnumButton:ProfilEnumButton",
+		// slots
 		"SlotController:SlotController", "SlotController/DrumController:DrumController", "SlotController/SpinButton:SpinButton",
 		"SlotController/FreeSpinButton:FreeSpinButton", "SlotController/VideoSpinButton:VideoSpinButton", "SlotButton:SlotButton",
-		"OptionsController:OptionsController", "OptionsButton:OptionsButton", "OptionsController/MusicButton:MusicButton",
-		"OptionsController/SoundButton:SoundButton", "OptionsController/SensitivityButton:SensitivityButton",
-		"OptionsController/NotificationButton:NotificationButton", "OptionsController/PrivacyPolicyButton:PrivacyPolicyButton",
 		// the other panes and buttons
 		"DailyRewardController:DailyRewardController", "DailyRewardController/CloseRewardPaneButton:CloseRewardPaneButton",
 		"GalleryController:GalleryController", "GalleryController/GallerySwipe:GallerySwipe", "GalleryButton:GalleryButton",

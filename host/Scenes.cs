@@ -86,7 +86,7 @@ public static partial class Scenes
 	{
 		string[] entries;
 		if (!StartObjects.TryGetValue(scene, out entries))
-			entries = scene == "Menu3.0" ? MenuObjects : scene.StartsWith("Level_") ? MissionObjects : new string[0];
+			entries = scene == "Menu3.0" ? MenuObjects.Concat(MenuPaneObjects).ToArray() : scene.StartsWith("Level_") ? MissionObjects : new string[0];
 		var created = new List<GameObject>();
 		var byPath = new Dictionary<string, GameObject>();
 		var scripts = new List<Component>();
@@ -117,8 +117,8 @@ public static partial class Scenes
 			if (g.GetComponent<Camera>() != null)
 				g.tag = "MainCamera";
 		}
-		var values = StartValues.Concat(MenuValues).Concat(MissionValues).ToDictionary(v => v.Key, v => v.Value);
-		filler = new SceneFiller(created, values, new HashSet<string>(MenuInactive.Concat(MissionInactive)));
+		var values = StartValues.Concat(MenuValues).Concat(MenuPaneValues).Concat(MissionValues).ToDictionary(v => v.Key, v => v.Value);
+		filler = new SceneFiller(created, values, new HashSet<string>(MenuInactive.Concat(MenuPaneInactive).Concat(MissionInactive)));
 		foreach (Component c in scripts)
 			if (c is MonoBehaviour)
 				filler.Fill(c, c.gameObject);
