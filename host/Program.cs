@@ -79,9 +79,10 @@ public static class Program
 	}
 
 	/// <summary>
-	/// A tap as a finger gives it: the pointer goes down and up over the object. The object's
-	/// collider is brought in front of the camera under the pointer for the tap, so that the game's
-	/// own picking (Clicker's raycast, the engine's OnMouse messages) finds it.
+	/// A tap as a finger gives it: the pointer (and a touch) goes down and up over the object, where
+	/// the camera shows it, or at the screen's centre. The object's collider is brought in front of
+	/// the camera under the pointer for the tap, so that the game's own picking (Clicker's raycast,
+	/// the engine's OnMouse messages, the mission's touch areas) finds it.
 	/// </summary>
 	public static void Tap(string name)
 	{
@@ -93,19 +94,25 @@ public static class Program
 		GameObject g = Find(name);
 		BoxCollider box = g.GetComponent<BoxCollider>() ?? g.AddComponent<BoxCollider>();
 		Camera cam = Camera.main;
-		Vector3 point = new Vector3(UnityEngine.Screen.width / 2f, UnityEngine.Screen.height / 2f, 0);
+		Vector3 point = cam.WorldToScreenPoint(g.transform.position);
+		if (point.z <= cam.nearClipPlane || point.x < 0 || point.x > UnityEngine.Screen.width || point.y < 0 || point.y > UnityEngine.Screen.height)
+			point = new Vector3(UnityEngine.Screen.width / 2f, UnityEngine.Screen.height / 2f, 0);
+		point.z = 0;
 		Vector3 center = box.center, size = box.size;
 		Ray ray = cam.ScreenPointToRay(point);
 		box.center = g.transform.InverseTransformPoint(ray.origin + ray.direction * (cam.nearClipPlane + 0.5f));
 		box.size = Vector3.one * 0.1f;
 		Input.SetMouse(point, true);
+		Input.SetTouches(new Touch { position = point, phase = TouchPhase.Began });
 		Engine.Frame(FrameTime);
 		for (int i = 1; i <= 5 && (dx != 0 || dy != 0); i++)
 		{
 			Input.SetMouse(point + new Vector3(dx * i / 5, dy * i / 5, 0), true);
+			Input.SetTouches(new Touch { position = point + new Vector3(dx * i / 5, dy * i / 5, 0), deltaPosition = new Vector2(dx / 5, dy / 5), phase = TouchPhase.Moved });
 			Engine.Frame(FrameTime);
 		}
 		Input.SetMouse(point + new Vector3(dx, dy, 0), false);
+		Input.SetTouches(new Touch { position = point + new Vector3(dx, dy, 0), phase = TouchPhase.Ended });
 		Engine.Frame(FrameTime);
 		if (box != null)
 		{

@@ -66,6 +66,14 @@ public class SceneFiller
 	{
 		if (type.IsInstanceOfType(value))
 			return value;
+		if (type.IsArray && value is object[] elements)
+		{
+			// Each element: a scene object's name, or the fields to set on a new element.
+			Array array = Array.CreateInstance(type.GetElementType(), elements.Length);
+			for (int i = 0; i < elements.Length; i++)
+				array.SetValue(elements[i] is string element ? Convert(element, type.GetElementType(), name, owner) : Element(type.GetElementType(), elements[i], name + i, owner), i);
+			return array;
+		}
 		if (type.IsArray && value is int length)
 		{
 			Array array = Array.CreateInstance(type.GetElementType(), length);
@@ -78,6 +86,18 @@ public class SceneFiller
 		if (value is string objectName && typeof(UnityEngine.Object).IsAssignableFrom(type))
 			return FromObject(sceneObjects.First(g => g.name == objectName), type);
 		return System.Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>A new array element, filled as usual, then given the values of the table's object (e.g. new { ID = 1 }).</summary>
+	object Element(Type type, object fields, string name, GameObject owner)
+	{
+		object element = Create(type, name, owner, null);
+		foreach (PropertyInfo p in fields.GetType().GetProperties())
+		{
+			FieldInfo f = type.GetField(p.Name);
+			f.SetValue(element, Convert(p.GetValue(fields), f.FieldType, p.Name, owner));
+		}
+		return element;
 	}
 
 	object Create(Type type, string name, GameObject owner, string key)
@@ -122,7 +142,8 @@ public class SceneFiller
 	Component FindInScene(Type type, string name)
 	{
 		List<Component> found = sceneObjects.Select(g => g.GetComponent(type)).Where(c => c != null && !c.gameObject.placeholder).ToList();
-		return found.FirstOrDefault(c => string.Equals(c.gameObject.name, name, StringComparison.OrdinalIgnoreCase)) ?? found.FirstOrDefault();
+		// A renderer is an object's own art: never another object's by type alone (e.g. one a RequireComponent added).
+		return found.FirstOrDefault(c => string.Equals(c.gameObject.name, name, StringComparison.OrdinalIgnoreCase)) ?? (typeof(Renderer).IsAssignableFrom(type) ? null : found.FirstOrDefault());
 	}
 
 	static object FromObject(GameObject g, Type type)

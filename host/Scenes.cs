@@ -5,8 +5,9 @@ using UnityEngine;
 
 /// <summary>
 /// The scenes the code loads, as Unity would build them: each entry is "path:Script,Script", a path
-/// of object names (a '!' before a name starts that object inactive) and the components on the last
-/// one. No Unity scene or prefab files exist; everything else is a blank placeholder.
+/// of object names (a '!' before a name starts that object inactive, a '#' before the first makes it
+/// a prefab) and the components on the last one, or marks: "Tag=Head", "Scale=x y z", "Turn=x y z"
+/// (local euler angles). No Unity scene or prefab files exist; everything else is a blank placeholder.
 /// </summary>
 public static partial class Scenes
 {
@@ -20,18 +21,20 @@ public static partial class Scenes
 		["Loader"] = new[] {
 			"Camera:Camera,AudioListener", "Clicker:Clicker",
 			"NewLoader:NewLoader,AudioListener", "NewLoader/!privacyPolicyPopup/CloseLoader:CloseLoader,BoxCollider", "NewLoader/!privacyPolicyActive",
-			"NewLoader/PrivacyPolicyExample:PrivacyPolicyExample", "NewLoader/Notifications:Notifications",
-			"NewLoader/PlacementOfferwall:PlacementOfferwall", "NewLoader/WeaponSpriteController:WeaponSpriteController",
-			"NewLoader/TwitterAppsManager:TwitterAppsManager", "NewLoader/TapjoyUnityInit:TapjoyUnity.Internal.TapjoyUnityInit",
+			// the objects that keep themselves across scenes are roots: the loader destroys itself and its children
+			"NewLoader/PrivacyPolicyExample:PrivacyPolicyExample", "Notifications:Notifications",
+			"PlacementOfferwall:PlacementOfferwall", "WeaponSpriteController:WeaponSpriteController",
+			"TwitterAppsManager:TwitterAppsManager", "NewLoader/TapjoyUnityInit:TapjoyUnity.Internal.TapjoyUnityInit",
 			"NewLoader/TimeSmoother:MIVEFEN.TimeSmoother",
 		},
-		["LoadGame"] = new[] { "Camera:Camera,AudioListener", "Clicker:Clicker", "LoadingGame:LoadingGame", "LoadingGame/Button:BoxCollider" },
+		["LoadGame"] = new[] { "Camera:Camera,AudioListener", "Clicker:Clicker", "LoadingGame:LoadingGame", "LoadingGame/Button:Button" },
 	};
 
 	/// <summary>
 	/// The inspector values the code depends on, here and in each scene's file: "object.field" or
-	/// "Type.field"; a number for an array field is its length. A "Type.field" of the Inactive sets
-	/// starts that placeholder inactive (popups and windows).
+	/// "Type.field"; a number for an array field is its length, an array its elements (scene object
+	/// names, or new { field = value } for new elements); "object.position" places a scene object.
+	/// A "Type.field" of the Inactive sets starts that placeholder inactive (popups and windows).
 	/// </summary>
 	static readonly Dictionary<string, object> StartValues = new Dictionary<string, object>
 	{
@@ -41,6 +44,9 @@ public static partial class Scenes
 		["LoadingGame.Zombies"] = 9,
 		["LoadingGame.ZombiesRenderer"] = 9,
 		["LoadingGame.Bosses"] = 6,
+		["Button.control"] = "LoadingGame",
+		["Button.methodToCall"] = "CloseLoader",
+		["WeaponSpriteController.gunsInfo"] = 18,
 	};
 
 	static readonly Type[] assemblies = { typeof(MenuController), typeof(GameObject), typeof(iTween) };
@@ -97,11 +103,11 @@ public static partial class Scenes
 			string path = "";
 			foreach (string segment in parts[0].Split('/'))
 			{
-				string name = segment.TrimStart('!');
+				string name = segment.TrimStart('!', '#');
 				path += "/" + name;
 				if (!byPath.TryGetValue(path, out GameObject next))
 				{
-					next = new GameObject(name);
+					next = segment.StartsWith("#") ? Engine.CreatePrefab(name) : new GameObject(name);
 					if (g != null)
 						next.transform.SetParent(g.transform, false);
 					if (segment.StartsWith("!"))
@@ -113,11 +119,15 @@ public static partial class Scenes
 			}
 			if (parts.Length > 1)
 				foreach (string script in parts[1].Split(','))
-					scripts.Add(g.AddComponent(Resolve(script)));
+					if (!Mark(g, script))
+						scripts.Add(g.AddComponent(Resolve(script)));
 			if (g.GetComponent<Camera>() != null)
 				g.tag = "MainCamera";
 		}
 		var values = StartValues.Concat(MenuValues).Concat(MenuPaneValues).Concat(MissionValues).ToDictionary(v => v.Key, v => v.Value);
+		foreach (GameObject g in created)
+			if (values.TryGetValue(g.name + ".position", out object position))
+				g.transform.position = (Vector3)position;
 		filler = new SceneFiller(created, values, new HashSet<string>(MenuInactive.Concat(MenuPaneInactive).Concat(MissionInactive)));
 		foreach (Component c in scripts)
 			if (c is MonoBehaviour)
@@ -125,6 +135,25 @@ public static partial class Scenes
 		foreach (Component c in scripts)
 			if (Clickable(c) && c.GetComponent<Collider>() == null)
 				c.gameObject.AddComponent<BoxCollider>();
+	}
+
+	/// <summary>A mark instead of a script: the object's tag, local scale or local turn.</summary>
+	static bool Mark(GameObject g, string entry)
+	{
+		string[] mark = entry.Split('=');
+		if (mark.Length != 2)
+			return false;
+		if (mark[0] == "Tag")
+		{
+			g.tag = mark[1];
+			return true;
+		}
+		float[] v = mark[1].Split(' ').Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+		if (mark[0] == "Turn")
+			g.transform.localEulerAngles = new Vector3(v[0], v[1], v[2]);
+		else
+			g.transform.localScale = new Vector3(v[0], v[1], v[2]);
+		return true;
 	}
 
 	/// <summary>Scripts that take taps: an IClickable, or a handler of the engine's mouse messages.</summary>

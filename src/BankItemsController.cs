@@ -300,7 +300,8 @@ public class BankItemsController : ShopPosition
     }
 
     /// <summary>
-    /// Builds analytics parameters with the current balances, level and previous mission index.
+    /// Builds analytics parameters with the current balances, level and previous mission index, then
+    /// asks the store; a paid pack adds its gold and silver from the IAPS sheet.
     /// </summary>
     public void Buy(string purchasableId)
     {
@@ -311,7 +312,12 @@ public class BankItemsController : ShopPosition
                     new Firebase.Analytics.Parameter("level_amount", (long)(Global.Lvl)),
                     new Firebase.Analytics.Parameter("last_played_mission_id", (long)(MissionData.MissionToRun - 1))
                 };
-        
+        Billing.Purchase(PurchaseData.GetIAPID(purchasableId), () =>
+        {
+            VirtualCurrencyManager.AddCurrencyBalance(CurrencyEnum.GoldCoins.ToString(), PurchaseData.GetRealGold(purchasableId));
+            VirtualCurrencyManager.AddCurrencyBalance(CurrencyEnum.NormalCoins.ToString(), PurchaseData.GetRealSilver(purchasableId));
+            UpperBarcontroller.UpdateUpperBarStats();
+        });
     }
 
     

@@ -32,10 +32,10 @@ public class DrumController : MonoBehaviour
 		// The spin fade starts fully transparent and is only faded in during a spin.
 		SpinFade.GetComponent<Renderer>().material.color = new Color(1f, 1f, 1f, 0f);
 		Count = SlotsData.GetSlotsCountOnSPINWHEEL(Weel);
-		// One lone item comes first, then three full runs of the wheel's slots, then one closing
-		// item. That gives Count * 3 + 2 entries, and GoToItem's 2 * Count offset relies on this
+		// One lone item comes first, then four full runs of the wheel's slots, then one closing
+		// item. That gives Count * 4 + 2 entries, and GoToItem's 2 * Count offset relies on this
 		// layout.
-		Items = new RewardItem[Count * 3 + 2];
+		Items = new RewardItem[Count * 4 + 2];
 		int num = 0;
 		// The loop scans downward and stops at the first match, so the leading item is the
 		// highest-numbered slot on this wheel. It shows the slot just before the first run.
@@ -70,7 +70,7 @@ public class DrumController : MonoBehaviour
 				break;
 			}
 		}
-		// This loop and the next two each add one full run. Slot 0 is never scanned, here or in
+		// This loop and the next three each add one full run. Slot 0 is never scanned, here or in
 		// RandItem.
 		for (int i = 1; i < SlotsData.GetSlotsCount (); i++)
 		{

@@ -6,9 +6,9 @@ using System;
 /// </summary>
 public class FacebookUnity : MonoBehaviour 
 {	
-	public static Action Post;
+	public static Action Post = () => SocialShare.Post("Facebook", Message);
 	public static Action Posted;
-	public static Action PostStory;
+	public static Action PostStory = () => SocialShare.Post("Facebook", Name + " " + Description);
 	
 	public static string urlUserImage;
 	public static bool RunFromFaceBook = false;

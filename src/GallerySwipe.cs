@@ -18,7 +18,7 @@ public class GallerySwipe : MonoBehaviour
 
 	void Start ()
 	{
-		
+		Init();
 	}
 
 	/// <summary>

@@ -223,6 +223,8 @@ public class GameplayMissionStatus : MonoBehaviour, IClickable {
 	public void WatchVideo()
 	{
 		watched = true;
+		AddLiseners();
+		Ads.ShowRewardedVideo();
 	}
 
 	public void VideoWatched()
@@ -257,17 +259,21 @@ public class GameplayMissionStatus : MonoBehaviour, IClickable {
 
 	void AddLiseners()
 	{
+		Ads.RewardedVideoFinished += VideoWatched;
+		Ads.RewardedVideoFailed += VideoFail;
 	}
 
 	void RemoveLiseners()
 	{
+		Ads.RewardedVideoFinished -= VideoWatched;
+		Ads.RewardedVideoFailed -= VideoFail;
 	}
 
 	void NavToMenu()
 	{
 		if(Global.Lvl <= Global.LvlShowPopup)
 		{
-
+			Ads.ShowInterstitial(InterstitialDismissed);
 		}
 		else
 		{

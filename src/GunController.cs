@@ -97,7 +97,7 @@ public class GunController : MonoBehaviour {
     private void UpdateStats() {
         skill = GunData.GetGunSkill(ID);
 
-        DMG = GunData.GetGunDMG(ID, GunData.GetGunUpgrade(ID));
+        DMG = GunData.GetGunDMG(ID, GunData.GetGunUpgradeLv(ID));
         if (gamecontroller.MercenaryHired != null && gamecontroller.MercenaryHired.mercenaryEnumSkill == MercenaryEnumSkill.DAMAGE_BONUS) {
             // The mercenary bonus is a percentage, added before DMGoriginal is captured. Heat
             // scaling therefore starts from the boosted value. SkillPower 20 turns 10 into 12.
@@ -107,20 +107,20 @@ public class GunController : MonoBehaviour {
 
         // A higher accuracy stat gives a smaller spread, measured in screen pixels. A stat of 8
         // gives acc 8, so each axis varies by ±4 px around the aim point.
-        ACC = (16 / GunData.GetGunACC(ID, GunData.GetGunUpgrade(ID))) * 4;
-        RMP = GunData.GetGunFRATE(ID, GunData.GetGunUpgrade(ID)) * 60;
-        Fatal = GunData.GetGunFATAL(ID, GunData.GetGunUpgrade(ID));
-        OVERHEAT = GunData.GetGunOVERHEAT(ID, GunData.GetGunUpgrade(ID));
+        ACC = (16 / GunData.GetGunACC(ID, GunData.GetGunUpgradeLv(ID))) * 4;
+        RMP = GunData.GetGunFRATE(ID, GunData.GetGunUpgradeLv(ID)) * 60;
+        Fatal = GunData.GetGunFATAL(ID, GunData.GetGunUpgradeLv(ID));
+        OVERHEAT = GunData.GetGunOVERHEAT(ID, GunData.GetGunUpgradeLv(ID));
         OVERHEATED = GunData.GetGunOVERHEATED(ID);
 
         // Each reload point takes 0.1 s off a 2.2 s base. At level 5 the reload takes 1.7 s.
-        ReloadTime = 2.2f-(0.1f * GunData.GetGunRELOAD(ID, GunData.GetGunUpgrade(ID)));
+        ReloadTime = 2.2f-(0.1f * GunData.GetGunRELOAD(ID, GunData.GetGunUpgradeLv(ID)));
 
         CsCost = GunData.GetGunAmmmoCost(ID);
     }
 
     public void UpdateOverHeat() {
-        OVERHEAT = GunData.GetGunOVERHEAT(ID, GunData.GetGunUpgrade(ID));
+        OVERHEAT = GunData.GetGunOVERHEAT(ID, GunData.GetGunUpgradeLv(ID));
         OVERHEATED = GunData.GetGunOVERHEATED(ID);
     }
 

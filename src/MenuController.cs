@@ -392,12 +392,14 @@ public class MenuController : MonoBehaviour
 
 
 	/// <summary>
-	/// Does nothing besides yielding a frame, so ShowShopGold and ShowShopSilver open no pane.
+	/// Opens the shop pane, then its shopEnum tab (Show itself opens on PACK or GOLD).
 	/// </summary>
 	public IEnumerator ShowShop(ShopEnum shopEnum, bool GoToHighPrice = true)
 	{
 		if (!LockAction)
 		{
+			yield return StartCoroutine(SwitchPane(shopController, true));
+			ShopController.instance.SwitchMenu(shopEnum);
 		}
 		yield return null;
 	}
@@ -499,7 +501,7 @@ public class MenuController : MonoBehaviour
 	{
 		if (!LockAction)
 		{
-
+			StartCoroutine(SwitchPane(ProfilController, true));
 		}
 	}
 

@@ -130,7 +130,7 @@ public class MissionController : MonoBehaviour {
 		}
 		if (BossOnMap != null) {
 			if (BossOnMap.transform.position == Vector3.zero) {
-				SetPlaceHolderForMission (BossOnMap);
+				SetPlaceHolderForBossMission (BossOnMap);
 			}
 		}
 		

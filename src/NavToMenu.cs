@@ -11,10 +11,14 @@ public class NavToMenu : MonoBehaviour, IClickable {
         PlayerPrefs.Save();
         if (GameplayMissionStatus.CanExitToMenu)
         {
-            // Nothing happens unless exit is allowed and the level is above the popup level.
+            // With no level-up due, an interstitial is shown first and its dismissal continues.
             if (Global.Lvl > Global.LvlShowPopup)
             {
                 ContinueLoading();
+            }
+            else
+            {
+                Ads.ShowInterstitial(InterstitialDismissed);
             }
         }
 

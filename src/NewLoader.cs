@@ -250,9 +250,9 @@ public class NewLoader : MonoBehaviour, IClickable
         {
             yield return null;
         }
-        // The bank exists only in the menu scene.
-        if (BankItemsController.instance != null)
-            BankItemsController.instance.Init();
+        // The banks (gold and silver) exist only in the menu scene.
+        foreach (BankItemsController bank in FindObjectsOfType<BankItemsController>())
+            bank.Init();
         this.gameObject.SetActive(false);
         Autodestruct();
     }

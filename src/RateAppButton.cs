@@ -7,7 +7,7 @@ public class RateAppButton : MonoBehaviour, IClickable
 {
     public PopupController popupController;
 
-	public static Action GoRate;
+	public static Action GoRate = () => Application.OpenURL("market://details?id=com.syrivex.and.zombie_shooting_game");
 
 	/// <summary>
 	/// Saves the rated flag before the store action, so the prompt is never offered again even if

@@ -1,12 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// HUD reload indicator: GunController shows it for the length of a reload. While shown it spins.
+/// HUD reload indicator: GunController shows it for the length of a reload.
 /// </summary>
 public class ReloadAnim : MonoBehaviour
 {
-	public float RotationSpeed = 360f;
-
 	public void StartReload()
 	{
 		gameObject.SetActive(true);
@@ -15,10 +13,5 @@ public class ReloadAnim : MonoBehaviour
 	public void StopReload()
 	{
 		gameObject.SetActive(false);
-	}
-
-	void Update()
-	{
-		transform.Rotate(0f, 0f, -RotationSpeed * Time.deltaTime);
 	}
 }

@@ -47,10 +47,8 @@ public class ShopItemController : ShopPosition
 
     public void UpdateAmount()
     {
-        // Each label is written from the other counter: MedkitAmount shows Global.Grenade and
-        // GranadeAmount shows Global.Medkit.
-        MedkitAmount.text = "x" + Global.Grenade.ToString();
-        GranadeAmount.text = "x" + Global.Medkit.ToString();
+        MedkitAmount.text = "x" + Global.Medkit.ToString();
+        GranadeAmount.text = "x" + Global.Grenade.ToString();
         if (upperBarcontroller != null)
         {
             upperBarcontroller.UpdateStats();

@@ -70,5 +70,6 @@ public class ShowActiveSpecialPack : MonoBehaviour {
 
     public void Buy()
     {
+        Item.Buy();
     }
 }

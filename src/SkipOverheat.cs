@@ -32,8 +32,6 @@ public class SkipOverheat : MonoBehaviour, IClickable
     }
     public float Clicked()
     {
-        // SkipOverheat runs twice on a click; the shown amount comes from the second call.
-        gameController.SkipOverheat();
         Instantiate(OverHeatParticle).GetComponent<TextMesh>().text = "-" + gameController.SkipOverheat().ToString();
         gameObject.SetActive(false);
         return 0;

@@ -53,6 +53,7 @@ public class SlotButton : MonoBehaviour, IClickable
 
     public float Clicked()
     {
+        menuController.ShowSlotPane();
         return 0;
     }
 }

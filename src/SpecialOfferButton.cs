@@ -156,7 +156,7 @@ public class SpecialOfferButton : MonoBehaviour{
 
 	public void Purchase(string id)
 	{
-		
+		Billing.Purchase(id, sp.AddReward);
 	}
 	private bool IsInitialized(){
 		return false;

@@ -92,6 +92,8 @@ public class StarterGift : MonoBehaviour
     public void WatchVideoAd()
     {
 		watched = true;
+		AddLiseners();
+		Ads.ShowRewardedVideo();
     }
 
     public void GetNow()
@@ -135,12 +137,14 @@ public class StarterGift : MonoBehaviour
 
     private void AddLiseners()
     {
-
+        Ads.RewardedVideoFinished += VideoWatched;
+        Ads.RewardedVideoFailed += VideoFail;
     }
 
     void RemoveLiseners()
     {
-
+        Ads.RewardedVideoFinished -= VideoWatched;
+        Ads.RewardedVideoFailed -= VideoFail;
     }
 
     public Transform[] AdNoadObjects;

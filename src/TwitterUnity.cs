@@ -9,7 +9,7 @@ public class TwitterUnity : MonoBehaviour,IClickable
 {
     #region Const
     public GameController gameController;
-    public static Action Post;
+    public static Action Post = () => SocialShare.Post("Twitter", FacebookUnity.Description);
     public static Action Posted;
 	public string msg = string.Empty;
 	#endregion

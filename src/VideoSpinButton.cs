@@ -18,7 +18,8 @@ public class VideoSpinButton : MonoBehaviour {
 		if (drumController.CanSpin ()) {
 			watched = true;
 			if (VideoSystemEnabled) {
-				
+				AddLiseners ();
+				Ads.ShowRewardedVideo ();
 			} else {
 				PopupController.instance.ShowInfoPopup ("Coming soon.");
 
@@ -31,7 +32,8 @@ public class VideoSpinButton : MonoBehaviour {
 		if (drumController.CanSpin ()) {
 			watched = true;
 			if (VideoSystemEnabled) {
-				
+				AddLiseners ();
+				Ads.ShowRewardedVideo ();
 			} else {
 				PopupController.instance.ShowInfoPopup ("Coming soon.");
 
@@ -62,8 +64,12 @@ public class VideoSpinButton : MonoBehaviour {
 	}
 
 	void AddLiseners(){
+		Ads.RewardedVideoFinished += VideoWatched;
+		Ads.RewardedVideoFailed += VideoFail;
 	}
 
 	void RemoveLiseners(){
+		Ads.RewardedVideoFinished -= VideoWatched;
+		Ads.RewardedVideoFailed -= VideoFail;
 	}
 }

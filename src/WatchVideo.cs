@@ -27,6 +27,8 @@ public class WatchVideo : MonoBehaviour, IClickable
         watched = true;
         if (VideoSystemEnabled)
         {
+            AddLiseners();
+            Ads.ShowRewardedVideo();
         }
         else
         {
@@ -73,9 +75,13 @@ public class WatchVideo : MonoBehaviour, IClickable
 
     void AddLiseners()
     {
+        Ads.RewardedVideoFinished += VideoWatched;
+        Ads.RewardedVideoFailed += VideoFail;
     }
 
     void RemoveLiseners()
     {
+        Ads.RewardedVideoFinished -= VideoWatched;
+        Ads.RewardedVideoFailed -= VideoFail;
     }
 }

@@ -89,7 +89,7 @@ public class WaveManagerv2 : MonoBehaviour {
             MinNorZ = BossMissionsData.GetMinNormZ(Mission);
             MaxNorZ = BossMissionsData.GetMaxNormZ(Mission);
             MinAlertZ =BossMissionsData.GetMinAlertZ(Mission);
-            MaxAlertZ = BossMissionsData.GetMaxNormZ(Mission);
+            MaxAlertZ = BossMissionsData.GetMaxAlertZ(Mission);
             NorRespTime =BossMissionsData.GetNormalRespTempo(Mission);
             AlertRespTime =BossMissionsData.GetAlertRespTempo(Mission);
             NormalCountDown = BossMissionsData.GetNormalCountdown(Mission);

@@ -88,10 +88,23 @@ namespace UnityEngine
 				foreach (Type need in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
 					if (need != null && !need.IsAbstract && GetComponent(need) == null)
 						AddComponent(need);
-			Component c = (Component)Activator.CreateInstance(type, true);
+			Component c = type.GetConstructor(Flags, null, Type.EmptyTypes, null) != null ? (Component)Activator.CreateInstance(type, true) : Blank(type);
 			Attach(c);
 			Engine.Added(c);
 			return c;
+		}
+
+		const System.Reflection.BindingFlags Flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+
+		/// <summary>A script with only constructors that take arguments, made as Unity makes it: none of its own constructors run, the engine's base one does.</summary>
+		static Component Blank(Type type)
+		{
+			object c = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
+			Type t = type.BaseType;
+			while (t.GetConstructor(Flags, null, Type.EmptyTypes, null) == null)
+				t = t.BaseType;
+			t.GetConstructor(Flags, null, Type.EmptyTypes, null).Invoke(c, null);
+			return (Component)c;
 		}
 
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));

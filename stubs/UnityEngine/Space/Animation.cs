@@ -30,6 +30,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Keys in time order; Evaluate blends linearly between them and holds the end values outside.</summary>
+	[System.Serializable]
 	public class AnimationCurve
 	{
 		readonly List<Keyframe> keys = new List<Keyframe>();
