@@ -27,7 +27,7 @@ public static partial class Scenes
 			"TwitterAppsManager:TwitterAppsManager", "NewLoader/TapjoyUnityInit:TapjoyUnity.Internal.TapjoyUnityInit",
 			"NewLoader/TimeSmoother:MIVEFEN.TimeSmoother",
 		},
-		["LoadGame"] = new[] { "Camera:Camera,AudioListener", "Clicker:Clicker", "LoadingGame:LoadingGame", "LoadingGame/Button:Button" },
+		["LoadGame"] = new[] { "Camera:Camera,AudioListener", "Clicker:Clicker", "LoadingGame:LoadingGame", "LoadingGame/CloseButton:Button" },
 	};
 
 	/// <summary>
@@ -44,8 +44,9 @@ public static partial class Scenes
 		["LoadingGame.Zombies"] = 9,
 		["LoadingGame.ZombiesRenderer"] = 9,
 		["LoadingGame.Bosses"] = 6,
-		["Button.control"] = "LoadingGame",
-		["Button.methodToCall"] = "CloseLoader",
+		["LoadingGame.Button"] = "CloseButton",
+		["CloseButton.control"] = "LoadingGame",
+		["CloseButton.methodToCall"] = "CloseLoader",
 		["WeaponSpriteController.gunsInfo"] = 18,
 	};
 

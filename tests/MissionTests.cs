@@ -51,7 +51,7 @@ public class MissionTests
 		MissionData.StartMission(mission, mission, GameDifficultyEnum.Easy, mode);
 		SceneManager.LoadScene("LoadGame");
 		Assert.True(TestWorld.RunUntil(() => Scene.StartsWith("Level_") && Active("LoadingGame/Button")));
-		Program.Tap("Button");
+		Program.Tap("CloseButton");
 		Assert.True(TestWorld.RunUntil(() => GameController.inGame));
 	}
 
@@ -342,7 +342,7 @@ public class MissionTests
 
 		Program.Tap("PauseRestart");
 		Assert.True(TestWorld.RunUntil(() => Scene.StartsWith("Level_") && Active("LoadingGame/Button")));
-		Program.Tap("Button");
+		Program.Tap("CloseButton");
 		Assert.True(TestWorld.RunUntil(() => GameController.inGame && Active("Pause")));
 		Program.Tap("Pause");
 		Program.Tap("PauseExit");
@@ -406,7 +406,7 @@ public class MissionTests
 		Assert.True(TestWorld.RunUntil(() => GameObject.Find("CloseLoader") != null));
 		Program.Tap("CloseLoader");
 		Assert.True(TestWorld.RunUntil(() => Scene == "Level_02" && Active("LoadingGame/Button")));
-		Program.Tap("Button");
+		Program.Tap("CloseButton");
 		Assert.True(TestWorld.RunUntil(() => Active("TutorialPages7")));
 		// Touches in the first second of the mission are not taken for looking around.
 		Program.Wait(1);

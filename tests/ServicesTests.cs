@@ -60,7 +60,7 @@ public class ServicesTests : IDisposable
 		MissionData.StartMission(1, 1, GameDifficultyEnum.Easy, GameModeEnum.KillMode);
 		SceneManager.LoadScene("LoadGame");
 		Assert.True(TestWorld.RunUntil(() => Scene.StartsWith("Level_") && GameObject.Find("LoadingGame/Button") != null));
-		Program.Tap("Button");
+		Program.Tap("CloseButton");
 		Assert.True(TestWorld.RunUntil(() => GameController.inGame));
 		GunController gun = GameController.instance.playercontroller.PrimaryGun;
 		for (int i = 0; i < 1000 && win && !GameController.isPause; i++)
