@@ -50,7 +50,7 @@ public class MissionTests
 		Program.Wait(1);
 		MissionData.StartMission(mission, mission, GameDifficultyEnum.Easy, mode);
 		SceneManager.LoadScene("LoadGame");
-		Assert.True(TestWorld.RunUntil(() => Scene.StartsWith("Level_") && Active("LoadingGame/Button")));
+		Assert.True(TestWorld.RunUntil(() => Scene.StartsWith("Level_") && Active("LoadingGame/CloseButton")));
 		Program.Tap("CloseButton");
 		Assert.True(TestWorld.RunUntil(() => GameController.inGame));
 	}
@@ -341,7 +341,7 @@ public class MissionTests
 		Assert.True(Active("PauseButton"));
 
 		Program.Tap("PauseRestart");
-		Assert.True(TestWorld.RunUntil(() => Scene.StartsWith("Level_") && Active("LoadingGame/Button")));
+		Assert.True(TestWorld.RunUntil(() => Scene.StartsWith("Level_") && Active("LoadingGame/CloseButton")));
 		Program.Tap("CloseButton");
 		Assert.True(TestWorld.RunUntil(() => GameController.inGame && Active("Pause")));
 		Program.Tap("Pause");
@@ -405,7 +405,7 @@ public class MissionTests
 		Program.Start();
 		Assert.True(TestWorld.RunUntil(() => GameObject.Find("CloseLoader") != null));
 		Program.Tap("CloseLoader");
-		Assert.True(TestWorld.RunUntil(() => Scene == "Level_02" && Active("LoadingGame/Button")));
+		Assert.True(TestWorld.RunUntil(() => Scene == "Level_02" && Active("LoadingGame/CloseButton")));
 		Program.Tap("CloseButton");
 		Assert.True(TestWorld.RunUntil(() => Active("TutorialPages7")));
 		// Touches in the first second of the mission are not taken for looking around.

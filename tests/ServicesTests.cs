@@ -59,7 +59,7 @@ public class ServicesTests : IDisposable
 		StartInMenu();
 		MissionData.StartMission(1, 1, GameDifficultyEnum.Easy, GameModeEnum.KillMode);
 		SceneManager.LoadScene("LoadGame");
-		Assert.True(TestWorld.RunUntil(() => Scene.StartsWith("Level_") && GameObject.Find("LoadingGame/Button") != null));
+		Assert.True(TestWorld.RunUntil(() => Scene.StartsWith("Level_") && GameObject.Find("LoadingGame/CloseButton") != null));
 		Program.Tap("CloseButton");
 		Assert.True(TestWorld.RunUntil(() => GameController.inGame));
 		GunController gun = GameController.instance.playercontroller.PrimaryGun;
