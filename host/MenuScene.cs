@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The menu scene, Menu3.0: its frame, the map, the armory, the shop, the slots and the other panes
-/// and buttons; MenuPanesScene.cs holds the mercenaries, weapons, profile and options panes.
+/// The menu scene, Menu3.0: its frame, the map, the armory, the shop, the slots and the remaining
+/// buttons; MenuPanesScene.cs holds the other panes (mercenaries, weapons, daily tasks, gallery,
+/// profile, options, free weapon, tutorial pages).
 /// A "Button" entry is the scene's generic button: its control and methodToCall are in MenuValues.
 /// </summary>
 public static partial class Scenes
