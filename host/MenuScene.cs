@@ -59,6 +59,7 @@ public static partial class Scenes
 		"!StarterGift:StarterGift", "StarterGift/GetNowButton:Button", "StarterGift/WatchVideoAdButton:Button",
 		"FreeGoldButton:FreeGoldButton", "WatchVideo:WatchVideo", "MercenaryButton:MercenaryButton", "ShowWeaponPaneButton:ShowWeaponPaneButton",
 		"NoteController:NoteController", "GameplayMissionStatus:GameplayMissionStatus", "GameplayMissionStatus/LvlBar:UiFill",
+		"GameplayMissionStatus/ShareButton:ShareButton",
 	};
 
 	static readonly Dictionary<string, object> MenuValues = new Dictionary<string, object>
