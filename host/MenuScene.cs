@@ -17,7 +17,8 @@ public static partial class Scenes
 		"PopupController:PopupController",
 		"PopupController/!BuyItemGoldPopup/Button1:Button", "PopupController/!BuyItemGoldPopup/Button2:Button",
 		"PopupController/!BuyItemNormalPopup/Button1:Button", "PopupController/!BuyItemNormalPopup/Button2:Button",
-		"PopupController/!InfoPupup/Button1:Button1", "PopupController/!ExitPopup/ExitNoButton:Button",
+		"PopupController/!InfoPupup/Button1:Button1",
+		"PopupController/!ExitPopup/ExitNoButton:Button", "PopupController/!ExitPopup/ExitFromGameButton:ExitFromGameButton",
 		"PopupController/!levelUP:LevelUP", "PopupController/!levelUP/CheckItButton:CheckItButton", "PopupController/!levelUP/CloseLevelUpPopup:CloseLevelUpPopup",
 		"PopupController/newRater:NewRaterController", "PopupController/!AppRater/RateAppButton:RateAppButton", "PopupController/!AppRater/LaterButton:LaterButton",
 		"PopupController/!SuggestionPopup/SuggestionPopupButton:SuggestionPopupButton", "PopupController/!SuggestionPopup/SuggestionPopupClose:SuggestionPopupClose",
@@ -140,6 +141,8 @@ public static partial class Scenes
 		["FreeSpinButton1.drumController"] = "DrumController1", ["FreeSpinButton2.drumController"] = "DrumController2", ["FreeSpinButton3.drumController"] = "DrumController3",
 		["VideoSpinButton1.drumController"] = "DrumController1", ["VideoSpinButton2.drumController"] = "DrumController2", ["VideoSpinButton3.drumController"] = "DrumController3",
 		["SpinButton1.Gold"] = 2, ["SpinButton2.Gold"] = 5, ["SpinButton3.Gold"] = 20,
+		// the map's go-to-shop button: the gold tab, with the first purchase bonus
+		["GoToShopButton.note"] = true, ["GoToShopButton.placeToGo"] = ShopEnum.GOLD, ["GoToShopButton.GoToHighPrice"] = true,
 		// the map's special pack button: one pack view per pack id
 		["ShowActiveSpecialPack.specialPacks"] = new object[] { new { ID = 0 }, new { ID = 1 }, new { ID = 2 }, new { ID = 3 }, new { ID = 4 } },
 		// the other panes

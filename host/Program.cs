@@ -20,7 +20,7 @@ public static class Program
 		Start();
 		Console.WriteLine(Help);
 		string line;
-		while ((line = Console.ReadLine()) != null)
+		while (!Engine.HasQuit && (line = Console.ReadLine()) != null)
 		{
 			string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0)

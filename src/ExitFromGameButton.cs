@@ -2,10 +2,11 @@ using UnityEngine;
 
 public class ExitFromGameButton : MonoBehaviour, IClickable{
 	/// <summary>
-	/// Accepts the click and does nothing beyond returning zero.
+	/// Quits the app and returns zero.
 	/// </summary>
 	public float Clicked()
 	{
+		Application.Quit();
 		return 0f;
 	}
 }

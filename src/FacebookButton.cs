@@ -36,10 +36,10 @@ public class FacebookButton : MonoBehaviour, IClickable {
 	
 	public void Post()
 	{
-		// This only sets FromGame. Nothing is posted here.
 		if (SharePopup.canShare)
 		{
 			FacebookUnity.FromGame = true;
+			if (FacebookUnity.PostStory != null) FacebookUnity.PostStory();
 		}
 	}
 	

@@ -162,6 +162,7 @@ public class GameController : MonoBehaviour
 
 		// Store instance.
 		instance = this;
+		inGame = false;
 
 		NorWaveDifficulty = 1f;
 		AlertWaveDifficulty = 1f;

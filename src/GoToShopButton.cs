@@ -10,7 +10,7 @@ public class GoToShopButton : MonoBehaviour,IClickable
 
 
 	/// <summary>
-	/// This always returns 0. Its only effect is setting ShopController.ShowFPB when note is true.
+	/// This always returns 0. It sets ShopController.ShowFPB when note is true and opens the shop on placeToGo.
 	/// </summary>
 	public float Clicked()
 	{		
@@ -19,6 +19,7 @@ public class GoToShopButton : MonoBehaviour,IClickable
 		
 		if(!MenuController.IsTutorial)
 		{
+			StartCoroutine(MenuController.instance.ShowShop(placeToGo, GoToHighPrice));
 		}
 
 		

@@ -123,7 +123,7 @@ public class MissionController : MonoBehaviour {
 			}
 		}
 		if (BossOnMap != null) {
-			if (BossMissionsData.GetBossMissionPlaceHolder (BossOnMap.Nr) != -1 && BossMissionsData.GetBossMissionPlaceHolder (BossOnMap.Nr) != 5) {
+			if (BossMissionsData.GetBossMissionPlaceHolder (BossOnMap.Nr) != -1 && BossMissionsData.GetBossMissionPlaceHolder (BossOnMap.Nr) != 5 && PlaceHoldersForMissions [BossMissionsData.GetBossMissionPlaceHolder (BossOnMap.Nr)] != null) {
 				BossOnMap.transform.position = PlaceHoldersForMissions [BossMissionsData.GetBossMissionPlaceHolder (BossOnMap.Nr)].transform.position;
 				PlaceHoldersForMissions [BossMissionsData.GetBossMissionPlaceHolder (BossOnMap.Nr)] = null;
 			}

@@ -32,10 +32,11 @@ public class Notifications : MIVEFEN.Notifications.Internal.NotificationsBase<No
 
     /// <summary>
     /// Each scheduler uses its own fixed id (1 to 5), so rescheduling replaces the earlier notice
-    /// of the same kind.
+    /// of the same kind. With the player's notifications option off, none is scheduled.
     /// </summary>
     void Set()
     {
+        if (!Global.Notyfication) return;
         SetDailyNotification();
         SetSlotsNotification();
         SetDailyTaskNotification();

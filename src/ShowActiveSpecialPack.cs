@@ -27,6 +27,7 @@ public class ShowActiveSpecialPack : MonoBehaviour {
         button.control = this;
         button.methodToCall = "Buy";
         instance = this;
+        Init();
     }
 
     public float scale = 0.8f;

@@ -213,6 +213,9 @@ public class MenuPanesTests
 		Program.Tap("SoundButton");
 		Program.Tap("NotificationButton");
 		Program.Tap("PrivacyPolicyButton");
+		// Leaving the app with notifications off schedules no reminder.
+		Engine.Quit();
+		Assert.Empty(MIVEFEN.Notifications.Internal.LocalNotifications.Scheduled);
 		Assert.False(Global.MusicVolume);
 		Assert.Equal(0f, Program.Find("MenuMusic").GetComponent<AudioSource>().volume);
 		Assert.Equal("关", Text("MusicButton/Text"));

@@ -171,6 +171,20 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
+	public void ABossWhoseSavedPlaceWasTakenIsPlacedAnew()
+	{
+		PlayerPrefs.SetInt("MissionToBoss", 0);
+		// The boss saved place 3, which the map keeps for mission 1.
+		BossMissionsData.SetBossMissionPlaceHolder(MissionData.GetBossMission(), 3);
+		StartMenu();
+		MissionController map = MissionController.instance;
+		int place = BossMissionsData.GetBossMissionPlaceHolder(map.BossOnMap.Nr);
+		Assert.NotEqual(3, place);
+		Assert.Equal(Program.Find("MissionPlace" + place).transform.position, map.BossOnMap.transform.position);
+		Assert.Equal("关卡: " + MissionData.GetMissionName(1), Text("MissionPopup/Name"));
+	}
+
+	[Fact]
 	public void TheArmoryEquipsAnOwnedGunAndBuysTheSecondarySlot()
 	{
 		PlayerPrefs.SetInt("Gun2IsBought", 1);
@@ -261,6 +275,13 @@ public class MenuTests : IDisposable
 		Assert.Equal("x3", Text("ItemsMenu/ShopItemController/GranadeAmount"));
 		Program.Tap("GoldShopButton");
 		Assert.True(Shown("GoldMenu"));
+		// The map's go-to-shop button opens its tab under the first purchase bonus.
+		Program.Back();
+		Program.Wait(1);
+		Program.Tap("GoToShopButton");
+		Program.Wait(1);
+		Assert.True(Shown("GoldMenu"));
+		Assert.Equal(new Vector3(0, 0, -100), Program.Find("FirstPurchaseBonus").transform.position);
 	}
 
 	[Fact]
@@ -327,6 +348,9 @@ public class MenuTests : IDisposable
 		Program.Wait(0.5f);
 		Assert.False(Shown("MissionArmory/PlayButton"));
 		Assert.False(Shown("ExitPopup"));
+		Program.Back();
+		Program.Tap("ExitFromGameButton");
+		Assert.True(Engine.HasQuit);
 	}
 
 	// The rules the jobs rest on.

@@ -48,6 +48,12 @@ public class MissionTests
 		Program.Start();
 		Assert.True(TestWorld.RunUntil(() => Scene == "Menu3.0"));
 		Program.Wait(1);
+		Load(mode, mission);
+	}
+
+	/// <summary>Loads mission n of the mode (Easy) as the armory's Play does, and taps the loading card away.</summary>
+	static void Load(GameModeEnum mode, int mission)
+	{
 		MissionData.StartMission(mission, mission, GameDifficultyEnum.Easy, mode);
 		SceneManager.LoadScene("LoadGame");
 		Assert.True(TestWorld.RunUntil(() => Scene.StartsWith("Level_") && Active("LoadingGame/CloseButton")));
@@ -107,6 +113,20 @@ public class MissionTests
 		Assert.Equal(1, Global.MissionDone);
 		Assert.Equal("关卡完成", Game.gameplayMissionStatus.TextCompleted.text);
 		Assert.Equal(FacebookUnity.RewardNormal.ToString(), Game.gameplayMissionStatus.RewardSilverCoins.text);
+	}
+
+	[Fact]
+	public void ASecondMissionInOneSessionRunsUntilWonByKills()
+	{
+		Play(GameModeEnum.KillMode);
+		Fight(() => GameController.isPause);
+		Assert.True(TestWorld.RunUntil(() => PostGameController.gameWon == 1));
+
+		Load(GameModeEnum.KillMode, 2);
+		Assert.Equal(MissionData.GetConditionToPassKillMode(GameDifficultyEnum.Easy, 2), Game.EnemyToKill);
+		Fight(() => GameController.isPause);
+		Assert.True(TestWorld.RunUntil(() => PostGameController.gameWon == 1));
+		Assert.True(Game.EnemyKilled >= Game.EnemyToKill && Game.EnemyKilled > 0);
 	}
 
 	[Fact]

@@ -284,6 +284,8 @@ public class ServicesTests : IDisposable
 		Program.Tap("ShareButton");
 		Program.Tap("TwitterUnity");
 		Assert.Contains(SocialShare.Posts, p => p.StartsWith("Twitter | I've Shot"));
+		Program.Tap("FacebookButton");
+		Assert.Contains(SocialShare.Posts, p => p.StartsWith("Facebook | Mission 1 Done!"));
 		Assert.Equal(silver + reward, Silver);
 	}
 

@@ -51,6 +51,9 @@ namespace UnityEngine
 			Console.WriteLine("OpenURL: " + url);
 		}
 
+		/// <summary>Ends the run as the player does: see Engine.Quit.</summary>
+		public static void Quit() => Engine.Quit();
+
 		/// <summary>Old name of SceneManager.LoadSceneAsync.</summary>
 		public static AsyncOperation LoadLevelAsync(string levelName) => SceneManager.LoadSceneAsync(levelName);
 	}

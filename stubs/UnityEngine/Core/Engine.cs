@@ -94,6 +94,7 @@ namespace UnityEngine
 			delayedDestroys.Clear();
 			downloads.Clear();
 			OpenedURLs.Clear();
+			HasQuit = false;
 			mouseTarget = null;
 			Time.Reset();
 			Input.Reset();
@@ -149,9 +150,15 @@ namespace UnityEngine
 					CallByName(mb, "OnApplicationPause", paused, true, false);
 		}
 
-		/// <summary>Sends OnApplicationQuit to the behaviours on active objects and saves PlayerPrefs.</summary>
+		/// <summary>True once the app has quit; the host then ends. Reset clears it.</summary>
+		public static bool HasQuit { get; private set; }
+
+		/// <summary>Sends OnApplicationQuit to the behaviours on active objects and saves PlayerPrefs, once.</summary>
 		public static void Quit()
 		{
+			if (HasQuit)
+				return;
+			HasQuit = true;
 			foreach (MonoBehaviour mb in behaviours.ToArray())
 				if (!mb.destroyed && mb.gameObject.activeInHierarchy)
 					Call(mb, "OnApplicationQuit");
