@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
@@ -12,7 +13,7 @@ public static class Program
 {
 	public const float FrameTime = 1f / 30f;
 
-	const string Help = "commands: tap NAME | drag NAME DX DY | back | wait SECONDS | frames N | screen | coins | pref KEY | help | quit";
+	const string Help = "commands: tap NAME | drag NAME DX DY | back | background | foreground | wait SECONDS | frames N | screen | coins | pref KEY | help | quit";
 
 	public static void Main(string[] args)
 	{
@@ -54,6 +55,8 @@ public static class Program
 			case "tap": Tap(w[1]); return "tapped " + w[1];
 			case "drag": Drag(w[1], float.Parse(w[2]), float.Parse(w[3])); return "dragged " + w[1];
 			case "back": Back(); return "back";
+			case "background": Engine.Pause(true); return "in the background";
+			case "foreground": Engine.Pause(false); Wait(0.2f); return "back in the app";
 			case "wait": Wait(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture)); return "scene " + SceneManager.GetActiveScene().name;
 			case "frames": for (int i = 0; i < int.Parse(w[1]); i++) Engine.Frame(FrameTime); return "scene " + SceneManager.GetActiveScene().name;
 			case "screen": return Screen();
@@ -69,10 +72,12 @@ public static class Program
 			Engine.Frame(FrameTime);
 	}
 
-	/// <summary>The active object of that name (a path "a/b" also works).</summary>
+	/// <summary>The active object of that name (a path "a/b" also works); "NAME#k" is the k-th of that name as screen lists them.</summary>
 	public static GameObject Find(string name)
 	{
-		GameObject g = GameObject.Find(name);
+		int mark = name.LastIndexOf('#');
+		GameObject g = mark < 0 ? GameObject.Find(name)
+			: Shown().Select(s => s.g).Where(s => s.name == name.Substring(0, mark)).ElementAtOrDefault(int.Parse(name.Substring(mark + 1)) - 1);
 		if (g == null)
 			throw new ArgumentException("no active object " + name);
 		return g;
@@ -129,25 +134,49 @@ public static class Program
 		Wait(0.2f);
 	}
 
+	/// <summary>What to type to tap this object: its name, with "#k" when k-1 active objects before it share the name.</summary>
+	public static string NameOf(GameObject g)
+	{
+		GameObject[] named = Shown().Select(s => s.g).Where(s => s.name == g.name).ToArray();
+		return named.Length > 1 ? g.name + "#" + (Array.IndexOf(named, g) + 1) : g.name;
+	}
+
 	/// <summary>The scene, and every active object with its text.</summary>
 	static string Screen()
 	{
 		var sb = new StringBuilder("scene " + SceneManager.GetActiveScene().name + "\n");
-		foreach (GameObject g in UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.transform.parent == null))
-			Print(g, 0, sb);
+		var shown = Shown().ToList();
+		var counts = shown.GroupBy(s => s.g.name).ToDictionary(n => n.Key, n => n.Count());
+		var seen = new Dictionary<string, int>();
+		foreach (var (g, depth) in shown)
+		{
+			TextMesh text = g.GetComponents<TextMesh>().FirstOrDefault();
+			seen[g.name] = seen.TryGetValue(g.name, out int k) ? k + 1 : 1;
+			sb.Append(new string(' ', depth * 2)).Append(g.name);
+			if (counts[g.name] > 1)
+				sb.Append('#').Append(seen[g.name]);
+			if (text != null && !string.IsNullOrEmpty(text.text))
+				sb.Append(" \"").Append(text.text.Replace("\n", " ")).Append('"');
+			sb.Append('\n');
+		}
 		return sb.ToString();
 	}
 
-	static void Print(GameObject g, int depth, StringBuilder sb)
+	/// <summary>Every active object, each root's tree in turn, with its depth.</summary>
+	static IEnumerable<(GameObject g, int depth)> Shown()
+	{
+		foreach (GameObject root in UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.transform.parent == null))
+			foreach (var shown in Shown(root, 0))
+				yield return shown;
+	}
+
+	static IEnumerable<(GameObject g, int depth)> Shown(GameObject g, int depth)
 	{
 		if (!g.activeSelf)
-			return;
-		TextMesh text = g.GetComponents<TextMesh>().FirstOrDefault();
-		sb.Append(new string(' ', depth * 2)).Append(g.name);
-		if (text != null && !string.IsNullOrEmpty(text.text))
-			sb.Append(" \"").Append(text.text.Replace("\n", " ")).Append('"');
-		sb.Append('\n');
+			yield break;
+		yield return (g, depth);
 		foreach (Transform child in g.transform)
-			Print(child.gameObject, depth + 1, sb);
+			foreach (var shown in Shown(child.gameObject, depth + 1))
+				yield return shown;
 	}
 }

@@ -44,12 +44,10 @@ public class MenuPanesTests
 		Program.Wait(0.5f);
 	}
 
-	/// <summary>Taps one of the copies of a pane's item prefab, named here so the tap can find it.</summary>
+	/// <summary>Taps one of the copies of a pane's item prefab as the host names it, NAME#k.</summary>
 	static void TapItem<T>(Func<T, bool> which) where T : Component
 	{
-		T item = Object.FindObjectsOfType<T>().First(which);
-		item.name = "Item" + item.GetInstanceID();
-		Program.Tap(item.name);
+		Program.Tap(Program.NameOf(Object.FindObjectsOfType<T>().First(which).gameObject));
 	}
 
 	static string Text(string name) => Program.Find(name).GetComponent<TextMesh>().text;

@@ -65,12 +65,10 @@ public class MenuTests : IDisposable
 		return Program.Find(path).GetComponent<TextMesh>().text;
 	}
 
-	/// <summary>Taps one of the copies a script made from a prefab (they share one name).</summary>
+	/// <summary>Taps one of the copies a script made from a prefab (they share one name) as the host names it, NAME#k.</summary>
 	static void TapCopy<T>(Func<T, bool> which) where T : Component
 	{
-		GameObject g = Object.FindObjectsOfType<T>().First(which).gameObject;
-		g.name = typeof(T).Name + "Tapped";
-		Program.Tap(g.name);
+		Program.Tap(Program.NameOf(Object.FindObjectsOfType<T>().First(which).gameObject));
 	}
 
 	/// <summary>OK on a buy popup; the popup's buttons lock other taps for half a second.</summary>
@@ -151,7 +149,7 @@ public class MenuTests : IDisposable
 		Assert.Equal(2, MissionData.MissionToRun);
 		Assert.Equal("关卡: " + MissionData.GetMissionName(2), Text("MissionPopup/Name"));
 		Assert.False(Shown("MissionArmory/PlayButton"));
-		Program.Tap("MissionOnMapv2Tapped");
+		TapCopy<MissionOnMapv2>(p => p.Nr == 2);
 		Program.Wait(0.5f);
 		Assert.True(Shown("MissionArmory/PlayButton"));
 		Assert.True(Shown("MissionArmory/Fade"));
@@ -404,7 +402,7 @@ public class MenuTests : IDisposable
 		Assert.Equal(100, Gold);
 		Assert.Equal(0, Global.GetBoostAmount(BoostEnum.POWER_UP));
 		PlayerPrefs.SetInt("PlayerLevel", 2);
-		Program.Tap("BoostItemTapped");
+		TapCopy<BoostItem>(b => b.boost == BoostEnum.POWER_UP);
 		Assert.Equal("8", Text("PopupController/BuyItemGoldPopupAmount"));
 	}
 
