@@ -37,7 +37,9 @@ public static partial class Scenes
 		"ProfilController/ProfilTab:ProfilEnumButton", "ProfilController/AchievementsTab:ProfilEnumButton",
 		// options
 		"OptionsButton:OptionsButton", "OptionsController:OptionsController", "OptionsController/MusicButton:MusicButton",
-		"OptionsController/SoundButton:SoundButton", "OptionsController/SensitivityButton:SensitivityButton",
+		"OptionsController/SoundButton:SoundButton",
+		// the sensitivity slider: a track 400 wide at the origin, its bar a tenth of it
+		"OptionsController/SensitivityButton:SensitivityButton,Scale=400 40 1", "OptionsController/SensitivityButton/SensitivityBar:SpriteRenderer,Scale=0.1 1 1",
 		"OptionsController/NotificationButton:NotificationButton", "OptionsController/PrivacyPolicyButton:PrivacyPolicyButton",
 		"MenuMusic:AudioSource,SoundAudioSource",
 		// the free weapon quest: the map marker opens the popup
@@ -74,7 +76,7 @@ public static partial class Scenes
 		// gallery, profile, options
 		["GallerySwipe.Texture"] = 8,
 		["AchievementsTab.profilEnum"] = ProfilEnum.ACHIEVEMENTS,
-		["MenuMusic.Music"] = true,
+		["MenuMusic.Music"] = true, ["SensitivityButton.bar"] = "SensitivityBar",
 		// free weapon
 		["QuestOnMap.control"] = "FreeWeaponPopupController", ["QuestOnMap.methodToCall"] = "ShowPopup",
 		["ClaimWeaponButton.control"] = "FreeWeaponPopupController", ["ClaimWeaponButton.methodToCall"] = "ClaimWeapon",

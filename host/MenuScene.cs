@@ -10,7 +10,8 @@ using UnityEngine;
 public static partial class Scenes
 {
 	static readonly string[] MenuObjects = {
-		"Camera:Camera,AudioListener", "Clicker:Clicker",
+		// the menu's camera shows a world unit a pixel, as the layout's positions and UIFloatingElement expect
+		"Camera:Camera,AudioListener,Ortho=360", "Clicker:Clicker",
 		// the frame
 		"MenuController:MenuController", "BackButton:Button",
 		"UpperBarcontroller:UpperBarcontroller", "UpperBarcontroller/GoldShopButton:Button", "UpperBarcontroller/SilverShopButton:Button",
@@ -20,7 +21,9 @@ public static partial class Scenes
 		"PopupController/!InfoPupup/Button1:Button1",
 		"PopupController/!ExitPopup/ExitNoButton:Button", "PopupController/!ExitPopup/ExitFromGameButton:ExitFromGameButton",
 		"PopupController/!levelUP:LevelUP", "PopupController/!levelUP/CheckItButton:CheckItButton", "PopupController/!levelUP/CloseLevelUpPopup:CloseLevelUpPopup",
-		"PopupController/newRater:NewRaterController", "PopupController/!AppRater/RateAppButton:RateAppButton", "PopupController/!AppRater/LaterButton:LaterButton",
+		"PopupController/newRater:NewRaterController",
+		"PopupController/newRater/!MainWindow/MainStarsButton:Button", "PopupController/newRater/MainWindow/MainSendButton:Button",
+		"PopupController/newRater/!FeedWindow/FeedSendButton:Button", "PopupController/newRater/!ClaimWindow/ClaimButton:Button", "PopupController/!AppRater/RateAppButton:RateAppButton", "PopupController/!AppRater/LaterButton:LaterButton",
 		"PopupController/!SuggestionPopup/SuggestionPopupButton:SuggestionPopupButton", "PopupController/!SuggestionPopup/SuggestionPopupClose:SuggestionPopupClose",
 		"PopupController/ClosePopup:ClosePopup",
 		// the map: pins are copies of MissionOnMapv2Prefab on the places below
@@ -46,9 +49,11 @@ public static partial class Scenes
 		"ShopController/Shop/GoldIco:ShopEnumButton", "ShopController/Shop/SilverIco:ShopEnumButton",
 		"ShopController/Shop/ItemsMenu/ShopItemController:ShopItemController", "ShopController/Shop/BoostMenu/BoostItemController:BoostItemController",
 		"ShopController/Shop/PackMenu/SpecialPackShopController:SpecialPackShopController",
+		"#SpecialPackItemPrefab:SpecialOfferButton,Button", "#WeaponPackPrefab:SpecialOfferButton,Button",
+		"#HugeWeaponPackPrefab:SpecialOfferButton,Button", "#CurrencyPackPrefab:SpecialOfferButton,Button",
 		"ShopController/Shop/GoldMenu/goldItemsController:BankItemsController", "ShopController/Shop/SilverMenu/silverItemsController:BankItemsController",
 		"ShopController/Shop/ScrollBar/ShopScrollBar:ShopScrollBar",
-		"ShopController/SpecialOfferButton:SpecialOfferButton", "ShopController/ShowActiveSpecialPack:ShowActiveSpecialPack,ButtonAnim", "GoToShopButton:GoToShopButton",
+		"ShopController/SpecialOfferButton:SpecialOfferButton,Button", "ShopController/ShowActiveSpecialPack:ShowActiveSpecialPack,ButtonAnim", "GoToShopButton:GoToShopButton",
 		// slots: three wheels, each with its free, gold and video spin
 		"!SlotController:SlotController", "SlotButton:SlotButton",
 		"SlotController/DrumController1:DrumController", "SlotController/DrumController2:DrumController", "SlotController/DrumController3:DrumController",
@@ -60,7 +65,7 @@ public static partial class Scenes
 		"!StarterGift:StarterGift", "StarterGift/GetNowButton:Button", "StarterGift/WatchVideoAdButton:Button",
 		"FreeGoldButton:FreeGoldButton", "WatchVideo:WatchVideo", "MercenaryButton:MercenaryButton", "ShowWeaponPaneButton:ShowWeaponPaneButton",
 		"NoteController:NoteController", "GameplayMissionStatus:GameplayMissionStatus", "GameplayMissionStatus/LvlBar:UiFill",
-		"GameplayMissionStatus/ShareButton:ShareButton",
+		"GameplayMissionStatus/ShareButton:ShareButton", "GameplayMissionStatus/!Window/CloseMissionStatus:Button",
 	};
 
 	static readonly Dictionary<string, object> MenuValues = new Dictionary<string, object>
@@ -114,6 +119,12 @@ public static partial class Scenes
 		["ShopScrollBar.items"] = new object[] { "ShopItemController", "BoostItemController", "SpecialPackShopController", "goldItemsController", "silverItemsController" },
 		["ItemIco.ShopEnum"] = ShopEnum.ITEMS, ["BoostIco.ShopEnum"] = ShopEnum.BOOSTS, ["PackIco.ShopEnum"] = ShopEnum.PACK,
 		["GoldIco.ShopEnum"] = ShopEnum.GOLD, ["SilverIco.ShopEnum"] = ShopEnum.SILVER,
+		// the shop's offer and its pack tiles: each buys its own pack; a tile shows the pack it is given
+		["SpecialOfferButton.control"] = "SpecialOfferButton", ["SpecialOfferButton.methodToCall"] = "Buy",
+		["SpecialPackItemPrefab.control"] = "SpecialPackItemPrefab", ["SpecialPackItemPrefab.methodToCall"] = "Buy", ["SpecialPackItemPrefab.IsShopItem"] = true,
+		["WeaponPackPrefab.control"] = "WeaponPackPrefab", ["WeaponPackPrefab.methodToCall"] = "Buy", ["WeaponPackPrefab.IsShopItem"] = true,
+		["HugeWeaponPackPrefab.control"] = "HugeWeaponPackPrefab", ["HugeWeaponPackPrefab.methodToCall"] = "Buy", ["HugeWeaponPackPrefab.IsShopItem"] = true,
+		["CurrencyPackPrefab.control"] = "CurrencyPackPrefab", ["CurrencyPackPrefab.methodToCall"] = "Buy", ["CurrencyPackPrefab.IsShopItem"] = true,
 		["ShopItemController.shopItemObjects"] = new object[] {
 			new { FirstAmount = 10, SecondAmount = 10, Cost = 50 }, new { FirstAmount = 3, SecondAmount = 3, Cost = 17 },
 			new { FirstAmount = 10, Cost = 33, SecondSprite = (Sprite)null }, new { FirstAmount = 10, Cost = 24, SecondSprite = (Sprite)null },
@@ -150,12 +161,17 @@ public static partial class Scenes
 		["StarterGift.AdNoadObjects"] = 2,
 		["GetNowButton.control"] = "StarterGift", ["GetNowButton.methodToCall"] = "GetNow",
 		["WatchVideoAdButton.control"] = "StarterGift", ["WatchVideoAdButton.methodToCall"] = "WatchVideoAd",
+		["CloseMissionStatus.control"] = "GameplayMissionStatus", ["CloseMissionStatus.methodToCall"] = "Close",
+		// the new rater's windows
+		["MainStarsButton.control"] = "newRater", ["MainStarsButton.methodToCall"] = "MainStars",
+		["MainSendButton.control"] = "newRater", ["MainSendButton.methodToCall"] = "MainSend",
+		["FeedSendButton.control"] = "newRater", ["FeedSendButton.methodToCall"] = "FeedSend",
+		["ClaimButton.control"] = "newRater", ["ClaimButton.methodToCall"] = "Claim",
 	};
 
 	static readonly HashSet<string> MenuInactive = new HashSet<string>
 	{
 		"PopupController.LevelUpTutorial", "PopupController.AppRaterThanks", "MissionArmory.Fade", "ShopController.Fade",
 		"DailyRewardController.Fade", "DailyRewardController.Fadetutorial",
-		"NewRaterController.MainWindow", "NewRaterController.FeedWindow", "NewRaterController.ClaimWindow",
 	};
 }

@@ -126,6 +126,6 @@ public static partial class Scenes
 		"PopupController.AppRaterThanks", "PopupController.ExitPopup", "PopupController.LevelUpTutorial",
 		"HintsController.GrenadeHintView", "HintsController.MedkitHintView",
 		"GameplayMissionStatus.Rank2", "GameplayMissionStatus.Rank3", "GameplayMissionStatus.Rank4", "GameplayMissionStatus.Rank5",
-		"GameplayMissionStatus.TermsOfService",
+		"GameplayMissionStatus.TermsOfService", "GameplayMissionStatus.REWARD",
 	};
 }

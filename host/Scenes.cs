@@ -7,7 +7,7 @@ using UnityEngine;
 /// The scenes the code loads, as Unity would build them: each entry is "path:Script,Script", a path
 /// of object names (a '!' before a name starts that object inactive, a '#' before the first makes it
 /// a prefab) and the components on the last one, or marks: "Tag=Head", "Scale=x y z", "Turn=x y z"
-/// (local euler angles). No Unity scene or prefab files exist; everything else is a blank placeholder.
+/// (local euler angles), "Ortho=size" (the object's camera is orthographic, that half height). No Unity scene or prefab files exist; everything else is a blank placeholder.
 /// </summary>
 public static partial class Scenes
 {
@@ -17,7 +17,7 @@ public static partial class Scenes
 	static readonly Dictionary<string, string[]> StartObjects = new Dictionary<string, string[]>
 	{
 		["Boot"] = new[] { "QuickLoader:QuickLoader" },
-		["Intro_level1"] = new[] { "Camera:Camera,AudioListener", "Clicker:Clicker", "StartScene:StartScene", "StartScene/SkipButton:BoxCollider" },
+		["Intro_level1"] = new[] { "Camera:Camera,AudioListener", "Clicker:Clicker", "StartScene:StartScene", "StartScene/SkipButton:Button" },
 		["Loader"] = new[] {
 			"Camera:Camera,AudioListener", "Clicker:Clicker",
 			"NewLoader:NewLoader,AudioListener", "NewLoader/!privacyPolicyPopup/CloseLoader:CloseLoader,BoxCollider", "NewLoader/!privacyPolicyActive",
@@ -40,6 +40,7 @@ public static partial class Scenes
 	{
 		["StartScene.Scene"] = "Loader",
 		["StartScene.Delay"] = 3f,
+		["SkipButton.control"] = "StartScene", ["SkipButton.methodToCall"] = "Skip",
 		["Clicker.layerMask"] = new LayerMask { value = -1 },
 		["LoadingGame.Zombies"] = 9,
 		["LoadingGame.ZombiesRenderer"] = 9,
@@ -138,7 +139,7 @@ public static partial class Scenes
 				c.gameObject.AddComponent<BoxCollider>();
 	}
 
-	/// <summary>A mark instead of a script: the object's tag, local scale or local turn.</summary>
+	/// <summary>A mark instead of a script: the object's tag, local scale or local turn, or its camera's orthographic size.</summary>
 	static bool Mark(GameObject g, string entry)
 	{
 		string[] mark = entry.Split('=');
@@ -147,6 +148,12 @@ public static partial class Scenes
 		if (mark[0] == "Tag")
 		{
 			g.tag = mark[1];
+			return true;
+		}
+		if (mark[0] == "Ortho")
+		{
+			g.GetComponent<Camera>().orthographic = true;
+			g.GetComponent<Camera>().orthographicSize = float.Parse(mark[1], System.Globalization.CultureInfo.InvariantCulture);
 			return true;
 		}
 		float[] v = mark[1].Split(' ').Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
