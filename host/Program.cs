@@ -77,7 +77,7 @@ public static class Program
 	{
 		int mark = name.LastIndexOf('#');
 		GameObject g = mark < 0 ? GameObject.Find(name)
-			: Shown().Select(s => s.g).Where(s => s.name == name.Substring(0, mark)).ElementAtOrDefault(int.Parse(name.Substring(mark + 1)) - 1);
+			: Named(name.Substring(0, mark)).ElementAtOrDefault(int.Parse(name.Substring(mark + 1)) - 1);
 		if (g == null)
 			throw new ArgumentException("no active object " + name);
 		return g;
@@ -137,8 +137,14 @@ public static class Program
 	/// <summary>What to type to tap this object: its name, with "#k" when k-1 active objects before it share the name.</summary>
 	public static string NameOf(GameObject g)
 	{
-		GameObject[] named = Shown().Select(s => s.g).Where(s => s.name == g.name).ToArray();
+		GameObject[] named = Named(g.name).ToArray();
 		return named.Length > 1 ? g.name + "#" + (Array.IndexOf(named, g) + 1) : g.name;
+	}
+
+	/// <summary>The active objects of that name, in the order screen lists them (#1, #2, ...).</summary>
+	static IEnumerable<GameObject> Named(string name)
+	{
+		return Shown().Select(s => s.g).Where(g => g.name == name);
 	}
 
 	/// <summary>The scene, and every active object with its text.</summary>

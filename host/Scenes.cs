@@ -7,7 +7,8 @@ using UnityEngine;
 /// The scenes the code loads, as Unity would build them: each entry is "path:Script,Script", a path
 /// of object names (a '!' before a name starts that object inactive, a '#' before the first makes it
 /// a prefab) and the components on the last one, or marks: "Tag=Head", "Scale=x y z", "Turn=x y z"
-/// (local euler angles), "Ortho=size" (the object's camera is orthographic, that half height). No Unity scene or prefab files exist; everything else is a blank placeholder.
+/// (local euler angles), "Ortho=size" (the object's camera is orthographic, that half height).
+/// No Unity scene or prefab files exist; everything else is a blank placeholder.
 /// </summary>
 public static partial class Scenes
 {
