@@ -25,7 +25,8 @@ public class Barrel : MonoBehaviour, IShootingDown
     {
         for (int i = 0; i < gameController.wavemanager.EnemysOnMap.Length; i++)
         {
-            // dist is never assigned here, so it stays 0 and every live enemy is inside Range.
+            if (gameController.wavemanager.EnemysOnMap[i] != null)
+                dist = Vector3.Distance(transform.position, gameController.wavemanager.EnemysOnMap[i].transform.position);
             if (gameController.wavemanager.EnemysOnMap[i] != null && dist < Range)
             {
                 gameController.wavemanager.EnemysOnMap[i].GetComponent<EnemyController>().InstaKill();

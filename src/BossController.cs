@@ -335,10 +335,8 @@ public class BossController : MonoBehaviour, IShootingDown
         while (time <= 0.5f)
         {
             time += Time.deltaTime;
-            // The speed DistanceToJump / 0.5 covers the jump distance in the 0.5 s window. The
-            // world-space direction is passed through TransformDirection, so the path also depends
-            // on the boss's current rotation.
-            transform.position += (DistanceToJump / 0.5f * Time.deltaTime * transform.TransformDirection((TargetToJump - transform.position).normalized));
+            // The speed DistanceToJump / 0.5 covers the jump distance in the 0.5 s window.
+            transform.position += (DistanceToJump / 0.5f * Time.deltaTime * (TargetToJump - transform.position).normalized);
             transform.position = new Vector3(transform.position.x, (oryginalY + (loop.Evaluate(time / 0.5f) * 6)), transform.position.z);
             yield return null;
         }
@@ -566,21 +564,26 @@ public class BossController : MonoBehaviour, IShootingDown
     }
     
     /// <summary>
-    /// These methods never check whether the boss is already dying, so calling them again runs Dead
-    /// again and repeats the rewards.
+    /// A boss already dying is left to its running Dead, so the rewards are paid once.
     /// </summary>
     public void InstaKill()
     {
-        HP = 0.0f;
-        AI = BossAI.Dying;
-        StartCoroutine("Dead");
+        if (AI != BossAI.Dying)
+        {
+            HP = 0.0f;
+            AI = BossAI.Dying;
+            StartCoroutine("Dead");
+        }
     }
 
     public void Kill()
     {
-        HP = 0.0f;
-        AI = BossAI.Dying;
-        StartCoroutine("Dead");
+        if (AI != BossAI.Dying)
+        {
+            HP = 0.0f;
+            AI = BossAI.Dying;
+            StartCoroutine("Dead");
+        }
     }
 
     void Throw()
@@ -600,7 +603,7 @@ public class BossController : MonoBehaviour, IShootingDown
         yield return new WaitForSeconds(1.15f);
         if (AI != BossAI.Dying)
         {
-            GameObject a = Instantiate(ThrowObject, ThrowPosition.transform.position, new Quaternion(0, 0, 0, 0));
+            GameObject a = Instantiate(ThrowObject, ThrowPosition.transform.position, Quaternion.identity);
             // The projectile takes the boss's loaded damage. It is registered with the game
             // controller so it can be shot down.
             a.GetComponent<ThrowObject>().DMG = this.DMG;

@@ -10,6 +10,11 @@ public class BuffsController : MonoBehaviour {
 	/// </summary>
 	private int BuffTime = 5;
 
+	/// <summary>
+	/// The enemies the slow-down buff slowed, so that only they are sped up again.
+	/// </summary>
+	private GameObject[] SlowedEnemys;
+
 	// Use this for initialization
 	void Start () {
 	
@@ -35,15 +40,14 @@ public class BuffsController : MonoBehaviour {
 				wavemanager.EnemysOnMap[i].GetComponent<EnemyController>().anim.speed -= 0.25f;
 			}
 		}		
-		// The later restore only reaches slots in the array at that moment, so enemies spawned
-		// during the buff get +0.25 on top of normal speed.
+		SlowedEnemys = (GameObject[])wavemanager.EnemysOnMap.Clone();
 		Invoke ("EnemySlowDownOff", BuffTime);
 	}
 	
 	void EnemySlowDownOff(){
-		for(int i =0; i < wavemanager.EnemysOnMap.Length; i++){
-			if(wavemanager.EnemysOnMap[i] != null){
-				wavemanager.EnemysOnMap[i].GetComponent<EnemyController>().anim.speed += 0.25f;
+		for(int i =0; i < SlowedEnemys.Length; i++){
+			if(SlowedEnemys[i] != null){
+				SlowedEnemys[i].GetComponent<EnemyController>().anim.speed += 0.25f;
 			}
 		}
 	}

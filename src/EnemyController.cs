@@ -328,6 +328,7 @@ public class EnemyController : MonoBehaviour
 				TargetEnum = Target.PLAYER;
 				target = gameController.playercontroller.gameObject;
 				AI = EnemyAI.Walk;
+				break;
 			}
 				FacetoTarget();
 				anim.speed = 1;
@@ -399,7 +400,7 @@ public class EnemyController : MonoBehaviour
 		// An enemy that died during the wind-up does not release its projectile.
 		if(AI != EnemyAI.Dying)
 		{
-			GameObject obj = Instantiate(ThrowObject, ThrowPosition.transform.position, new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+			GameObject obj = Instantiate(ThrowObject, ThrowPosition.transform.position, Quaternion.identity) as GameObject;
 			obj.GetComponent<ThrowObject>().DMG = DMG;
 			gameController.AddShootingDownObjects(obj);
 		}
@@ -618,14 +619,15 @@ public class EnemyController : MonoBehaviour
 		{
 			if(TargetEnum == Target.MERCENARY)
 			{
-				if(gameController.MercenaryHired != null && gameController.MercenaryHired.HP <= 0)
+				if(gameController.MercenaryHired == null || gameController.MercenaryHired.HP <= 0)
 				{
 					TargetEnum = Target.PLAYER;
 					target = GameObject.FindGameObjectWithTag("Player");
 					moveto = target.transform.position;
 					AI = EnemyAI.Walk;
 				}
-				gameController.MercenaryHired.Hit(DMG);
+				else
+					gameController.MercenaryHired.Hit(DMG);
 			}
 			else
 				Player.Hit(DMG);
@@ -777,9 +779,12 @@ public class EnemyController : MonoBehaviour
 
 	void InstaKill2()
 	{
-		HP = 0;
-		AI = EnemyAI.Dying;
-		StartCoroutine("Dead");
+		if(AI != EnemyAI.Dying)
+		{
+			HP = 0;
+			AI = EnemyAI.Dying;
+			StartCoroutine("Dead");
+		}
 	}
 	
 	public void Fatal(Vector3 pos)
@@ -800,20 +805,27 @@ public class EnemyController : MonoBehaviour
 
 	public void Kill()
 	{
-		HP = 0;
-		AI = EnemyAI.Dying;
-		StartCoroutine("Dead");
+		if(AI != EnemyAI.Dying)
+		{
+			HP = 0;
+			AI = EnemyAI.Dying;
+			StartCoroutine("Dead");
+		}
 	}
 
 	public void Retreat()
 	{
-		AI = EnemyAI.Retreat;
-		Invoke("StopRetreat", 5f);
+		if(AI != EnemyAI.Dying)
+		{
+			AI = EnemyAI.Retreat;
+			Invoke("StopRetreat", 5f);
+		}
 	}
 
 	void StopRetreat()
 	{
-		AI = EnemyAI.Walk;
+		if(AI != EnemyAI.Dying)
+			AI = EnemyAI.Walk;
 	}
 
 	IEnumerator Blink()

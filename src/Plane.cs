@@ -127,7 +127,7 @@ public class Plane : MonoBehaviour
         {
             if (RandomBox < Boxes[i].Probability)
             {
-                Instantiate(Boxes[i].Box, gameObject.transform.position, new Quaternion());
+                Instantiate(Boxes[i].Box, gameObject.transform.position, Quaternion.identity);
                 return;
             }
             else

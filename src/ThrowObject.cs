@@ -63,7 +63,7 @@ public class ThrowObject : MonoBehaviour,IShootingDown
             oryginalY += (YDiff/2.5f)*Time.deltaTime;
             // Covers distance over 2.5 s. Subtracting 1 above ends the path one unit short of the
             // target.
-            transform.position += (distance/2.5f)*Time.deltaTime*transform.TransformDirection(rotVec);
+            transform.position += (distance/2.5f)*Time.deltaTime*rotVec;
             // Arc height is the curve sampled over 0..1 of the flight, scaled by 2.5.
             transform.position = new Vector3(transform.position.x,oryginalY + animationCurve.Evaluate(time/2.5f)*2.5f,transform.position.z);
             yield return null;

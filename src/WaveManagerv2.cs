@@ -210,8 +210,8 @@ public class WaveManagerv2 : MonoBehaviour {
 			SetEnemytoArray(instance);
 			NextSpawner();
 		}else{
-			Spawn(enemy);
 			NextSpawner();
+			Spawn(enemy);
 		}
 	}
 	void NextSpawner(){

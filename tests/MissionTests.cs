@@ -183,7 +183,27 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void ACrateShotPaysItsSupplyAndABarrelShotKillsTheZombiesOnTheMap()
+	public void TheBossJumpsAndAThrownObjectFliesOnTheLineToTheirTargetWhateverTheirTurn()
+	{
+		Play(GameModeEnum.KillBoss);
+		BossController boss = Game.BossToKill;
+		// The boss stands off the player's line and faces the player before its first jump, to 4
+		// short of the player; an object thrown from there takes its thrower's turn (ThrowPrototype).
+		Vector3 side = new Vector3(10, 0, -25);
+		Quaternion turn = Quaternion.LookRotation(-side);
+		boss.transform.position = side;
+		boss.transform.rotation = turn;
+		GameObject thrown = Object.Instantiate(boss.ThrowObject, side + Vector3.up, turn);
+		float start = Time.time;
+		Assert.True(TestWorld.RunUntil(() => Time.time > start + 2.4f));
+		Assert.InRange(thrown.transform.position.x + thrown.transform.position.z * 0.4f, -0.3f, 0.3f);
+		Assert.InRange(thrown.transform.position.z, -3, 0);
+		Assert.Equal(new Vector3(0, 0, -4), boss.TargetToJump);
+		Assert.InRange(Vector3.Distance(boss.transform.position, boss.TargetToJump), 0, 0.5f);
+	}
+
+	[Fact]
+	public void ACrateShotPaysItsSupplyAndABarrelShotKillsTheZombiesInItsRange()
 	{
 		Play(GameModeEnum.KillMode);
 		Assert.Equal(1, PlayerPrefs.GetInt("CratesCounter"));
@@ -194,11 +214,25 @@ public class MissionTests
 		Program.Drag("PlayerCamera", 0, 1500);
 		Fight(() => Object.FindObjectOfType<Crate>() == null);
 		Assert.Equal(silver + 100, Silver);
-		Assert.True(TestWorld.RunUntil(() => OnMap >= 2));
-		int onMap = OnMap;
+		// The blast reaches the zombies within the barrel's range (10) and no farther.
+		Vector3 at = Object.FindObjectOfType<Barrel>().transform.position;
+		Func<float, float, EnemyController[]> within = (from, to) => Object.FindObjectsOfType<EnemyController>()
+			.Where(e => Vector3.Distance(e.transform.position, at) > from && Vector3.Distance(e.transform.position, at) < to).ToArray();
+		Assert.True(TestWorld.RunUntil(() => within(0, 9).Any(e => e.transform.position.z < at.z) && within(11, 99).Any()));
+		EnemyController[] near = null, far = null;
 		Program.Drag("PlayerCamera", 0, -3000);
-		Fight(() => Object.FindObjectOfType<Barrel>() == null);
-		Assert.True(TestWorld.RunUntil(() => Game.EnemyKilled >= onMap, 20));
+		Fight(() =>
+		{
+			if (Object.FindObjectOfType<Barrel>() == null)
+				return true;
+			near = within(0, 9);
+			far = within(11, 99);
+			return false;
+		});
+		Assert.True(near.Length > 0 && far.Length > 0);
+		Program.Wait(0.5f);
+		Assert.All(near, e => Assert.Equal(EnemyAI.Dying, e.AI));
+		Assert.DoesNotContain(far, e => e.AI == EnemyAI.Dying);
 	}
 
 	[Fact]
@@ -263,6 +297,53 @@ public class MissionTests
 		Assert.Equal(2, Global.Grenade);
 		Assert.Equal(1, GameController.GrenadeUsed);
 		Assert.Equal("x2", Game.playercontroller.GrenadeGO.Amount.text);
+	}
+
+	[Fact]
+	public void AZombieDyingInItsRetreatIsKilledOnceAndStaysDown()
+	{
+		PlayerPrefs.SetInt("GrenadeHint", 1);
+		Play(GameModeEnum.KillMode);
+		Assert.True(TestWorld.RunUntil(() => OnMap >= 2));
+		// Zombies without a dissolve shader, sent back for five seconds (GranadeController's retreat).
+		EnemyController[] zombies = Object.FindObjectsOfType<EnemyController>();
+		foreach (EnemyController e in zombies)
+		{
+			e.dissolveShader = null;
+			e.Retreat();
+		}
+		float retreat = Time.time;
+		Assert.True(TestWorld.RunUntil(() => Time.time > retreat + 2.5f));
+		// One is shot dead and a grenade lands while it dies; then a second retreat and more shots reach the bodies.
+		Fight(() => Game.EnemyKilled == 1);
+		int onMap = OnMap;
+		Program.Tap("Grenade");
+		Assert.True(TestWorld.RunUntil(() => Game.EnemyKilled >= onMap, 20));
+		foreach (EnemyController e in zombies)
+			e.Retreat();
+		Program.Tap("ShootSpritePosition");
+		Program.Tap("ShootSpritePosition");
+		Assert.True(Time.time < retreat + 5);
+		Assert.True(TestWorld.RunUntil(() => Time.time > retreat + 5.5f));
+		Assert.Equal(onMap, Game.EnemyKilled);
+		Assert.All(zombies, e => Assert.Equal(EnemyAI.Dying, e.AI));
+	}
+
+	[Fact]
+	public void TheSlowDownBuffGivesBackOnlyTheSpeedItTook()
+	{
+		Play(GameModeEnum.KillMode);
+		BuffsController buffs = Game.gameObject.AddComponent<BuffsController>();
+		buffs.wavemanager = Game.wavemanager;
+		Assert.True(TestWorld.RunUntil(() => OnMap >= 1));
+		EnemyController[] slowed = Object.FindObjectsOfType<EnemyController>();
+		buffs.EnemySlowDown();
+		Assert.Equal(0.75f, slowed[0].anim.speed);
+		Assert.True(TestWorld.RunUntil(() => Object.FindObjectsOfType<EnemyController>().Except(slowed).Any()));
+		EnemyController later = Object.FindObjectsOfType<EnemyController>().Except(slowed).First();
+		Program.Wait(5);
+		Assert.Equal(1, slowed[0].anim.speed);
+		Assert.Equal(1, later.anim.speed);
 	}
 
 	[Fact]
@@ -459,6 +540,7 @@ public class MissionTests
 	{
 		if (piercing)
 			BoostData.SetBoostEquiped(BoostEnum.ARMOR_PIERCING_BULLET, 0);
+		PlayerPrefs.SetInt("GrenadeHint", 1);
 		Play(GameModeEnum.KillMode, 21);
 		float damage, lost;
 		int silver = Silver;
@@ -467,7 +549,8 @@ public class MissionTests
 		Assert.Equal(1, Game.Headshots);
 		Assert.Equal(silver + 5, Silver);
 
-		// Looking two degrees down, at the bodies of armoured (green) zombies far off.
+		// A grenade clears the map; looking two degrees down, at the bodies of armoured (green) zombies far off.
+		Program.Tap("Grenade");
 		Program.Drag("PlayerCamera", 0, -2200);
 		EnemyController green = Hurt(out damage, out lost, e => e.ARMOR > 0 && e.transform.position.z < -15);
 		Assert.Equal(piercing ? damage : damage * (1 - green.ARMOR / 100f), lost, 3);
