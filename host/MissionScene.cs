@@ -95,7 +95,7 @@ public static partial class Scenes
 		["WaveManagerv2.Enemys"] = Enumerable.Range(1, 9).Select(n => "EnemyT" + n).ToArray(),
 		["CameraController.CameraAnimations"] = 18,
 		["BoostItemInMenu.sprites"] = 8,
-		["WeatherController.weatherGo"] = 1,
+		["WeatherController.weatherGo"] = 1, ["WeatherController.TimeOfDayLutTextures"] = 1,
 		["CrateController.supplys"] = new object[] { new { itemEnum = "CASH", Amount = 100, probability = 1f } },
 		["BarrelController.BarrelPlaceHolders"] = new[] { "BarrelPlaceHolders0" },
 		["Barrel.Range"] = 10f,

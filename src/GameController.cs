@@ -267,13 +267,11 @@ public class GameController : MonoBehaviour
 	private void Update()
 	{
 		if (TutorialController.bool_time_to_pass_InGame) {
-			// This adds the total time since startup every frame rather than the frame delta, so
-			// the stored value grows much faster than elapsed time.
-			TutorialController.time_to_pass_InGame += Time.realtimeSinceStartup;
+			TutorialController.time_to_pass_InGame += Time.unscaledDeltaTime;
 		}
 
 		if (TutorialController.bool_time_to_pass_minus_directions_InGame) {
-			TutorialController.time_to_pass_minus_directions_InGame += Time.realtimeSinceStartup;
+			TutorialController.time_to_pass_minus_directions_InGame += Time.unscaledDeltaTime;
 		}
 
 		if (Input.GetKeyDown (KeyCode.Escape)) {

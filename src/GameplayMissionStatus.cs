@@ -49,7 +49,9 @@ public class GameplayMissionStatus : MonoBehaviour, IClickable {
 
 	void Awake() 
 	{
-		StartCoroutine("Init");
+		// In the mission Activate wakes this object and starts Init itself.
+		if(!inGame)
+			StartCoroutine("Init");
 	}
 
 	public bool Activate()
@@ -75,11 +77,9 @@ public class GameplayMissionStatus : MonoBehaviour, IClickable {
 		{
 			Lose();
 		}
-		StartAnim();
 		yield return new WaitForSeconds(0.5f);
 
-		// Win or Lose and the first animation run even when the panel is not shown. The panel and
-		// the back action only appear after half a second.
+		// The panel, its animation and the back action appear half a second after Win or Lose.
 		if(PostGameController.CanShowMissionCompletePanel())
 		{
 			// The back action is cleared first, so the back button only closes this panel.
@@ -174,12 +174,13 @@ public class GameplayMissionStatus : MonoBehaviour, IClickable {
 
 		SharePopup.Share = true;
 
-		// MissionToBoss counts down to zero and never goes below it.
-		if (Global.MissionToBoss > 0) {
+		// MissionToBoss counts down to zero and never goes below it. The counters change in the
+		// mission only, not when the menu shows the results again.
+		if (inGame && Global.MissionToBoss > 0) {
 			Global.MissionToBoss--;
 		}
 
-		if (MissionData.GameModeToRun == GameModeEnum.KillBoss) {
+		if (inGame && MissionData.GameModeToRun == GameModeEnum.KillBoss) {
 			Global.BossKilled++;
 		}
 			
@@ -392,9 +393,9 @@ public class GameplayMissionStatus : MonoBehaviour, IClickable {
 	IEnumerator ExpBarUpdate()
 	{
 		// The target is fixed before the loop, so Global.Exp grows by exactly
-		// PostGameController.Exp, one frame per step. It is the same shape as the headshot
-		// stepping.
-		int targetExp = Global.Exp + PostGameController.Exp;
+		// PostGameController.Exp, one frame per step, in the mission; the menu's showing again
+		// adds nothing. It is the same shape as the headshot stepping.
+		int targetExp = Global.Exp + (inGame ? PostGameController.Exp : 0);
 		while (Global.Exp < targetExp) 
 		{
 			if (targetExp - Global.Exp > 5) {

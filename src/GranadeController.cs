@@ -22,7 +22,8 @@ public class GranadeController : MonoBehaviour,IClickable {
 	
 	// Update is called once per frame
 	void Update () {
-		
+		WaitTime=Mathf.Clamp(WaitTime-Time.deltaTime,0,Timeforgranade);
+		RetreatWaitTime=Mathf.Clamp(RetreatWaitTime-Time.deltaTime,0,RetreatTimeforgranade);
 	}
 	
 	public float Clicked()
@@ -41,8 +42,8 @@ public class GranadeController : MonoBehaviour,IClickable {
 	
 	void NormalGranade()
 	{
-		// A grenade fires only while its timer is exactly zero, and firing sets the timer to 30.
-		// Empty slots in EnemysOnMap are skipped.
+		// A grenade fires only while its timer is zero, and firing sets the timer to 30; Update
+		// counts it back down to zero. Empty slots in EnemysOnMap are skipped.
 		if(WaitTime==0)
 		{
 			WaitTime=Timeforgranade;

@@ -33,11 +33,11 @@ public class WeatherController : MonoBehaviour
 
             if (amplifyColorEffect != null)
             {
-                // Applied only when timeofdayStage + 1 is below the array length. Otherwise the
-                // effect keeps its current LUT or blend.
-                if (timeofdayStage + 1 < TimeOfDayLutTextures.Length)
+                // Applied only when timeofdayStage is an index of the array. Otherwise the effect
+                // keeps its current LUT or blend.
+                if (timeofdayStage < TimeOfDayLutTextures.Length)
                     amplifyColorEffect.LutTexture = TimeOfDayLutTextures[timeofdayStage];
-                if (timeofdayStage + 1 < TimmeOfDayBlend.Length)
+                if (timeofdayStage < TimmeOfDayBlend.Length)
                     amplifyColorEffect.BlendAmount = TimmeOfDayBlend[timeofdayStage];
             }
 

@@ -96,6 +96,9 @@ public class MissionTests
 	{
 		Play(GameModeEnum.KillMode);
 		Assert.Equal(MissionData.GetConditionToPassKillMode(GameDifficultyEnum.Easy, 1), Game.EnemyToKill);
+		// The mission's time of day (stage 0, the scene's one LUT) grades the picture.
+		WeatherController weather = Object.FindObjectOfType<WeatherController>();
+		Assert.Same(weather.TimeOfDayLutTextures[0], weather.GetComponent<AmplifyColorEffect>().LutTexture);
 		Fight(() => GameController.isPause);
 		int silver = Silver;
 		Assert.True(TestWorld.RunUntil(() => PostGameController.gameWon == 1 && Active("Window")));
@@ -113,6 +116,16 @@ public class MissionTests
 		Assert.Equal(1, Global.MissionDone);
 		Assert.Equal("关卡完成", Game.gameplayMissionStatus.TextCompleted.text);
 		Assert.Equal(FacebookUnity.RewardNormal.ToString(), Game.gameplayMissionStatus.RewardSilverCoins.text);
+
+		// The results count the win once, there and when the menu shows them again: the health
+		// bar counts the health left, and the missions to the boss go down by one.
+		Assert.True(TestWorld.RunUntil(() => FacebookUnity.HpSaved > 0 && GameplayMissionStatus.CanExitToMenu));
+		Program.Wait(1);
+		Assert.Equal((int)Math.Ceiling(Player.HP), FacebookUnity.HpSaved);
+		Assert.Equal(4, Global.MissionToBoss);
+		Program.Tap("NavToMenu");
+		Assert.True(TestWorld.RunUntil(() => Scene == "Menu3.0" && Active("CloseMissionStatus")));
+		Assert.Equal(4, Global.MissionToBoss);
 	}
 
 	[Fact]
@@ -266,6 +279,26 @@ public class MissionTests
 	}
 
 	[Fact]
+	public void TheOldGrenadeAndItsRetreatGrenadeFireAgainOnceTheirThirtySecondsHavePassed()
+	{
+		Play(GameModeEnum.KillMode);
+		GranadeController granade = new GameObject("Granade").AddComponent<GranadeController>();
+		granade.wavemanager = Game.wavemanager;
+		Func<EnemyController[]> walking = () => Game.wavemanager.EnemysOnMap.Where(e => e != null)
+			.Select(e => e.GetComponent<EnemyController>()).Where(e => e.AI != EnemyAI.Dying && e.AI != EnemyAI.Retreat).ToArray();
+		for (int i = 0; i < 4; i++)
+		{
+			if (i == 2)
+				Program.Wait(30);
+			granade.Retreat = i % 2 == 1;
+			Assert.True(TestWorld.RunUntil(() => walking().Length > 0));
+			EnemyController[] hit = walking();
+			granade.Clicked();
+			Assert.All(hit, e => Assert.Equal(granade.Retreat ? EnemyAI.Retreat : EnemyAI.Dying, e.AI));
+		}
+	}
+
+	[Fact]
 	public void AMedkitHealsAndWithoutOneTheItemShopSellsThemForGold()
 	{
 		Play(GameModeEnum.KillMode);
@@ -412,6 +445,8 @@ public class MissionTests
 		Program.Tap("Pause");
 		Program.Tap("PauseExit");
 		Assert.True(TestWorld.RunUntil(() => GameplayMissionStatus.CanExitToMenu && Active("Window")));
+		// The kills count up in about two seconds.
+		Program.Wait(2.5f);
 		Assert.Equal(Game.EnemyKilled.ToString(), Game.gameplayMissionStatus.Kills.text);
 		Program.Tap("NavToMenu");
 		Assert.True(TestWorld.RunUntil(() => Scene == "Menu3.0"));
@@ -450,6 +485,12 @@ public class MissionTests
 		Program.Tap("Reload");
 		Assert.True(TestWorld.RunUntil(() => Active("TutorialPages4")));
 		Assert.True(Game.wavemanager.gameObject.activeSelf);
+
+		// The tutorial's timers, once the waves start, count the time played.
+		Game.SendMessage("StartWaveManager");
+		Program.Wait(2);
+		Assert.InRange(TutorialController.time_to_pass_InGame, 1.9f, 2.1f);
+		Assert.InRange(TutorialController.time_to_pass_minus_directions_InGame, 1.9f, 2.1f);
 	}
 
 	[Theory]
