@@ -445,7 +445,8 @@ public class GameController : MonoBehaviour
 		// mission ends immediately.
 		if (VirtualCurrencyManager.GetCurrencyBalance (CurrencyEnum.GoldCoins.ToString ()) >= 5) {
 			Time.timeScale = 0f;
-			PopUpRevive++;
+			if (!Revive.activeSelf)
+				PopUpRevive++;
 			Revive.SetActive (true);
 		} else {
 			StopGame();

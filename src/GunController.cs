@@ -250,9 +250,9 @@ public class GunController : MonoBehaviour {
             ReverbSound.PlayDelayed(ReverbSoundDelay);
         }
 
-		StopCoroutine(Flash());
+		StopCoroutine("Flash");
 		// Restarts the 0.1 s muzzle flash for each shot.
-		StartCoroutine(Flash());
+		StartCoroutine("Flash");
 		gamecontroller.Shots++;
 
 		switch (skill) {

@@ -65,6 +65,7 @@ public class MercenaryAIController : MonoBehaviour
 		RotateHead(HeadStartRot, 0.3f);
 		RotateNeck(NeckStartRot, 0.3f);
 		HP = MAXHP;
+		HPBarBG.SetActive(true);
 		mercenaryAIEnum = MercenaryAIEnum.SCANING;
 	}
 
@@ -150,7 +151,7 @@ public class MercenaryAIController : MonoBehaviour
 		int i = (int)HP;
 		HP -= DMG;
 
-		if (i > MAXHP * 0.5f && HP < MAXHP * 0.5f)
+		if (i >= MAXHP * 0.5f && HP < MAXHP * 0.5f)
 		{
 			gameController.PlayLowHpSound();
 		}
@@ -258,8 +259,8 @@ public class MercenaryAIController : MonoBehaviour
 		{
 			FacetoTarget();
 		}
-		// Reload starts only once Ammo is below zero, so a clip of CS fires CS + 1 shots.
-		if (Ammo < 0)
+		// Reload starts once Ammo is used up, so a clip of CS fires CS shots.
+		if (Ammo <= 0)
 		{
 
 			SwichToRELOAD();

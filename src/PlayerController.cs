@@ -349,7 +349,7 @@ public class PlayerController : MonoBehaviour {
 		}
 
 		//check low player health enter in a low health state
-        if ((int)temphp > 50 && HP < 50)
+        if ((int)temphp >= 50 && HP < 50)
         {
             gamecontroller.PlayLowHpSound();
         }
