@@ -25,7 +25,7 @@ public class BossMissionsData : MonoBehaviour {
 		if(!Init)
 			Initialize();
 		
-		// Rows are indexed by mission as passed, unlike GetColorChance which subtracts one.
+		// Rows are indexed by mission as passed, in every getter of this class.
 		var rowAt = data[mission];
 		return rowAt["name"];
 	}
@@ -208,28 +208,27 @@ public class BossMissionsData : MonoBehaviour {
 		{
 		case EnemyColorEnum.Normal:
 			{
-				// Unlike the other getters, this one uses mission-1, so mission 1 reads row 0.
-				var rowAt = data[mission-1];
+				var rowAt = data[mission];
 				return int.Parse(rowAt["type1_chance"].Split(',')[0]);
 			}
 		case EnemyColorEnum.Green:
 			{
-				var rowAt = data[mission-1];
+				var rowAt = data[mission];
 				return int.Parse(rowAt["type2_chance"].Split(',')[0]);
 			}
 		case EnemyColorEnum.Yellow:
 			{
-				var rowAt = data[mission-1];
+				var rowAt = data[mission];
 				return int.Parse(rowAt["type3_chance"].Split(',')[0]);
 			}
 		case EnemyColorEnum.Violet:
 			{
-				var rowAt = data[mission-1];
+				var rowAt = data[mission];
 				return int.Parse(rowAt["type4_chance"].Split(',')[0]);
 			}
 		case EnemyColorEnum.Red:
 			{
-				var rowAt = data[mission-1];
+				var rowAt = data[mission];
 				return int.Parse(rowAt["type5_chance"].Split(',')[0]);
 			}
 		}

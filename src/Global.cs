@@ -397,7 +397,7 @@ public class Global : MonoBehaviour
 	/// </summary>
 	public static void DoneTaskForDailyTask(bool done) {
 		if (done) {
-			PlayerPrefs.SetInt ("DoneTaskForDailyTask",1);
+			PlayerPrefs.SetInt ("DoneTaskForDailyTask"+System.DateTime.Now.Date.ToString(),1);
 			PlayerPrefs.Save ();
 		}
 	}

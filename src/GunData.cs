@@ -268,8 +268,7 @@ public class GunData : MonoBehaviour
 		}
 		int rowIndex = GunData.GetGunRow(Gun, Upgrade);
 		TSVData.Row row = GunData.data[rowIndex];
-		// Reads the "reload" column, the same value as GetGunRELOAD.
-		return int.Parse(row["reload"]);
+		return int.Parse(row["fatal"]);
 	}
 
 	public static int GetGunOVERHEAT(int Gun, int Upgrade)

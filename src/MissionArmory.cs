@@ -436,7 +436,7 @@ public class MissionArmory : MonoBehaviour, IPane
 
 	public void ArmorUpgrade ()
 	{
-		if (Global.ArmorLv >= 10) {
+		if (Global.ArmorLv >= 10 || Global.Lvl < 5) {
 			return;
 		}
 		// The upgrade price in gold equals the current armour level. For example, level 3 costs 3
@@ -466,7 +466,7 @@ public class MissionArmory : MonoBehaviour, IPane
 
 	public void ArmorRepair ()
 	{
-		if (Global.Armor != Global.ArmorMAX) {
+		if (Global.Armor != Global.ArmorMAX && Global.Lvl >= 5) {
 			// Cost is 20 silver per missing point plus 50 per armour level. For example, with
 			// ArmorMAX 50, Armor 30 and ArmorLv 2, the cost is 20×20 + 2×50 = 500.
 			int price = (Global.ArmorMAX - Global.Armor) * 20 + Global.ArmorLv * 50;

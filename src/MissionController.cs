@@ -159,7 +159,7 @@ public class MissionController : MonoBehaviour {
 		// still be non-null when this is called.
 		int nr = Random.Range (0, PlaceHoldersForMissions.Length);
 		if (PlaceHoldersForMissions [nr] != null) {
-			MissionData.SetMissionPlaceHolder (mision.Nr, nr);
+			MissionData.SetMissionPlaceHolder (mision.NrTxt, nr);
 			mision.transform.position = PlaceHoldersForMissions [nr].transform.position;
 			PlaceHoldersForMissions [nr] = null;
 		} else {

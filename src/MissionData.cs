@@ -371,12 +371,12 @@ public class MissionData : MonoBehaviour {
     }
 
     /// <summary>
-    /// Resets every "Scene" mark only when all of them are set; a single unused scene leaves the
-    /// rotation as is.
+    /// Resets every "Scene" mark only when all the scenes GetRandom can draw for this mode are set
+    /// (boss missions never draw the last one); a single unused one leaves the rotation as is.
     /// </summary>
     private static void TryClear()
     {
-        for(int a = 0; a < MissionScenes.Length;a++)
+        for(int a = 0; a < MissionScenes.Length - (GameModeToRun == GameModeEnum.KillBoss ? 1 : 0);a++)
         {
             if(PlayerPrefs.GetInt("Scene" + a.ToString(), 0) == 0)
             {

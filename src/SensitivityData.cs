@@ -1,3 +1,4 @@
+using System.Globalization;
 using MIVEFEN.GoogleDriveAccess.Internal;
 using UnityEngine;
 
@@ -28,7 +29,7 @@ public class SensitivityData
 
     // Exact float comparison works because quarter steps are exactly representable.
     for (int i = 0; i < data.Count; i++)
-      if (float.Parse(data[i]["diagonal"]) == objectDiagonal * 0.25f)
+      if (float.Parse(data[i]["diagonal"], CultureInfo.InvariantCulture) == objectDiagonal * 0.25f)
         return i;
 
     // When no row matches, the first row is used as a default.

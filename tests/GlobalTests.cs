@@ -28,6 +28,14 @@ public class GlobalTests
 		Global.SetBoostAmount(BoostEnum.DOUBLE_CASH, 5);
 		Assert.Equal(-1, Global.GetBoostAmount(BoostEnum.DOUBLE_CASH));
 	}
+
+	[Fact]
+	public void TheDailyTaskMarkedDoneIsDoneToday()
+	{
+		Assert.False(Global.DoneTaskForDailyTask());
+		Global.DoneTaskForDailyTask(true);
+		Assert.True(Global.DoneTaskForDailyTask());
+	}
 }
 
 public class VirtualCurrencyTests

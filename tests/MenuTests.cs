@@ -183,6 +183,20 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
+	public void MissionsPastNinetyKeepTheirOwnPlaces()
+	{
+		for (int m = 1; m <= 89; m++)
+			PlayerPrefs.SetInt("Mission" + m + "Done", 1);
+		StartMenu();
+		// Pins 91 and 92 play mission 90's data but keep a place each, under the number shown.
+		MissionOnMapv2[] pins = MissionController.instance.missionOnMapv2;
+		Assert.Equal(new[] { 90, 91, 92 }, pins.Select(p => p.NrTxt));
+		Assert.Equal(3, pins.Select(p => MissionData.GetMissionPlaceHolder(p.NrTxt)).Distinct().Count());
+		foreach (MissionOnMapv2 pin in pins)
+			Assert.Equal(Program.Find("MissionPlace" + MissionData.GetMissionPlaceHolder(pin.NrTxt)).transform.position, pin.transform.position);
+	}
+
+	[Fact]
 	public void TheArmoryEquipsAnOwnedGunAndBuysTheSecondarySlot()
 	{
 		PlayerPrefs.SetInt("Gun2IsBought", 1);
@@ -368,6 +382,8 @@ public class MenuTests : IDisposable
 		Assert.False(Shown("SilverMenu"));
 		Assert.False(GunData.SecondaryGunIsUnlocked());
 		Assert.Equal(10, Gold);
+		// Armour unlocks at level 5.
+		Global.Lvl = 5;
 		OpenArmory();
 		Program.Tap("ArmorRepairButton");
 		Assert.Equal("你没有足够的银币!", Text("PopupController/BuyItemNormalPopupDesc"));

@@ -160,7 +160,11 @@ public class MissionTests
 		GunData.GunBuy(18);
 		GunData.SetPrimaryWeapon(18);
 		GunData.SetGunUpgradeLv(18, 3);
+		// Levels 1 to 10 used: a boss, which never draws Level_11, starts the rotation again.
+		for (int s = 0; s < 10; s++)
+			PlayerPrefs.SetInt("Scene" + s, 1);
 		Play(GameModeEnum.KillBoss);
+		Assert.Equal(1, Enumerable.Range(0, 11).Sum(s => PlayerPrefs.GetInt("Scene" + s)));
 		Assert.Equal(GunData.GetGunDMG(18, 3), Gun.DMGoriginal);
 		BossController boss = Game.BossToKill;
 		Assert.Equal(BossData.GetBossHP(1), boss.MAXHP);

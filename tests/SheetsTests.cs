@@ -27,6 +27,8 @@ public class SheetsTests
 			}
 		}
 		Assert.Equal(Enumerable.Range(1, 18), Enumerable.Range(1, 18).Select(GunData.GetGunOrder).OrderBy(o => o));
+		// The fatal stat has its own column: the Scout Rifle's is 1 to 4, its reload 0 to 6.
+		Assert.Equal(new[] { 1, 2, 3, 4 }, Enumerable.Range(0, 4).Select(lv => GunData.GetGunFATAL(1, lv)));
 		// An unknown gun counts no upgrades and falls back to row 0.
 		Assert.Equal(-1, GunData.GetGunUpgradeCount(19));
 		Assert.Equal(0, GunData.GetGunRow(19));
@@ -66,9 +68,10 @@ public class SheetsTests
 				Assert.True(BossData.GetBossHP(boss) > BossData.GetBossHP(boss - 1));
 			Assert.True(BossMovesData.GetBossMovesAmount(boss) >= 1);
 			Assert.Equal(BossAI.Atack, BossMovesData.GetBossMoves(boss).Last());
-			// MISSIONS_BOSS reads row "boss", except the colours at row boss - 1.
+			// MISSIONS_BOSS reads row "boss", the colours too: bosses 4 to 6 also send green zombies.
 			Assert.Equal("Boss " + boss, BossMissionsData.GetMissionName(boss));
 			Assert.True(BossMissionsData.GetColorChance(boss, EnemyColorEnum.Normal) > 0);
+			Assert.Equal(boss >= 4, BossMissionsData.GetColorChance(boss, EnemyColorEnum.Green) > 0);
 			Assert.True(BossMissionAIData.GetAINormalMoveChance(boss) + BossMissionAIData.GetAISpecialMoveChance(boss) > 0);
 			// A boss run still reads its loader zombie from MISSIONS.
 			MissionData.GetZombieIDinLoader(boss);
