@@ -229,11 +229,14 @@ public class DailyTaskContoller : MonoBehaviour, IClickable, IPane
                 Daily2RewardTaken();
                 break;
             case 3:
-                // The bonus pays only while the day's share key is unset and a claim is pending.
+                // While the day's share key is unset, a pending bonus pays (Claim), else the share
+                // popup opens (Go).
                 if(PlayerPrefs.GetInt("DoneTaskForDailyTask"+ System.DateTime.Now.Date.ToString(), 0) == 0)
                 {
                     if (!tjAwardCalimed)
                         ClaimTjAward();
+                    else
+                        ShowSharePopup();
                 }
                 break;
             default:
@@ -288,9 +291,9 @@ public class DailyTaskContoller : MonoBehaviour, IClickable, IPane
     // New Share popup function
     void ShowSharePopup()
     {
-        sharePopupMenu.gameObject.SetActive(true);
         // The handler clears itself after paying 5000, so one share pays once; the day's key then
-        // blocks the case 3 bonus.
+        // blocks the case 3 bonus. The popup, shown after, puts its own handler (which also closes
+        // it) in place of this one each time it opens.
         SharePopup.OnShareComplete = () =>
         {
             VirtualCurrencyManager.AddCurrencyBalance(CurrencyEnum.NormalCoins.ToString(), 5000);
@@ -299,6 +302,7 @@ public class DailyTaskContoller : MonoBehaviour, IClickable, IPane
             PlayerPrefs.SetInt("DoneTaskForDailyTask"+ System.DateTime.Now.Date.ToString() ,1);
             PlayerPrefs.Save();
         };
+        sharePopupMenu.gameObject.SetActive(true);
         // Back closes the popup and then rebinds back to Hide2, so a second back slides the panel
         // away.
         Global.BackAction = () =>

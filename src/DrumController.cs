@@ -184,8 +184,7 @@ public class DrumController : MonoBehaviour
 				num++;
 			}
 		}
-		// The closing item repeats the first slot of a run. Unlike the other passes, it does not
-		// turn on the infinite marker for a quantity of -1.
+		// The closing item repeats the first slot of a run.
 		for (int i = 1; i < SlotsData.GetSlotsCount (); i++)
 		{
 			if(SlotsData.GetSlotSPINWHEEL(i) == Weel) 
@@ -201,6 +200,7 @@ public class DrumController : MonoBehaviour
 				if(Items[num].Amount.text.Equals("-1"))
 				{
 					Items[num].Amount.gameObject.SetActive(false);
+					Items[num].Infini.SetActive(true);
 				}
 				if(Weel == 3)
 				{

@@ -18,16 +18,23 @@ public class PlacementOfferwall : MonoBehaviour
     private GUIStyle outputStyle;
     public string output = string.Empty;
     private int fontSize = 20;
+    // The last total the currency service reported.
+    private int lastBalance;
 
     /// <summary>
-    /// Every enabled copy subscribes and survives scene loads, but only the first one becomes the
-    /// instance.
+    /// The first copy becomes the instance, subscribes and survives scene loads; a later copy (from
+    /// the scene loaded again) is destroyed, so earned currency is credited once.
     /// </summary>
     void OnEnable()
     {
         if (instance == null)
         {
             instance = this;
+        }
+        else if (instance != this)
+        {
+            Destroy(gameObject);
+            return;
         }
 
         DontDestroyOnLoad(gameObject);
@@ -145,7 +152,8 @@ public class PlacementOfferwall : MonoBehaviour
     public void HandlePlacementContentReady(TJPlacement placement)
     {
         output = "HandlePlacementContentReady";
-        if (placement.IsContentAvailable())
+        // Only the offerwall the player asked for is shown; the video placement is only preloaded.
+        if (placement.GetName() == "offerwall" && placement.IsContentAvailable())
             placement.ShowContent();
     }
 
@@ -181,8 +189,9 @@ public class PlacementOfferwall : MonoBehaviour
     public void HandleAwardCurrencyResponse(string currencyName, int balance)
     {
         output = "Awarded Currency -- " + currencyName + " Balance: " + balance;
-        // Adds the returned balance, not the awarded difference, to the gold coins.
-        VirtualCurrencyManager.AddCurrencyBalance(CurrencyEnum.GoldCoins.ToString(), balance);
+        // The response holds the new total, so the gold coins get the rise since the last balance.
+        VirtualCurrencyManager.AddCurrencyBalance(CurrencyEnum.GoldCoins.ToString(), balance - lastBalance);
+        lastBalance = balance;
         UpperBarcontroller.UpdateUpperBarStats();
         Tapjoy.ShowDefaultEarnedCurrencyAlert();
     }
@@ -195,6 +204,7 @@ public class PlacementOfferwall : MonoBehaviour
     public void HandleGetCurrencyBalanceResponse(string currencyName, int balance)
     {
         output = currencyName + " Balance: " + balance;
+        lastBalance = balance;
     }
 
     public void HandleGetCurrencyBalanceResponseFailure(string error)
@@ -205,6 +215,7 @@ public class PlacementOfferwall : MonoBehaviour
     public void HandleSpendCurrencyResponse(string currencyName, int balance)
     {
         output = currencyName + " Balance: " + balance;
+        lastBalance = balance;
     }
 
     public void HandleSpendCurrencyResponseFailure(string error)

@@ -384,13 +384,14 @@ public class PopupController : MonoBehaviour {
 		}
 		
 		HidePopup();
-		if (Button1Action != null)
-		{
-			Button1Action();
-		}
-		// Cleared after the call so that a stale action cannot fire on a later popup.
-		// Button1NoHide keeps it, so it can fire repeatedly.
+		// Cleared before the call so that a stale action cannot fire on a later popup, while the
+		// action a callback's new popup sets stays. Button1NoHide keeps it, so it can fire repeatedly.
+		Action action = Button1Action;
 		Button1Action = null;
+		if (action != null)
+		{
+			action();
+		}
 	}
 	public void Button1NoHide()
 	{
@@ -415,11 +416,12 @@ public class PopupController : MonoBehaviour {
 		}
 		
 		HidePopup();
-		if (Button2Action != null)
-		{
-			Button2Action ();
-		}
+		Action action = Button2Action;
 		Button2Action = null;
+		if (action != null)
+		{
+			action ();
+		}
 	}
 
 

@@ -45,12 +45,12 @@ public class SharePopup : MonoBehaviour
   }
 
   /// <summary>
-  /// All three callbacks call OnShareComplete without a null check, so a handler must be set before
-  /// a share completes.
+  /// All three callbacks call OnShareComplete only when a handler is set: a share that completes
+  /// after the popup closed, or after the handler cleared itself, pays nothing.
   /// </summary>
   void ManualTWComplete(bool succeed)
   {
-    if (succeed)
+    if (succeed && OnShareComplete != null)
     {
       OnShareComplete();
     }
@@ -58,7 +58,7 @@ public class SharePopup : MonoBehaviour
 
   void ManualTWComplete2(object result)
   {
-    if (result != null)
+    if (result != null && OnShareComplete != null)
     {
       OnShareComplete();
     }
@@ -66,7 +66,7 @@ public class SharePopup : MonoBehaviour
 
   void ManualFBComplete(string a)
   {
-    if (a.Contains("post"))
+    if (a.Contains("post") && OnShareComplete != null)
     {
       OnShareComplete();
     }

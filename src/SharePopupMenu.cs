@@ -14,8 +14,8 @@ public class SharePopupMenu : MonoBehaviour
 
   public static bool canShare;
 
-  // Use this for initialization
-  void Start ()
+  // Set on each opening, as Close clears it.
+  void OnEnable ()
   {
     // The handler clears itself before rewarding further, so one share grants the 5000 coins only
     // once.

@@ -46,17 +46,20 @@ public class ShowActiveSpecialPack : MonoBehaviour {
         // Creating a MonoBehaviour with new is not attached to any object; Item is reassigned from
         // the prefab below.
         Item = new SpecialOfferButton();
-        GameObject prefab = new GameObject();
+        GameObject prefab = null;
         for (int i = 0; i < specialPacks.Length; i++)
         {
-            // Clones the first entry whose ID matches the active pack. If none matches, the empty
-            // GameObject is used and GetComponent returns null.
+            // Clones the first entry whose ID matches the active pack. If none matches, the button
+            // is hidden until a later call finds one.
             if (SpecialPack.GetActiveSpecialPack().GetId() == specialPacks[i].ID)
             {
                 prefab = Instantiate(specialPacks[i].go, position, gameObject.transform.rotation);
                 break;
             }
         }
+        gameObject.SetActive(prefab != null);
+        if (prefab == null)
+            return;
         prefab.transform.parent = gameObject.transform;
         // Scaling is relative to the prefab's own scale, so scale 0.8 shrinks it to 80%.
         prefab.transform.localScale = prefab.transform.localScale * scale;

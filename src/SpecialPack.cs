@@ -107,9 +107,11 @@ public class SpecialPack : MonoBehaviour {
     /// <summary>
     /// Runs before the bought pack is dropped from the list. If that pack sits before the active
     /// one, the index moves down one so the same pack stays active. If it is the active pack and
-    /// the last one, the index wraps to 0.
+    /// the last one, the index wraps to 0. A repeatable pack stays in the list, so the index stays.
     /// </summary>
     public static void SetNextSpecialPack(int id, bool isRepeatable){ 
+        if (isRepeatable)
+            return;
         int id1 = GetSpecialPackNumber(GetActiveSpecialPack().GetId());
         int id2 = GetSpecialPackNumber(id);
 

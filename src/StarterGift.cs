@@ -69,14 +69,14 @@ public class StarterGift : MonoBehaviour
         softCurrencyWithVideoAdTextMesh.text = softCurrencyWithVideoAd.ToString();
         if (WeaponSpriteController.instance != null && 
 			weaponIDWithoutVideoAd > 0 && 
-			weaponIDWithoutVideoAd < WeaponSpriteController.instance.count)
+			weaponIDWithoutVideoAd <= WeaponSpriteController.instance.count)
         {
             weaponIDWithoutVideoAdSpriteRenderer.sprite = WeaponSpriteController.instance.weaponSprites(weaponIDWithoutVideoAd - 1);
         }
 
         if (WeaponSpriteController.instance != null && 
 			weaponIDWithVideoAd > 0 && 
-			weaponIDWithVideoAd < WeaponSpriteController.instance.count)
+			weaponIDWithVideoAd <= WeaponSpriteController.instance.count)
         {
             weaponIDWithVideoAdSpriteRenderer.sprite = WeaponSpriteController.instance.weaponSprites(weaponIDWithVideoAd - 1);
         }
@@ -122,6 +122,7 @@ public class StarterGift : MonoBehaviour
             Global.GetStarterPack = true;
             UpperBarcontroller.UpdateUpperBarStats();
             RemoveLiseners();
+            Global.BackAction = null;
         }
 		else
 		{

@@ -177,6 +177,26 @@ public class MenuPanesTests
 	}
 
 	[Fact]
+	public void TheThirdTasksGoOpensTheSharePopupWhoseShareIsPaidAtEachOpening()
+	{
+		StartMenu();
+		int silver = Silver;
+		Program.Tap("ShowDailyTask");
+		// The bonus is claimed, so the third task reads Go.
+		DailyTaskContoller.instance.ButtonDailyTaskClicked(3);
+		Program.Wait(0.1f);
+		Assert.NotNull(GameObject.Find("SharePopupMenu"));
+		Program.Tap("CloseSharePopupMenu");
+		DailyTaskContoller.instance.ButtonDailyTaskClicked(3);
+		Program.Wait(0.1f);
+		// The share sheet answers that the share was done.
+		SharePopup.OnShareComplete();
+		Assert.Equal(silver + 5000, Silver);
+		Assert.Equal(1, PlayerPrefs.GetInt("DoneTaskForDailyTask" + DateTime.Now.Date.ToString()));
+		Assert.Null(GameObject.Find("SharePopupMenu"));
+	}
+
+	[Fact]
 	public void TheGalleryShowsTheTappedPicture()
 	{
 		StartMenu();

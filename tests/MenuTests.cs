@@ -381,6 +381,18 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
+	public void APopupOpenedByAnotherPopupsOkKeepsItsOwnOk()
+	{
+		StartMenu();
+		bool done = false;
+		PopupController.instance.ShowInfoPopup("first", () => PopupController.instance.ShowInfoPopup("second", () => done = true));
+		Confirm("InfoPupup");
+		Assert.Equal("second", Text("PopupController/InfoPopupDesc"));
+		Confirm("InfoPupup");
+		Assert.True(done);
+	}
+
+	[Fact]
 	public void BoostsLockedAboveThePlayersLevelAreRefused()
 	{
 		StartMenu();

@@ -234,6 +234,9 @@ public class ServicesTests : IDisposable
 		Assert.Equal(silver + 2000, Silver);
 		Assert.True(GunData.GunIsBought(3));
 		Assert.Null(GameObject.Find("StarterGift"));
+		// Back no longer gives the gift's base reward.
+		Program.Back();
+		Assert.Equal(gold + 20, Gold);
 	}
 
 	[Fact]
