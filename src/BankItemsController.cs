@@ -65,11 +65,12 @@ public class BankItemsController : ShopPosition
     IEnumerator MoveToFocus()
     {
         yield return null;
-        // Steps 0.1 of the target per frame until within 0.1, then snaps; with BankFocus 1 the
-        // target is 0 and the loop never runs.
+        // Steps 0.1 of the distance from the starting position per frame until within 0.1, then
+        // snaps; already within 0.1 of the target the loop never runs.
+        float step = (-(BankFocus - 1) - actualPosition) * 0.1f;
         while (Mathf.Abs(actualPosition - -(BankFocus - 1)) > 0.1)
         {
-            actualPosition += -(BankFocus - 1) * 0.1f;
+            actualPosition += step;
 
             for (int i = 0; i < BankItems.Length; i++)
             {
@@ -94,13 +95,13 @@ public class BankItemsController : ShopPosition
             if (actualPosition > 0.4)
             {
                 kick = 0;
-                StartCoroutine(SetAtNearest());
+                StartCoroutine("SetAtNearest");
             }
 
             if (actualPosition < -(double)items - 0.4)
             {
                 kick = 0;
-                StartCoroutine(SetAtNearest());
+                StartCoroutine("SetAtNearest");
             }
 
             kick -= kick / 10;
@@ -115,7 +116,8 @@ public class BankItemsController : ShopPosition
 
         else if (kick != 0f && !onTouch)
         {
-            StartCoroutine(SetAtNearest());
+            kick = 0f;
+            StartCoroutine("SetAtNearest");
         }
     }
 
@@ -251,7 +253,7 @@ public class BankItemsController : ShopPosition
         if (Time.time - time < 0.2f && Mathf.Abs(kick) < 0.08001f)
         {
             kick = 0f;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
 
             Buy(purchasableId);
             
@@ -260,7 +262,7 @@ public class BankItemsController : ShopPosition
         if (Mathf.Abs(kick) < 0.01f)
         {
             kick = 0f;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
 
         onTouch = false;
@@ -276,14 +278,14 @@ public class BankItemsController : ShopPosition
         {
             actualPosition -= 0.08f;
             yield return null;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
 
         else if (actualPosition - Mathf.RoundToInt(Mathf.Clamp(actualPosition, -items, 0)) < -0.05)
         {
             actualPosition += 0.08f;
             yield return null;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
         else
         {

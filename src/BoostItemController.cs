@@ -72,13 +72,13 @@ public class BoostItemController : ShopPosition
             if (actualPosition > 0.4)
             {
                 kick = 0;
-                StartCoroutine(SetAtNearest());
+                StartCoroutine("SetAtNearest");
             }
 
             if (actualPosition < (-items) - 0.4)
             {
                 kick = 0;
-                StartCoroutine(SetAtNearest());
+                StartCoroutine("SetAtNearest");
             }
 
             // Each frame keeps 90% of the kick, so a kick of 1.0 falls under 0.02 after about 38
@@ -91,7 +91,8 @@ public class BoostItemController : ShopPosition
         }
         else if (kick != 0 && !onTouch)
         {
-            StartCoroutine(SetAtNearest());
+            kick = 0;
+            StartCoroutine("SetAtNearest");
         }
     }
 
@@ -199,8 +200,7 @@ public class BoostItemController : ShopPosition
 
     public void OnTouchDown1()
     {
-        // Stops only a coroutine started by name; the StartCoroutine(SetAtNearest()) calls here
-        // pass an IEnumerator and are not stopped by this.
+        // The snap is started by name, so this stops it.
         StopCoroutine("SetAtNearest");
         time = Time.time;
         onTouch = true;
@@ -247,7 +247,7 @@ public class BoostItemController : ShopPosition
         if (Mathf.Abs(kick) < 0.01f)
         {
             kick = 0;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
 
         onTouch = false;
@@ -263,13 +263,13 @@ public class BoostItemController : ShopPosition
         {
             actualPosition -= 0.08f;
             yield return null;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
         else if (actualPosition - Mathf.RoundToInt(Mathf.Clamp(actualPosition, -items, 0f)) < -0.05)
         {
             actualPosition += 0.08f;
             yield return null;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
         else
         {

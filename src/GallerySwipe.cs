@@ -56,14 +56,14 @@ public class GallerySwipe : MonoBehaviour
 			if (actualPosition > 0.4)
 			{
 				kick = 0;
-			    StartCoroutine(SetAtNearest());
+			    StartCoroutine("SetAtNearest");
 			}
 			// The lowest position is -(Length-3), which keeps three items in view. With 8 items
 			// the range is -5 to 0.
 			if (actualPosition < -(GalleryItems.Length-3) - 0.4)
 			{
 				kick = 0;
-				StartCoroutine(SetAtNearest());
+				StartCoroutine("SetAtNearest");
 			}
 			kick -= kick /10;
 			for (int i = 0; i < GalleryItems.Length; i++)
@@ -71,7 +71,8 @@ public class GallerySwipe : MonoBehaviour
 		}
 		else if(kick != 0 && !onTouch)
 		{
-		    StartCoroutine(SetAtNearest());
+			kick = 0;
+		    StartCoroutine("SetAtNearest");
 	    }
 		
 	}
@@ -111,15 +112,15 @@ public class GallerySwipe : MonoBehaviour
 		if (Mathf.Abs(kick) < 0.01f)
 		{
 			kick = 0;
-		    StartCoroutine(SetAtNearest());
+		    StartCoroutine("SetAtNearest");
         }
 		onTouch = false;
 	}
 	
 	/// <summary>
 	/// Moves 0.05 per frame toward the nearest whole position inside the range. Each step starts a
-	/// new coroutine instead of looping, so the name-based StopCoroutine in OnTouchDown1 does not
-	/// stop it.
+	/// new coroutine by name instead of looping, so the name-based StopCoroutine in OnTouchDown1
+	/// stops it.
 	/// </summary>
 	public IEnumerator SetAtNearest()
 	{
@@ -127,13 +128,13 @@ public class GallerySwipe : MonoBehaviour
 		{
 			actualPosition -= 0.05f;
 			yield return null;
-		    StartCoroutine(SetAtNearest());
+		    StartCoroutine("SetAtNearest");
         }
 		else if (actualPosition - Mathf.RoundToInt(Mathf.Clamp(actualPosition, -(GalleryItems.Length - 3), 0)) < -0.05)
 		{
 			actualPosition += 0.05f;
 			yield return null;
-		    StartCoroutine(SetAtNearest());
+		    StartCoroutine("SetAtNearest");
         }
 		else
 		{

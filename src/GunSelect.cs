@@ -138,9 +138,8 @@ public class GunSelect : ShopPosition
 
 	public void SortGuns()
 	{
-		// Integer division drops a trailing partial row, so with a count not divisible by 3 the
-		// last guns are never repositioned.
-		for (int row = 0; row < this.Guns.Length / 3; row++)
+		// Rounds the row count up, so a trailing partial row is repositioned too.
+		for (int row = 0; row < (this.Guns.Length + 2) / 3; row++)
 		{
 			for (int column = 0; column < 3; column++)
 			{
@@ -157,11 +156,12 @@ public class GunSelect : ShopPosition
 	private IEnumerator MoveToFocus()
 	{
 		yield return null;
-		// Steps a tenth of the target each frame; the 0.1 tolerance ends the loop before it can
-		// overshoot indefinitely.
+		// Steps a tenth of the distance from the starting position each frame, so it arrives in
+		// about ten frames; the 0.1 tolerance ends the loop there.
+		float step = ((float)(-(float)(GunSelect.Focus - 1)) - this.actualPosition) * 0.1f;
 		while ((double)Mathf.Abs(this.actualPosition - (float)(-(float)(GunSelect.Focus - 1))) > 0.1)
 		{
-			this.actualPosition += (float)(-(float)(GunSelect.Focus - 1)) * 0.1f;
+			this.actualPosition += step;
 			this.SortGuns();
 			yield return null;
 		}
@@ -179,12 +179,12 @@ public class GunSelect : ShopPosition
 			if ((double)this.actualPosition > 0.4)
 			{
 				this.kick = 0f;
-				base.StartCoroutine(this.SetAtNearest());
+				base.StartCoroutine("SetAtNearest");
 			}
 			if ((double)this.actualPosition < -(double)this.items - 0.4)
 			{
 				this.kick = 0f;
-				base.StartCoroutine(this.SetAtNearest());
+				base.StartCoroutine("SetAtNearest");
 			}
 			// Fling speed decays by a tenth per frame until it drops under 0.02.
 			this.kick -= this.kick / 10f;
@@ -193,14 +193,14 @@ public class GunSelect : ShopPosition
 		}
 		if (this.kick != 0f && !this.onTouch)
 		{
-			base.StartCoroutine(this.SetAtNearest());
+			this.kick = 0f;
+			base.StartCoroutine("SetAtNearest");
 		}
 	}
 
 	public void OnTouchDown1()
 	{
-		// Stops by name only; SetAtNearest is started with an IEnumerator, so this may not stop
-		// those runs.
+		// SetAtNearest is started by name, so this stops it.
 		base.StopCoroutine("SetAtNearest");
 		this.time = Time.time;
 		this.onTouch = true;
@@ -250,13 +250,13 @@ public class GunSelect : ShopPosition
 		if (Mathf.Abs(this.kick) < 0.01f)
 		{
 			this.kick = 0f;
-			base.StartCoroutine(this.SetAtNearest());
+			base.StartCoroutine("SetAtNearest");
 		}
 		// A short press with almost no movement is treated as a tap on the gun.
 		if (Time.time - this.time < 0.2f && Mathf.Abs(this.kick) < 0.08001f)
 		{
 			this.kick = 0f;
-			base.StartCoroutine(this.SetAtNearest());
+			base.StartCoroutine("SetAtNearest");
 			this.Click(GunNum, Lock);
 		}
 		this.onTouch = false;
@@ -270,13 +270,13 @@ public class GunSelect : ShopPosition
 		{
 			this.actualPosition -= 0.08f;
 			yield return null;
-			base.StartCoroutine(this.SetAtNearest());
+			base.StartCoroutine("SetAtNearest");
 		}
 		else if ((double)(this.actualPosition - (float)Mathf.RoundToInt(Mathf.Clamp(this.actualPosition, (float)(-(float)this.items), 0f))) < -0.05)
 		{
 			this.actualPosition += 0.08f;
 			yield return null;
-			base.StartCoroutine(this.SetAtNearest());
+			base.StartCoroutine("SetAtNearest");
 		}
 		else
 		{

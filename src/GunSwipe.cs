@@ -171,13 +171,13 @@ public class GunSwipe : MonoBehaviour
             if (actualPosition > 0.4f)
             {
                 kick = 0.0f;
-                StartCoroutine(SetAtNearest());
+                StartCoroutine("SetAtNearest");
             }
 
             if (actualPosition < -(gunItems.Length - 1) - 0.4f )
             {
                 kick = 0.0f;
-                StartCoroutine(SetAtNearest());
+                StartCoroutine("SetAtNearest");
             }
 
             kick -= kick / 10.0f;
@@ -192,7 +192,8 @@ public class GunSwipe : MonoBehaviour
         else
         if (kick != 0.0f && !onTouch)
         {
-            StartCoroutine( SetAtNearest() );
+            kick = 0.0f;
+            StartCoroutine( "SetAtNearest" );
         }
 
     }
@@ -245,7 +246,7 @@ public class GunSwipe : MonoBehaviour
         if (Mathf.Abs(kick) < 0.01f)
         {
             kick = 0.0f;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
 
         onTouch = false;
@@ -261,7 +262,7 @@ public class GunSwipe : MonoBehaviour
         {
             actualPosition -= 0.05f;
             yield return null;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
         else
 
@@ -269,7 +270,7 @@ public class GunSwipe : MonoBehaviour
         {
             actualPosition += 0.05f;
             yield return null;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
         else
         {

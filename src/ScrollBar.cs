@@ -37,10 +37,9 @@ public abstract class ScrollBar : MonoBehaviour
 
     if (direction == Direction.horizontal)
     {
-      // Min and Max are truncated to whole world units, so the bar cannot reach the exact track
-      // edges on a fractional layout.
-      Min = (int)(transform.position.x - renderer.bounds.size.x / 2 + bar.GetComponent<SpriteRenderer>().bounds.size.x / 2);
-      Max = (int)(transform.position.x + renderer.bounds.size.x / 2 - bar.GetComponent<SpriteRenderer>().bounds.size.x / 2);
+      // Min and Max are the track's edges less half the bar, so the bar reaches both ends.
+      Min = transform.position.x - renderer.bounds.size.x / 2 + bar.GetComponent<SpriteRenderer>().bounds.size.x / 2;
+      Max = transform.position.x + renderer.bounds.size.x / 2 - bar.GetComponent<SpriteRenderer>().bounds.size.x / 2;
 
       // wyliczam procent
       percent = (bar.position.x - Min) / (Max - Min);
@@ -52,8 +51,8 @@ public abstract class ScrollBar : MonoBehaviour
     {
       // In vertical mode Max is the lower end and Min the upper, so 0 percent places the bar at
       // the top.
-      Max = (int)(transform.position.y - renderer.bounds.size.y / 2 + bar.GetComponent<SpriteRenderer>().bounds.size.y / 2);
-      Min = (int)(transform.position.y + renderer.bounds.size.y / 2 - bar.GetComponent<SpriteRenderer>().bounds.size.y / 2);
+      Max = transform.position.y - renderer.bounds.size.y / 2 + bar.GetComponent<SpriteRenderer>().bounds.size.y / 2;
+      Min = transform.position.y + renderer.bounds.size.y / 2 - bar.GetComponent<SpriteRenderer>().bounds.size.y / 2;
 
       // wyliczam procent
       percent = (bar.position.y - Min) / (Max - Min);

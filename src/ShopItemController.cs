@@ -67,12 +67,12 @@ public class ShopItemController : ShopPosition
             if (actualPosition > 0.4)
             {
                 kick = 0;
-                StartCoroutine(SetAtNearest());
+                StartCoroutine("SetAtNearest");
             }
             if (actualPosition < -items - 0.4)
             {
                 kick = 0;
-                StartCoroutine(SetAtNearest());
+                StartCoroutine("SetAtNearest");
             }
             // Kick loses a tenth of its value each frame; for example 0.5 becomes 0.45 and then
             // 0.405.
@@ -87,7 +87,8 @@ public class ShopItemController : ShopPosition
         {
             if (kick != 0 && !onTouch)
             {
-                StartCoroutine(SetAtNearest());
+                kick = 0;
+                StartCoroutine("SetAtNearest");
             }
         }
     }
@@ -173,8 +174,7 @@ public class ShopItemController : ShopPosition
 
     public void OnTouchDown1()
     {
-        // Stopping by name has no effect on coroutines started with StartCoroutine(IEnumerator),
-        // which is how the snap is always started.
+        // The snap is always started by name, so this stops it.
         StopCoroutine("SetAtNearest");
 
         time = Time.time;
@@ -222,7 +222,7 @@ public class ShopItemController : ShopPosition
         if (Mathf.Abs(kick) < 0.01f)
         {
             kick = 0;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
 
         onTouch = false;
@@ -238,13 +238,13 @@ public class ShopItemController : ShopPosition
         {
             actualPosition -= 0.08f;
             yield return null;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
         else if (actualPosition - Mathf.RoundToInt(Mathf.Clamp(actualPosition, -items, 0)) < -0.05)
         {
             actualPosition += 0.08f;
             yield return null;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
         else
         {

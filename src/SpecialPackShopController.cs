@@ -64,11 +64,12 @@ public class SpecialPackShopController : ShopPosition {
         // Waits one frame so Start and Init have created Items before they are moved.
         yield return null;
 
+        // Steps a tenth of the distance from where the strip was left per frame, so the loop ends
+        // after about ten frames; within 0.1 of the target it does not run.
+        float step = (-(Focus - 1) - actualPosition) * 0.1f;
         while (Mathf.Abs(actualPosition - -(Focus - 1)) > 0.1)
         {
-            // Steps a tenth of the target offset per frame, so the loop ends after about ten
-            // frames; with Focus = 1 the target is 0 and the loop does not run.
-            actualPosition += -(Focus - 1) * 0.1f;
+            actualPosition += step;
             for (int i = 0; i < Items.Length; i++)
             {
                 Items[i].gameObject.transform.localPosition = AdjustPosition(actualPosition + i);
@@ -92,13 +93,13 @@ public class SpecialPackShopController : ShopPosition {
             if (actualPosition > 0.4)
             {
                 kick = 0;
-                StartCoroutine(SetAtNearest());
+                StartCoroutine("SetAtNearest");
             }
 
             if (actualPosition < -items - 0.4)
             {
                 kick = 0;
-                StartCoroutine(SetAtNearest());
+                StartCoroutine("SetAtNearest");
             }
             kick -= kick / 10;
 
@@ -111,7 +112,8 @@ public class SpecialPackShopController : ShopPosition {
         if (kick != 0 && !onTouch)
         {
             // Once the fling has slowed and the finger is up, snaps to the nearest slot.
-            StartCoroutine(SetAtNearest());
+            kick = 0;
+            StartCoroutine("SetAtNearest");
         }
     }
 
@@ -155,10 +157,10 @@ public class SpecialPackShopController : ShopPosition {
         }
 
         // 1.6842105 is 32/19; at this aspect or narrower two items fit on screen, wider screens
-        // fit three.
+        // fit three. Fewer packs than fit cannot scroll.
         if ((float)Screen.width / (float)Screen.height <= 1.6842105f)
         {
-            items = Items.Length - 2;
+            items = Items.Length > 2 ? Items.Length - 2 : 0;
         }
         else
         {
@@ -247,13 +249,13 @@ public class SpecialPackShopController : ShopPosition {
         if (Time.time - time < 0.2f && Mathf.Abs(kick) < 0.08001f)
         {
             kick = 0;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
 
         if (Mathf.Abs(kick) < 0.01f)
         {
             kick = 0;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
         onTouch = false;
     }
@@ -268,14 +270,14 @@ public class SpecialPackShopController : ShopPosition {
         {
             actualPosition -= 0.08f;
             yield return null;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
         else
         if (actualPosition - Mathf.RoundToInt(Mathf.Clamp(actualPosition, -items, 0)) < -0.05)
         {
             actualPosition += 0.08f;
             yield return null;
-            StartCoroutine(SetAtNearest());
+            StartCoroutine("SetAtNearest");
         }
         else
         {

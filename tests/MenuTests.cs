@@ -78,6 +78,20 @@ public class MenuTests : IDisposable
 		Program.Wait(0.5f);
 	}
 
+	/// <summary>
+	/// A finger on a strip's card as the engine reports it: down at the screen's centre, then a frame
+	/// at each x offset (pixels), lifted at the last one when lift is set.
+	/// </summary>
+	static void Finger(Component card, bool lift, params float[] xs)
+	{
+		for (int i = -1; i < xs.Length; i++)
+		{
+			Input.SetMouse(new Vector3(640 + (i < 0 ? 0 : xs[i]), 360, 0), false);
+			Engine.Frame(Program.FrameTime);
+			card.SendMessage(i < 0 ? "OnMouseDown" : lift && i == xs.Length - 1 ? "OnMouseUp" : "OnMouseDrag");
+		}
+	}
+
 	static void OpenArmory()
 	{
 		Program.Tap("MissionPlay");
@@ -300,6 +314,64 @@ public class MenuTests : IDisposable
 		Confirm();
 		Assert.Equal(2, Global.GetBoostAmount(BoostEnum.DOUBLE_CASH));
 		Assert.Equal(20 - 4 - 10, Gold);
+	}
+
+	[Fact]
+	public void TheShopStripsSnapAStepAFrameAfterAFlingAndHoldStillUnderAFinger()
+	{
+		StartMenu();
+		Program.Tap("GoldShopButton");
+		Program.Wait(1);
+		foreach (var (tab, strip, card) in new (string, ShopPosition, Func<Component>)[] {
+			("ItemIco", ShopItemController.instance, () => Object.FindObjectOfType<ShopItem>()),
+			("BoostIco", BoostItemController.instance, () => Object.FindObjectOfType<BoostItem>()),
+			("PackIco", SpecialPackShopController.instance, () => Object.FindObjectsOfType<SpecialOfferButton>().First(b => b.IsShopItem)) })
+		{
+			Program.Tap(tab);
+			// Lifted still moving 21 pixels a frame: the fling carries it on and it snaps 0.08 a frame.
+			Finger(card(), true, -21, -42);
+			float last = strip.actualPosition, longest = 0;
+			for (int i = 0; i < 30; i++, last = strip.actualPosition)
+			{
+				Engine.Frame(Program.FrameTime);
+				longest = Math.Max(longest, Math.Abs(strip.actualPosition - last));
+			}
+			Assert.Equal(-1, strip.actualPosition);
+			Assert.InRange(longest, 0.08f, 0.083f);
+			// Dragged back and let go still it snaps again, and a finger put down stops it.
+			Finger(card(), true, Enumerable.Repeat(100f, 16).ToArray());
+			Finger(card(), false, 0);
+			float held = strip.actualPosition;
+			Finger(card(), false, 0, 0, 0);
+			Assert.InRange(held, -0.9f, -0.7f);
+			Assert.Equal(held, strip.actualPosition);
+		}
+	}
+
+	[Fact]
+	public void AStripShownAgainScrollsToItsFocusFromWhereItWasLeft()
+	{
+		StartMenu();
+		// Each strip is dragged a card on, then shown again: it scrolls back to its first card.
+		Action<ShopPosition, string, float, Action> dragThenShow = (strip, card, dy, show) =>
+		{
+			Program.Drag(card, dy == 0 ? -300 : 0, dy);
+			Assert.Equal(-1, strip.actualPosition);
+			show();
+			Program.Wait(0.5f);
+			Assert.Equal(0, strip.actualPosition);
+		};
+		Program.Tap("GoldShopButton");
+		Program.Wait(1);
+		BankItemsController bank = ShopController.instance.goldItemsController;
+		dragThenShow(bank, Program.NameOf(Object.FindObjectOfType<BankItem>().gameObject), 0, bank.Show);
+		Program.Tap("PackIco");
+		dragThenShow(SpecialPackShopController.instance, "CurrencyPackPrefab(Clone)", 0, SpecialPackShopController.instance.Show);
+		Program.Back();
+		Program.Wait(1);
+		OpenArmory();
+		Program.Tap("EquipPrimaryWeapon");
+		dragThenShow(GunSelect.instance, "GunPrefab(Clone)#4", 200, GunSelect.instance.Show);
 	}
 
 	[Fact]
