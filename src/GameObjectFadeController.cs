@@ -33,13 +33,12 @@ public class GameObjectFadeController : MonoBehaviour {
 		//This only for looping the array and disable the previous object.
 		if(index > 0)
 		{
-			// This fades alpha instead of deactivating, so objects stay active after the loop in
-			// Start disables them. That loop leaves them hidden, and FadeTo does not re-enable
-			// them.
+			// This fades alpha instead of deactivating, so the previous object stays active.
 			iTween.FadeTo(GameObjectWithTime[index-1].gameObject, iTween.Hash("alpha",0f,"time",1f));
 		}
 		
 		//Enable the current object when the item in the Array is invoked. Example: When the first item in the Array is invoked, we then then enable this item.
+		GameObjectWithTime[index].gameObject.SetActive(true);
 		iTween.FadeTo(GameObjectWithTime[index].gameObject, iTween.Hash("alpha",1f,"time",1f));
 		index++;
 	}

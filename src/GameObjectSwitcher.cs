@@ -13,7 +13,7 @@ public class GameObjectSwitcher : MonoBehaviour
 	{
 		if (GameObjects.Length == Time.Length) {
 			// RealTime keeps running totals: times of 2, 3 and 1 give switches at 2, 5 and 6
-			// seconds after the previous one is scheduled.
+			// seconds from Start, as each switch waits the shown object's own time.
 			RealTime = new float[Time.Length];
 			float temp = 0;
 			for (int i = 0; i < Time.Length; i++) {
@@ -40,7 +40,7 @@ public class GameObjectSwitcher : MonoBehaviour
 		} else {
 			GameObjects[index].SetActive(true);
 			if (index < GameObjects.Length) {
-				this.Invoke("SwitchCamera", RealTime[index]);
+				this.Invoke("SwitchCamera", Time[index]);
 			}
 		}
 	}

@@ -54,13 +54,11 @@ public class GyroControl : MonoBehaviour
             // Kept off until GetGyroState runs, and turned off again by StopGyro.
             gyro.enabled = false;
             
-            // The accelerometer flag is set only on this gyro branch. On a device without a gyro,
-            // deviceHasAccel is still false here, so the else branch never runs.
             if (logState)
                 deviceHasAccel = SystemInfo.supportsAccelerometer;
         }
         else
-        if (deviceHasAccel)
+        if (deviceHasAccel = SystemInfo.supportsAccelerometer)
         {
             lowPassFilterFactor = accelerometerUpdateInterval / lowPassKernelWidthInSeconds;
         }

@@ -11,7 +11,7 @@ public class HandShakev2 : MonoBehaviour {
 	private int IloscCykli = 20;
 
 	/// <summary>
-	/// Zero would make the integer division in Start throw.
+	/// Zero means no large cycles.
 	/// </summary>
 	[Range(0, 10)]
 	public int IloscCykliDuzychPos;
@@ -59,9 +59,9 @@ public class HandShakev2 : MonoBehaviour {
 	
 		temppos = transform.position;
 		temprot = transform.eulerAngles;
-		// Example: 20/3 gives 7, so small cycles 7, 14, 21 and so on are large.
-		CykleDoDuzegoPos = IloscCykli/IloscCykliDuzychPos;
-		CykleDoDuzegoRot = IloscCykli/IloscCykliDuzychRot;
+		// Example: 20/3 gives 6, so small cycles 6, 12, 18 and so on are large.
+		CykleDoDuzegoPos = IloscCykliDuzychPos > 0 ? IloscCykli/IloscCykliDuzychPos : 0;
+		CykleDoDuzegoRot = IloscCykliDuzychRot > 0 ? IloscCykli/IloscCykliDuzychRot : 0;
 		positiondirectionpos = (Direction)Random.Range(0, 6); 
 		positiondirectionrot = (Direction)Random.Range(0, 6);
 		czascyklupos = Random.Range(mincykltime,maxcykltime);
@@ -94,11 +94,10 @@ public class HandShakev2 : MonoBehaviour {
 			przesunieciepos = new Vector3(Random.Range(-1f,1f),Random.Range(-1f,1f),Random.Range(-1f,1f));
 		}
 		 
-		// sin(t·π·π/T). It is not a single half-wave over the cycle: about 1.57 half-waves per
-		// cycle, so the cycle ends away from zero.
-		wychyleniepos = Mathf.Sin(timepos * Mathf.PI * mnozniksinusapos)*MnoznikPos;
+		// sin(t·π/T): one half-wave over the cycle, so the cycle ends back at zero.
+		wychyleniepos = Mathf.Sin(timepos * mnozniksinusapos)*MnoznikPos;
 		// Offsets are always added to the position captured in Start, so the sway never drifts.
-		if(licznikcyklimalychpos>0 && licznikcyklimalychpos % CykleDoDuzegoPos == 0)
+		if(licznikcyklimalychpos>0 && CykleDoDuzegoPos>0 && licznikcyklimalychpos % CykleDoDuzegoPos == 0)
 		{
             transform.position = new Vector3(temppos.x + wychyleniepos * przesunieciepos.x * MnoznikDuzegoCykluPos 
                                              , temppos.y + wychyleniepos * przesunieciepos.y * MnoznikDuzegoCykluPos,
@@ -123,10 +122,10 @@ public class HandShakev2 : MonoBehaviour {
 			przesuniecierot = new Vector3(Random.Range(0f,1f),Random.Range(0f,1f),Random.Range(0f,1f));
 		}
 
-		wychylenierot = Mathf.Sin(timerot * Mathf.PI * mnozniksinusarot)*MnoznikRot;
+		wychylenierot = Mathf.Sin(timerot * mnozniksinusarot)*MnoznikRot;
 
 
-		if(licznikcyklimalychrot>0 && licznikcyklimalychrot%CykleDoDuzegoRot == 0)
+		if(licznikcyklimalychrot>0 && CykleDoDuzegoRot>0 && licznikcyklimalychrot%CykleDoDuzegoRot == 0)
 		{
 			transform.eulerAngles = new Vector3(temprot.x + wychylenierot * przesuniecierot.x * MnoznikDuzegoCykluRot, 
 				temprot.y + wychylenierot * przesuniecierot.y * MnoznikDuzegoCykluRot,

@@ -73,23 +73,23 @@ public class HendShake : MonoBehaviour
             {
                 case Direction.UP:
                     transform.eulerAngles = new Vector3(temprot.x - Cycles[index].CycleCurve.Evaluate(1 - ( temptimeoncurverot / timeoncurverot )) * forcerot,
-                        temprot.y, temprot.x);
+                        temprot.y, temprot.z);
                     break;
                 case Direction.DOWN:
 
                     transform.eulerAngles = new Vector3(temprot.x + Cycles[index].CycleCurve.Evaluate( 1 - ( temptimeoncurverot / timeoncurverot ) ) * forcerot,
-                        temprot.y, temprot.x);
+                        temprot.y, temprot.z);
                     break;
                 case Direction.LEFT:
 				
                     transform.eulerAngles = new Vector3(temprot.x,
-                        temprot.y - Cycles[index].CycleCurve.Evaluate(1 - ( temptimeoncurverot / timeoncurverot )) * forcerot, temprot.x);
+                        temprot.y - Cycles[index].CycleCurve.Evaluate(1 - ( temptimeoncurverot / timeoncurverot )) * forcerot, temprot.z);
                     break;
                 case Direction.RIGHT:
 				
                     transform.eulerAngles = new Vector3(temprot.x,
                         temprot.y + Cycles[index].CycleCurve.Evaluate(1 - ( temptimeoncurverot / timeoncurverot ) ) * forcerot,
-                        temprot.x
+                        temprot.z
                     );
                     break;
             }

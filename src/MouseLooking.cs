@@ -92,7 +92,8 @@ public class MouseLooking : MonoBehaviour {
         // Any change in camera angle raises Aim by a tenth of the change; turning 20 degrees adds
         // 2.
         gameController.playercontroller.Aim += Mathf.Abs((rot.x - rotnormalized.x) / 10);
-        gameController.playercontroller.Aim += Mathf.Abs((rot.y - rotnormalized.y) / 10);
+        // Yaw turns freely, so its change is taken the short way round: 359 to 1 is 2 degrees.
+        gameController.playercontroller.Aim += Mathf.Abs(((rot.y - rotnormalized.y + 540) % 360 - 180) / 10);
         gameController.playercontroller.Aim += Mathf.Abs((rot.z - rotnormalized.z) / 10);
 
         rot = rotnormalized;

@@ -29,7 +29,7 @@ public class SoundAudioSource : MonoBehaviour {
 	/// <summary>
 	/// Pairs with the subscription made in Start.
 	/// </summary>
-	void OnDisable(){
+	void OnDestroy(){
 		if(Music){
 			Global.ChangeMusicVolume -= UpdateMusic;
 		}else{

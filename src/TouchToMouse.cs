@@ -5,11 +5,10 @@ public class TouchToMouse : MonoBehaviour
     // Update is called once per frame
     private void Update()
     {
-        // The ray is built once from Input.mousePosition and shared by every touch in the loop.
-        var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-
         foreach (var touch in Input.touches)
         {
+            // Each touch casts from its own position.
+            var ray = Camera.main.ScreenPointToRay(touch.position);
             RaycastHit hit;
             // Only touches in the Began phase send the message.
             if (Physics.Raycast(ray, out hit) && touch.phase == TouchPhase.Began)

@@ -223,6 +223,19 @@ public class MenuPanesTests
 	}
 
 	[Fact]
+	public void TheMusicTurnedOffAfterItsObjectWasHiddenAndShownAgainFallsSilent()
+	{
+		StartMenu();
+		GameObject music = Program.Find("MenuMusic");
+		music.SetActive(false);
+		music.SetActive(true);
+		Program.Tap("OptionsButton");
+		Program.Wait(0.5f);
+		Program.Tap("MusicButton");
+		Assert.Equal(0f, music.GetComponent<AudioSource>().volume);
+	}
+
+	[Fact]
 	public void TheFreeWeaponIsClaimedAfterItsMissions()
 	{
 		StartMenu(("Mission1Done", 1), ("Mission2Done", 1), ("Mission3Done", 1), ("Mission4Done", 1), ("Mission5Done", 1));

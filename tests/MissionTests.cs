@@ -491,4 +491,74 @@ public class MissionTests
 		Assert.InRange(Time.time - start, noReload ? 0 : 2.2f - 0.4f, noReload ? 0 : 2.2f);
 		Assert.Equal(4, Gun.AmmoTotal);
 	}
+
+	[Fact]
+	public void ALookAcrossNorthWidensTheSightsOnlyByItsOwnTurn()
+	{
+		Play(GameModeEnum.KillMode);
+		// The player faces half a degree east of north, so a look a degree west crosses 0/360.
+		Program.Find("Player").transform.eulerAngles = new Vector3(0, 0.5f, 0);
+		Program.Wait(8);
+		Program.Drag("PlayerCamera", -1100, 0);
+		Assert.InRange(Program.Find("PlayerCamera").transform.eulerAngles.y, 350, 360);
+		Assert.True(Player.Aim < 1.5f);
+	}
+
+	[Fact]
+	public void TheHandSwaysKeepTheirRestAndEachCycleEndsWhereTheNextStarts()
+	{
+		var hend = new GameObject("HendShake");
+		hend.transform.eulerAngles = new Vector3(10, 20, 30);
+		var curve = new AnimationCurve();
+		curve.AddKey(new Keyframe { time = 0, value = 0 });
+		curve.AddKey(new Keyframe { time = 1, value = 1 });
+		hend.AddComponent<HendShake>().Cycles = new[] { new Cycle { CycleCurve = curve, CurveInCyclePos = 1, CurveInCycleRot = 1,
+			MinRangeSec = 1, MaxRangeSec = 1, MinForceRot = 2, MaxForceRot = 2 } };
+		// The second sway as the inspector leaves it: no large cycles, a sway of 1 each way.
+		var hand = new GameObject("HandShakev2");
+		hand.transform.eulerAngles = new Vector3(10, 20, 30);
+		HandShakev2 v2 = hand.AddComponent<HandShakev2>();
+		v2.MnoznikPos = v2.MnoznikRot = 1;
+		float step = 0;
+		Vector3 pos = hand.transform.position, rot = hand.transform.eulerAngles;
+		for (int i = 0; i < 300; i++)
+		{
+			Engine.Frame(Program.FrameTime);
+			Assert.Equal(30, hend.transform.eulerAngles.z, 3);
+			Vector3 d = hand.transform.position - pos, r = hand.transform.eulerAngles - rot;
+			step = Math.Max(step, new[] { d.x, d.y, d.z, r.x, r.y, r.z }.Max(v => Math.Abs(v)));
+			pos = hand.transform.position;
+			rot = hand.transform.eulerAngles;
+		}
+		// A half-wave of 1 over at least 0.3 s moves at most about 0.35 a frame.
+		Assert.InRange(step, 0.01f, 0.4f);
+	}
+
+	[Fact]
+	public void ASecondFingersTouchPressesTheObjectUnderIt()
+	{
+		var camera = new GameObject("Camera");
+		camera.AddComponent<Camera>();
+		camera.tag = "MainCamera";
+		new GameObject("TouchToMouse").AddComponent<TouchToMouse>();
+		GameObject held = Button(-2), pressed = Button(2);
+		Engine.Frame(Program.FrameTime);
+		Vector3 first = Camera.main.WorldToScreenPoint(held.transform.position);
+		Input.SetMouse(first, true);
+		Input.SetTouches(new Touch { position = first, phase = TouchPhase.Began });
+		Engine.Frame(Program.FrameTime);
+		Input.SetTouches(new Touch { position = first, phase = TouchPhase.Stationary },
+			new Touch { fingerId = 1, position = Camera.main.WorldToScreenPoint(pressed.transform.position), phase = TouchPhase.Began });
+		Program.Wait(0.5f);
+		Assert.Equal(0.9f, pressed.transform.localScale.x, 3);
+	}
+
+	static GameObject Button(float x)
+	{
+		var button = new GameObject("Button");
+		button.transform.position = new Vector3(x, 0, 10);
+		button.AddComponent<BoxCollider>();
+		button.AddComponent<ButtonAnim>();
+		return button;
+	}
 }

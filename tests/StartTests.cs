@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using UnityEngine.SceneManagement;
@@ -59,5 +60,20 @@ public class StartTests
 		Program.Start();
 		Assert.True(TestWorld.RunUntil(() => Scene == "Menu3.0"));
 		Assert.Null(GameObject.Find("CloseLoader"));
+	}
+
+	[Fact]
+	public void TheIntrosTimedObjectsShowInTurnEachForItsOwnTime()
+	{
+		GameObject[] shots = { new GameObject("Shot1"), new GameObject("Shot2"), new GameObject("Shot3") };
+		GameObjectSwitcher switcher = new GameObject("GameObjectSwitcher").AddComponent<GameObjectSwitcher>();
+		switcher.GameObjects = shots;
+		switcher.Time = new[] { 1f, 1f, 1f };
+		GameObject[] fades = { new GameObject("Fade1"), new GameObject("Fade2") };
+		new GameObject("GameObjectFadeController").AddComponent<GameObjectFadeController>().GameObjectWithTime = new[] {
+			new GameObjectWithTime { gameObject = fades[0], time = 1 }, new GameObjectWithTime { gameObject = fades[1], time = 2 } };
+		Program.Wait(2.5f);
+		Assert.Equal(new[] { false, false, true }, shots.Select(g => g.activeSelf));
+		Assert.Equal(new[] { true, true }, fades.Select(g => g.activeSelf));
 	}
 }
