@@ -71,7 +71,7 @@ public class CameraController : MonoBehaviour
     /// </summary>
     float Force(float time, float force, float duration)
     {
-        return force * Mathf.Sin(time * 2f)*Mathf.Pow((1 - time / duration), 1.2f);
+        return force * Mathf.Sin(time * 2f)*Mathf.Pow(Mathf.Clamp01(1 - time / duration), 1.2f);
     }
 
     //Corutine for shot change FOV

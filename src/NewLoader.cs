@@ -178,8 +178,7 @@ public class NewLoader : MonoBehaviour, IClickable
         string characters = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz1234567890,./+-";
         int cnt = 0;
 
-        // The index starts at 1, so the first size, 55, is never warmed.
-        for (int i = 1; i < ListOfAllFontSizes.Length; i++)
+        for (int i = 0; i < ListOfAllFontSizes.Length; i++)
         {
             for (int j = 0; j < characters.Length; j++)
             {

@@ -81,6 +81,6 @@ public class ShakeIt : MonoBehaviour
   {
     // Example: force 4, time at half the duration, damping 2 gives 4 * sin(1.5 * duration * 3) *
     // 0.25.
-    return force * Mathf.Sin(time * SinFrequency) * Mathf.Pow((1 - time / duration), szybkoscchamowania);
+    return force * Mathf.Sin(time * SinFrequency) * Mathf.Pow(Mathf.Clamp01(1 - time / duration), szybkoscchamowania);
   }
 }
