@@ -95,99 +95,99 @@ public class ZombieSpawner : MonoBehaviour
     /// </summary>
     private GameObject RandAI(GameObject e)
     {
-        float elen = 0;
+        float totalChance = 0;
         if (MissionData.GameModeToRun == GameModeEnum.KillBoss)
         {
-            elen += BossMissionAIData.GetAINormalMoveChance(MissionData.MissionToRun);
-            elen += BossMissionAIData.GetAISpecialMoveChance(MissionData.MissionToRun);
+            totalChance += BossMissionAIData.GetAINormalMoveChance(MissionData.MissionToRun);
+            totalChance += BossMissionAIData.GetAISpecialMoveChance(MissionData.MissionToRun);
 
             // Float Range includes both ends. A draw above the normal weight selects a special
             // move. For example, normal 70 and special 30 over 0 to 100 gives 70% normal.
-            float maxruler = UnityEngine.Random.Range(0, elen);
+            float roll = UnityEngine.Random.Range(0, totalChance);
 
-            if (maxruler > BossMissionAIData.GetAINormalMoveChance(MissionData.MissionToRun))
+            if (roll > BossMissionAIData.GetAINormalMoveChance(MissionData.MissionToRun))
             {
-                elen = 0;
-                elen += BossMissionAIData.GetAIThrowChance(MissionData.MissionToRun);
-                elen += BossMissionAIData.GetAIJump1Chance(MissionData.MissionToRun);
-                elen += BossMissionAIData.GetAIJump2Chance(MissionData.MissionToRun);
-                elen += BossMissionAIData.GetAIJump3Chance(MissionData.MissionToRun);
+                totalChance = 0;
+                totalChance += BossMissionAIData.GetAIThrowChance(MissionData.MissionToRun);
+                totalChance += BossMissionAIData.GetAIJump1Chance(MissionData.MissionToRun);
+                totalChance += BossMissionAIData.GetAIJump2Chance(MissionData.MissionToRun);
+                totalChance += BossMissionAIData.GetAIJump3Chance(MissionData.MissionToRun);
 
-                maxruler = UnityEngine.Random.Range(0, elen);
+                roll = UnityEngine.Random.Range(0, totalChance);
 
                 // The boss branch checks jumps before throw. Each move still gets weight / total
                 // of the range.
-                if (maxruler <= BossMissionAIData.GetAIJump1Chance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Jump; e.GetComponent<EnemyController>().JumpToTarget = 1; return e; }
+                if (roll <= BossMissionAIData.GetAIJump1Chance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Jump; e.GetComponent<EnemyController>().JumpToTarget = 1; return e; }
                 // Each miss subtracts the slice it just tested, so the next check measures from
                 // the start of its own slice.
-                maxruler -= BossMissionAIData.GetAIJump1Chance(MissionData.MissionToRun);
+                roll -= BossMissionAIData.GetAIJump1Chance(MissionData.MissionToRun);
 
-                if (maxruler <= BossMissionAIData.GetAIJump2Chance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Jump; e.GetComponent<EnemyController>().JumpToTarget = 2; return e; }
-                maxruler -= BossMissionAIData.GetAIJump2Chance(MissionData.MissionToRun);
+                if (roll <= BossMissionAIData.GetAIJump2Chance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Jump; e.GetComponent<EnemyController>().JumpToTarget = 2; return e; }
+                roll -= BossMissionAIData.GetAIJump2Chance(MissionData.MissionToRun);
 
-                if (maxruler <= BossMissionAIData.GetAIJump3Chance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Jump; e.GetComponent<EnemyController>().JumpToTarget = 3; return e; }
-                maxruler -= BossMissionAIData.GetAIJump3Chance(MissionData.MissionToRun);
+                if (roll <= BossMissionAIData.GetAIJump3Chance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Jump; e.GetComponent<EnemyController>().JumpToTarget = 3; return e; }
+                roll -= BossMissionAIData.GetAIJump3Chance(MissionData.MissionToRun);
 
-                if (maxruler <= BossMissionAIData.GetAIThrowChance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Throw; return e; }
-                maxruler -= BossMissionAIData.GetAIThrowChance(MissionData.MissionToRun);
+                if (roll <= BossMissionAIData.GetAIThrowChance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Throw; return e; }
+                roll -= BossMissionAIData.GetAIThrowChance(MissionData.MissionToRun);
 
             }
             else
             {
-                elen = 0;
-                elen += BossMissionAIData.GetAIWalkChance(MissionData.MissionToRun);
-                elen += BossMissionAIData.GetAIWalkZChance(MissionData.MissionToRun);
+                totalChance = 0;
+                totalChance += BossMissionAIData.GetAIWalkChance(MissionData.MissionToRun);
+                totalChance += BossMissionAIData.GetAIWalkZChance(MissionData.MissionToRun);
 
-                maxruler = UnityEngine.Random.Range(0, elen);
+                roll = UnityEngine.Random.Range(0, totalChance);
 
                 // In boss missions every draw past the Walk slice becomes WalkZ.
-                if (maxruler <= BossMissionAIData.GetAIWalkChance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Walk; return e; }
+                if (roll <= BossMissionAIData.GetAIWalkChance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Walk; return e; }
                 else { e.GetComponent<EnemyController>().AI = EnemyAI.WalkZ; return e; }
             }
         }
         else
         {
-            elen += AIData.GetAINormalMoveChance(MissionData.MissionToRun);
-            elen += AIData.GetAISpecialMoveChance(MissionData.MissionToRun);
+            totalChance += AIData.GetAINormalMoveChance(MissionData.MissionToRun);
+            totalChance += AIData.GetAISpecialMoveChance(MissionData.MissionToRun);
 
-            float maxruler = UnityEngine.Random.Range(0, elen);
+            float roll = UnityEngine.Random.Range(0, totalChance);
 
-            if (maxruler > AIData.GetAINormalMoveChance(MissionData.MissionToRun))
+            if (roll > AIData.GetAINormalMoveChance(MissionData.MissionToRun))
             {
-                elen = 0;
-                elen += AIData.GetAIThrowChance(MissionData.MissionToRun);
-                elen += AIData.GetAIJump1Chance(MissionData.MissionToRun);
-                elen += AIData.GetAIJump2Chance(MissionData.MissionToRun);
-                elen += AIData.GetAIJump3Chance(MissionData.MissionToRun);
+                totalChance = 0;
+                totalChance += AIData.GetAIThrowChance(MissionData.MissionToRun);
+                totalChance += AIData.GetAIJump1Chance(MissionData.MissionToRun);
+                totalChance += AIData.GetAIJump2Chance(MissionData.MissionToRun);
+                totalChance += AIData.GetAIJump3Chance(MissionData.MissionToRun);
 
-                maxruler = UnityEngine.Random.Range(0, elen);
+                roll = UnityEngine.Random.Range(0, totalChance);
 
                 // Here throw is checked first. If no check matches, the enemy keeps its prefab AI.
-                if (maxruler <= AIData.GetAIThrowChance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Throw; return e; }
-                maxruler -= AIData.GetAIThrowChance(MissionData.MissionToRun);
+                if (roll <= AIData.GetAIThrowChance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Throw; return e; }
+                roll -= AIData.GetAIThrowChance(MissionData.MissionToRun);
 
-                if (maxruler <= AIData.GetAIJump1Chance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Jump; e.GetComponent<EnemyController>().JumpToTarget = 1; return e; }
-                maxruler -= AIData.GetAIJump1Chance(MissionData.MissionToRun);
+                if (roll <= AIData.GetAIJump1Chance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Jump; e.GetComponent<EnemyController>().JumpToTarget = 1; return e; }
+                roll -= AIData.GetAIJump1Chance(MissionData.MissionToRun);
 
-                if (maxruler <= AIData.GetAIJump2Chance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Jump; e.GetComponent<EnemyController>().JumpToTarget = 2; return e; }
-                maxruler -= AIData.GetAIJump2Chance(MissionData.MissionToRun);
+                if (roll <= AIData.GetAIJump2Chance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Jump; e.GetComponent<EnemyController>().JumpToTarget = 2; return e; }
+                roll -= AIData.GetAIJump2Chance(MissionData.MissionToRun);
 
-                if (maxruler <= AIData.GetAIJump3Chance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Jump; e.GetComponent<EnemyController>().JumpToTarget = 3; return e; }
-                maxruler -= AIData.GetAIJump3Chance(MissionData.MissionToRun);
+                if (roll <= AIData.GetAIJump3Chance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Jump; e.GetComponent<EnemyController>().JumpToTarget = 3; return e; }
+                roll -= AIData.GetAIJump3Chance(MissionData.MissionToRun);
             }
             else
             {
-                elen = 0;
-                elen += AIData.GetAIWalkChance(MissionData.MissionToRun);
-                elen += AIData.GetAIWalkZChance(MissionData.MissionToRun);
+                totalChance = 0;
+                totalChance += AIData.GetAIWalkChance(MissionData.MissionToRun);
+                totalChance += AIData.GetAIWalkZChance(MissionData.MissionToRun);
 
-                maxruler = UnityEngine.Random.Range(0, elen);
+                roll = UnityEngine.Random.Range(0, totalChance);
 
-                if (maxruler <= AIData.GetAIWalkChance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Walk; return e; }
-                maxruler -= AIData.GetAIWalkChance(MissionData.MissionToRun);
+                if (roll <= AIData.GetAIWalkChance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.Walk; return e; }
+                roll -= AIData.GetAIWalkChance(MissionData.MissionToRun);
 
-                if (maxruler <= AIData.GetAIWalkZChance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.WalkZ; return e; }
-                maxruler -= AIData.GetAIWalkZChance(MissionData.MissionToRun);
+                if (roll <= AIData.GetAIWalkZChance(MissionData.MissionToRun)) { e.GetComponent<EnemyController>().AI = EnemyAI.WalkZ; return e; }
+                roll -= AIData.GetAIWalkZChance(MissionData.MissionToRun);
             }
         }
         return e;
