@@ -15,23 +15,23 @@ public class GunExplode : MonoBehaviour
 	{
 		if (Vector3.Distance(base.transform.position, this.gameController.playercontroller.transform.position) > 5f)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.ExplodeFX, base.gameObject.transform.position, base.transform.rotation);
+			UnityEngine.Object.Instantiate<GameObject>(this.ExplodeFX, base.gameObject.transform.position, base.transform.rotation);
 		}
 		else
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.ExplodeFXLow, base.gameObject.transform.position, base.transform.rotation);
+			UnityEngine.Object.Instantiate<GameObject>(this.ExplodeFXLow, base.gameObject.transform.position, base.transform.rotation);
 		}
 		for (int i = 0; i < this.gameController.wavemanager.EnemysOnMap.Length; i++)
 		{
 			if (this.gameController.wavemanager.EnemysOnMap[i] != null)
 			{
 				
-				float num = Mathf.Abs(Vector3.Distance(base.transform.position, this.gameController.wavemanager.EnemysOnMap[i].transform.position));
-				if (num < this.Range)
+				float distance = Mathf.Abs(Vector3.Distance(base.transform.position, this.gameController.wavemanager.EnemysOnMap[i].transform.position));
+				if (distance < this.Range)
 				{
 					// The clamped distance is not used afterwards; every target inside Range takes
 					// the full Dmg.
-					num = Mathf.Clamp(num, 1f, this.Range);
+					distance = Mathf.Clamp(distance, 1f, this.Range);
 					this.gameController.wavemanager.EnemysOnMap[i].GetComponent<EnemyController>().Hit(this.Dmg);
 				}
 			}
@@ -40,10 +40,10 @@ public class GunExplode : MonoBehaviour
 		{
 			if (this.gameController.ShootingDownObjects[i] != null)
 			{
-				float num2 = Mathf.Abs(Vector3.Distance(base.transform.position, this.gameController.ShootingDownObjects[i].transform.position));
-				if (num2 < this.Range)
+				float distance = Mathf.Abs(Vector3.Distance(base.transform.position, this.gameController.ShootingDownObjects[i].transform.position));
+				if (distance < this.Range)
 				{
-					num2 = Mathf.Clamp(num2, 1f, this.Range);
+					distance = Mathf.Clamp(distance, 1f, this.Range);
 					// Each shootable object must carry an IShootingDown component, otherwise the
 					// cast result is null and Shot throws.
 					IShootingDown shootingDown = (IShootingDown)this.gameController.ShootingDownObjects[i].GetComponent(typeof(IShootingDown));

@@ -230,13 +230,13 @@ public class MercenaryAIController : MonoBehaviour
 	private EnemyController FindTarget()
 	{
 		EnemyController result = null;
-		float num = 100f;
+		float nearestDistance = 100f;
 		for (int i = 0; i < gameController.wavemanager.EnemysOnMap.Length; i++)
 		{
-			if (gameController.wavemanager.EnemysOnMap[i] != null && Vector3.Distance(transform.position, gameController.wavemanager.EnemysOnMap[i].transform.position) < num)
+			if (gameController.wavemanager.EnemysOnMap[i] != null && Vector3.Distance(transform.position, gameController.wavemanager.EnemysOnMap[i].transform.position) < nearestDistance)
 			{
 				result = gameController.wavemanager.EnemysOnMap[i].GetComponent<EnemyController>();
-				num = Vector3.Distance(transform.position, gameController.wavemanager.EnemysOnMap[i].transform.position);
+				nearestDistance = Vector3.Distance(transform.position, gameController.wavemanager.EnemysOnMap[i].transform.position);
 			}
 		}
 		return result;
