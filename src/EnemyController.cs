@@ -242,7 +242,7 @@ public class EnemyController : MonoBehaviour
 			case EnemyAI.Walk:
 				FacetoTarget();
 				Vector3 temp = gameObject.transform.localPosition;
-				temp = temp + (float)(SPEED)*Time.deltaTime* transform.TransformDirection(Vector3.forward);		//Move
+				temp = temp + SPEED*Time.deltaTime* transform.TransformDirection(Vector3.forward);		//Move
 				gameObject.transform.localPosition = temp;
 
 				// The stop point is kept 2 units short of the target along the line from the
@@ -278,7 +278,7 @@ public class EnemyController : MonoBehaviour
 					if(rotAngle < 40f)
 						transform.eulerAngles = new Vector3( 0, transform.eulerAngles.y +5, 0 );
 					
-					temp1 = temp1 + (float)(SPEED)*Time.deltaTime* transform.TransformDirection(Vector3.forward);		//Move
+					temp1 = temp1 + SPEED*Time.deltaTime* transform.TransformDirection(Vector3.forward);		//Move
 					
 				}
 				else
@@ -288,7 +288,7 @@ public class EnemyController : MonoBehaviour
 					if(rotAngle > -40f)
 						transform.eulerAngles = new Vector3( 0, transform.eulerAngles.y -5, 0 );
 					
-					temp1 = temp1 + (float)(SPEED)*Time.deltaTime* transform.TransformDirection(Vector3.forward);		//Move
+					temp1 = temp1 + SPEED*Time.deltaTime* transform.TransformDirection(Vector3.forward);		//Move
 				}
 				gameObject.transform.localPosition = temp1;
 				
