@@ -400,10 +400,10 @@ public class PlayerController : MonoBehaviour {
 
         if (primaryWeapon != -1)
         {
-            GameObject primat = (GameObject)Instantiate(Guns[primaryWeapon], HandR.transform.position, transform.rotation);
-            primat.transform.parent = HandR.transform;
-            primat.transform.localPosition = Vector3.zero;
-            PrimaryGun = primat.GetComponent<GunController>();
+            GameObject primaryGunObject = (GameObject)Instantiate(Guns[primaryWeapon], HandR.transform.position, transform.rotation);
+            primaryGunObject.transform.parent = HandR.transform;
+            primaryGunObject.transform.localPosition = Vector3.zero;
+            PrimaryGun = primaryGunObject.GetComponent<GunController>();
             PrimaryGun.playercontroller = this;
             PrimaryGun.gamecontroller = gamecontroller;
             PrimaryGun.camera = PlayerCamera;
@@ -426,17 +426,17 @@ public class PlayerController : MonoBehaviour {
         }
         if (GunData.SecondaryGunIsUnlocked() && secondaryWeapon >= 0)
         {
-            GameObject seco = (GameObject)Instantiate(Guns[secondaryWeapon], HandR.transform.position, transform.rotation);
+            GameObject secondaryGunObject = (GameObject)Instantiate(Guns[secondaryWeapon], HandR.transform.position, transform.rotation);
             // Secondary starts hidden and is shown and selected only when no primary was created.
-            seco.SetActive(false);
+            secondaryGunObject.SetActive(false);
             if (PrimaryGun == null)
             {
-                seco.SetActive(true);
+                secondaryGunObject.SetActive(true);
                 weaponenum = WeaponEnum.Secondary;
             }
-            seco.transform.parent = HandR.transform;
-            seco.transform.localPosition = Vector3.zero;
-            SecondaryGun = seco.GetComponent<GunController>();
+            secondaryGunObject.transform.parent = HandR.transform;
+            secondaryGunObject.transform.localPosition = Vector3.zero;
+            SecondaryGun = secondaryGunObject.GetComponent<GunController>();
             SecondaryGun.playercontroller = this;
             SecondaryGun.gamecontroller = gamecontroller;
             SecondaryGun.camera = PlayerCamera;
