@@ -33,7 +33,7 @@ public class GrenadeButton : MonoBehaviour,IClickable {
 	private float time;
 	private bool sensitivetut;
 
-	public float Clicked1()
+	public float Use()
 	{
 		if (time < 0f && gameController.wavemanager.gameObject.activeSelf) {
 			// Once the tutorial grenade hint has been seen, a throw restores normal time scale

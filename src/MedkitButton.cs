@@ -36,7 +36,7 @@ public class MedkitButton : MonoBehaviour, IClickable
         return 0;
     }
 
-    public float Clicked1()
+    public float Use()
     {
         // Ignored while the wave manager is inactive or time is stopped, which includes while the
         // purchase panel is open.

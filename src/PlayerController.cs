@@ -146,13 +146,13 @@ public class PlayerController : MonoBehaviour {
 				}
 				if (70 > posforgrenadex && posforgrenadex > -70 && 70 > posforgrenadey && posforgrenadey > -70) {
 					if (Input.GetTouch (i).phase == TouchPhase.Began) {
-						GrenadeGO.Clicked1 ();
+						GrenadeGO.Use ();
 					}
 				}
 				
 				if (70 > posformedkitx && posformedkitx > -70 && 70 > posformedkity && posformedkity > -70) {
 					if (Input.GetTouch (i).phase == TouchPhase.Began) {
-						MedkitGO.Clicked1 ();
+						MedkitGO.Use ();
 					}
 				}
 				
