@@ -5,7 +5,7 @@ public class TimeStopScript : MonoBehaviour {
 
     public AnimationCurve curve;
     public float timetostop;
-    private bool timebool = false;
+    private bool isStopping = false;
     public float timeinstop = 0;
 
 
@@ -18,12 +18,12 @@ public class TimeStopScript : MonoBehaviour {
 
     void StopTime()
     {
-        timebool = true;
+        isStopping = true;
     }
 	// Update is called once per frame
 	void Update () {
 
-	    if (timebool)
+	    if (isStopping)
 	    {
 	        // Unscaled time keeps the curve advancing while it slows the game. timeScale keeps the
 	        // last sampled value.
