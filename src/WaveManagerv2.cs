@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using System.Collections;
 
 /// <summary>
-/// Runs NorFal normal waves, then one alert wave, then rolls a new set.
+/// Runs NorWaveCount normal waves, then one alert wave, then rolls a new set.
 /// </summary>
 public class WaveManagerv2 : MonoBehaviour {
     public GameController gameController;
@@ -29,7 +29,7 @@ public class WaveManagerv2 : MonoBehaviour {
 	private int MaxNorZ;
 	private int MinAlertZ;
 	private int MaxAlertZ;
-	private int NorFal;
+	private int NorWaveCount;
 	public Wavev2[] NorWave;
 	public static float spawntime=1f;
 	public static float wavetime=1f;
@@ -113,9 +113,9 @@ public class WaveManagerv2 : MonoBehaviour {
     void WaveRand(){
 		// Random.Range with ints excludes the upper bound, hence +1. The extra array slot holds
 		// the alert wave.
-		NorFal= Random.Range(MinNormWav, MaxNormWav+1);
-		NorWave= new Wavev2[NorFal+1];
-        // Example: Min 3, Max 5 and NorFal 4 give length 5, so 5 / 4 = 1.25.
+		NorWaveCount= Random.Range(MinNormWav, MaxNormWav+1);
+		NorWave= new Wavev2[NorWaveCount+1];
+        // Example: Min 3, Max 5 and NorWaveCount 4 give length 5, so 5 / 4 = 1.25.
         GameController.NorWaveDifficulty = NorWave.Length / (MinNormWav + (MaxNormWav - MinNormWav) / 2f);
         for (int i = 0; i+1<NorWave.Length;i++ ){
 			NorWave[i] = new Wavev2(Random.Range(MinNorZ, MaxNorZ + 1),Mission,gameController.gamemode);
@@ -124,8 +124,8 @@ public class WaveManagerv2 : MonoBehaviour {
             GameController.NorWaveDifficulty = (GameController.NorWaveDifficulty + NorWave[i].Enemys.Length / ((MaxNorZ - MinNorZ) / 2f + MinNorZ))/2;
         }
         
-        NorWave[NorFal] = new Wavev2 (Random.Range (MinAlertZ, MaxAlertZ + 1),Mission, true,gameController.gamemode);
-        GameController.AlertWaveDifficulty = NorWave[NorFal].Enemys.Length / ((MaxAlertZ - MinAlertZ) / 2f+MinAlertZ);
+        NorWave[NorWaveCount] = new Wavev2 (Random.Range (MinAlertZ, MaxAlertZ + 1),Mission, true,gameController.gamemode);
+        GameController.AlertWaveDifficulty = NorWave[NorWaveCount].Enemys.Length / ((MaxAlertZ - MinAlertZ) / 2f+MinAlertZ);
     }
 	
 	IEnumerator SpawnEnemy(){
