@@ -65,7 +65,7 @@ public class GunController : MonoBehaviour {
     private Crate crate;
     private Barrel barrel;
     private BossController boss;
-    private ThrowObject temp;
+    private ThrowObject throwObject;
     private float x;
     private float y;
     private float acc;
@@ -310,10 +310,10 @@ public class GunController : MonoBehaviour {
 					barrel.Shot (1);
 				}
 				//BOSS
-				temp = (ThrowObject) hit.transform.root.GetComponent(typeof(ThrowObject));
-				if (temp != null){
+				throwObject = (ThrowObject) hit.transform.root.GetComponent(typeof(ThrowObject));
+				if (throwObject != null){
 					gamecontroller.Hits += 1;
-					temp.Shot (1);
+					throwObject.Shot (1);
 				}
 
 
@@ -404,9 +404,9 @@ public class GunController : MonoBehaviour {
 					}
 
 				//BOSS
-				temp = (ThrowObject) hit.transform.root.GetComponent(typeof(ThrowObject));
-				if (temp != null){
-					temp.Shot (1);
+				throwObject = (ThrowObject) hit.transform.root.GetComponent(typeof(ThrowObject));
+				if (throwObject != null){
+					throwObject.Shot (1);
 				}
 			}
 			break;
@@ -466,10 +466,10 @@ public class GunController : MonoBehaviour {
 				}
 
 				//BOSS
-				temp = (ThrowObject) hit.transform.root.GetComponent(typeof(ThrowObject));
-				if (temp != null){
+				throwObject = (ThrowObject) hit.transform.root.GetComponent(typeof(ThrowObject));
+				if (throwObject != null){
 					gamecontroller.Hits += 1;
-					temp.Shot (1);
+					throwObject.Shot (1);
 				}
 
 				// The projectile flies to the hit point. On a miss it flies to FakeTarget, if one
@@ -552,9 +552,9 @@ public class GunController : MonoBehaviour {
 					}
 
 				//BOSS
-				temp = (ThrowObject) hit.transform.root.GetComponent(typeof(ThrowObject));
-				if (temp != null){
-					temp.Shot (1);
+				throwObject = (ThrowObject) hit.transform.root.GetComponent(typeof(ThrowObject));
+				if (throwObject != null){
+					throwObject.Shot (1);
 				}
 			}
 
