@@ -603,11 +603,11 @@ public class BossController : MonoBehaviour, IShootingDown
         yield return new WaitForSeconds(1.15f);
         if (AI != BossAI.Dying)
         {
-            GameObject a = Instantiate(ThrowObject, ThrowPosition.transform.position, Quaternion.identity);
+            GameObject thrownObject = Instantiate(ThrowObject, ThrowPosition.transform.position, Quaternion.identity);
             // The projectile takes the boss's loaded damage. It is registered with the game
             // controller so it can be shot down.
-            a.GetComponent<ThrowObject>().DMG = this.DMG;
-            gameController.AddShootingDownObjects(a);
+            thrownObject.GetComponent<ThrowObject>().DMG = this.DMG;
+            gameController.AddShootingDownObjects(thrownObject);
         }
         yield return new WaitForSeconds(3.0f);
         NextAiRotation();

@@ -16,10 +16,10 @@ public class BulletController : MonoBehaviour {
 	}
 
 	void MovingBullet(){
-		Vector3 MovingMy =transform.forward;
+		Vector3 direction =transform.forward;
 		
-		MovingMy.Normalize();	
+		direction.Normalize();	
 		// Moves along the negative forward axis at 50 units per second, independent of frame rate.
-		transform.Translate(MovingMy * Time.deltaTime* -50f, Space.World);
+		transform.Translate(direction * Time.deltaTime* -50f, Space.World);
 	}
 }

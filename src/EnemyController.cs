@@ -400,9 +400,9 @@ public class EnemyController : MonoBehaviour
 		// An enemy that died during the wind-up does not release its projectile.
 		if(AI != EnemyAI.Dying)
 		{
-			GameObject obj = Instantiate(ThrowObject, ThrowPosition.transform.position, Quaternion.identity) as GameObject;
-			obj.GetComponent<ThrowObject>().DMG = DMG;
-			gameController.AddShootingDownObjects(obj);
+			GameObject thrownObject = Instantiate(ThrowObject, ThrowPosition.transform.position, Quaternion.identity) as GameObject;
+			thrownObject.GetComponent<ThrowObject>().DMG = DMG;
+			gameController.AddShootingDownObjects(thrownObject);
 		}
 		yield return new WaitForSeconds(3f);
 		ThrowIsLocked = false;

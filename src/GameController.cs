@@ -181,10 +181,10 @@ public class GameController : MonoBehaviour
 				StartCoroutine ("EndGame");
 			} else {
 				if (DailyRewardController.CanGetDailyReward ()) {
-					int a = DailyRewardController.GetRewardNo ();
+					int rewardNo = DailyRewardController.GetRewardNo ();
 					// The reward number is cast straight to the enum, so DailyRewardEnum values
 					// must line up with what GetRewardNo returns.
-					dailyReward = (DailyRewardEnum)a;
+					dailyReward = (DailyRewardEnum)rewardNo;
 					switch (dailyReward) {
 					case DailyRewardEnum.Day1:
 						guicontroller.BonusText.text = "Silver x2";
@@ -648,8 +648,8 @@ public class GameController : MonoBehaviour
 			int bossId = MissionData.MissionToRun;
 			// The boss prefab is chosen by mission parity, so Bosses must hold at least two
 			// entries.
-			GameObject Boss_Controller = (GameObject)Instantiate(Bosses[bossId % 2], BossSpawnPlaceHolder.transform.position, BossSpawnPlaceHolder.transform.rotation);
-			BossToKill = Boss_Controller.GetComponent<BossController>();
+			GameObject bossObject = (GameObject)Instantiate(Bosses[bossId % 2], BossSpawnPlaceHolder.transform.position, BossSpawnPlaceHolder.transform.rotation);
+			BossToKill = bossObject.GetComponent<BossController>();
 			break;
 		}
 		wavemanager.Mission = Mission;
