@@ -36,7 +36,7 @@ public class BuyAmmo : MonoBehaviour, IClickable {
 						if(MenuController.IsTutorial || VirtualCurrencyManager.GetCurrencyBalance(CurrencyEnum.NormalCoins.ToString()) >= guiController.gamecontroller.playercontroller.PrimaryGun.CsCost)
                         {
 							BuyAmmoAudio.Play();
-							GameObject AmmoCost1 = (GameObject) Instantiate(PrefabAmmoCost, this.transform.position, this.transform.rotation);
+							GameObject AmmoCost1 = Instantiate(PrefabAmmoCost, this.transform.position, this.transform.rotation);
 							// The floating cost text comes from the gun table and may differ from
 							// the CsCost checked above.
 							AmmoCost1.GetComponent<TextMesh>().text = "-"+GunData.GetGunAmmmoCost(guiController.gamecontroller.playercontroller.PrimaryGun.ID).ToString();
@@ -54,7 +54,7 @@ public class BuyAmmo : MonoBehaviour, IClickable {
 						if(MenuController.IsTutorial || VirtualCurrencyManager.GetCurrencyBalance(CurrencyEnum.NormalCoins.ToString()) >= guiController.gamecontroller.playercontroller.SecondaryGun.CsCost)
 						{
 							BuyAmmoAudio.Play();
-							GameObject AmmoCost2 = (GameObject) Instantiate(PrefabAmmoCost, this.transform.position, this.transform.rotation);
+							GameObject AmmoCost2 = Instantiate(PrefabAmmoCost, this.transform.position, this.transform.rotation);
 							AmmoCost2.GetComponent<TextMesh>().text = "-"+GunData.GetGunAmmmoCost(guiController.gamecontroller.playercontroller.SecondaryGun.ID).ToString();
 							guiController.BuyAmmo();
 							GameController.AmmoPacksBought++;

@@ -400,7 +400,7 @@ public class EnemyController : MonoBehaviour
 		// An enemy that died during the wind-up does not release its projectile.
 		if(AI != EnemyAI.Dying)
 		{
-			GameObject thrownObject = Instantiate(ThrowObject, ThrowPosition.transform.position, Quaternion.identity) as GameObject;
+			GameObject thrownObject = Instantiate(ThrowObject, ThrowPosition.transform.position, Quaternion.identity);
 			thrownObject.GetComponent<ThrowObject>().DMG = DMG;
 			gameController.AddShootingDownObjects(thrownObject);
 		}

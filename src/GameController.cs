@@ -648,7 +648,7 @@ public class GameController : MonoBehaviour
 			int bossId = MissionData.MissionToRun;
 			// The boss prefab is chosen by mission parity, so Bosses must hold at least two
 			// entries.
-			GameObject bossObject = (GameObject)Instantiate(Bosses[bossId % 2], BossSpawnPlaceHolder.transform.position, BossSpawnPlaceHolder.transform.rotation);
+			GameObject bossObject = Instantiate(Bosses[bossId % 2], BossSpawnPlaceHolder.transform.position, BossSpawnPlaceHolder.transform.rotation);
 			BossToKill = bossObject.GetComponent<BossController>();
 			break;
 		}
@@ -694,7 +694,7 @@ public class GameController : MonoBehaviour
 	{
 		if (MercenaryData.MercenaryHired () != 0) {
 			// MercenaryHired is 1-based and 0 means none, so Mercerys index 0 matches hire id 1.
-			MercenaryHired = ((GameObject)Instantiate(Mercerys[MercenaryData.MercenaryHired()-1], MerceneryPlaceHolder.transform.position, MerceneryPlaceHolder.transform.rotation)).GetComponent<MercenaryAIController>();
+			MercenaryHired = Instantiate(Mercerys[MercenaryData.MercenaryHired()-1], MerceneryPlaceHolder.transform.position, MerceneryPlaceHolder.transform.rotation).GetComponent<MercenaryAIController>();
 			MercenaryHired.transform.parent = MerceneryPlaceHolder.transform;
 			MercenaryHired.gameController = this;
 		}

@@ -580,7 +580,7 @@ public class GunController : MonoBehaviour {
 			// Flight time is distance divided by BulletSpeed. At 20 units and speed 10, the bullet
 			// arrives in 2 s, then explodes and is destroyed at 4 s.
 			float time = Vector3.Distance (target, PositionOut.transform.position) / BulletSpeed;
-			GameObject bullet = (GameObject) Instantiate (Bullet, PositionOut.transform.position, transform.rotation);
+			GameObject bullet = Instantiate (Bullet, PositionOut.transform.position, transform.rotation);
 			iTween.MoveTo (bullet, iTween.Hash ("position", target, "time", time, "easetype", iTween.EaseType.easeInSine));
 			if (skill == GunsSkill.MASSDESTRUCTION) {
 				bullet.GetComponent<GunExplode> ().gameController = gamecontroller;

@@ -400,7 +400,7 @@ public class PlayerController : MonoBehaviour {
 
         if (primaryWeapon != -1)
         {
-            GameObject primaryGunObject = (GameObject)Instantiate(Guns[primaryWeapon], HandR.transform.position, transform.rotation);
+            GameObject primaryGunObject = Instantiate(Guns[primaryWeapon], HandR.transform.position, transform.rotation);
             primaryGunObject.transform.parent = HandR.transform;
             primaryGunObject.transform.localPosition = Vector3.zero;
             PrimaryGun = primaryGunObject.GetComponent<GunController>();
@@ -426,7 +426,7 @@ public class PlayerController : MonoBehaviour {
         }
         if (GunData.SecondaryGunIsUnlocked() && secondaryWeapon >= 0)
         {
-            GameObject secondaryGunObject = (GameObject)Instantiate(Guns[secondaryWeapon], HandR.transform.position, transform.rotation);
+            GameObject secondaryGunObject = Instantiate(Guns[secondaryWeapon], HandR.transform.position, transform.rotation);
             // Secondary starts hidden and is shown and selected only when no primary was created.
             secondaryGunObject.SetActive(false);
             if (PrimaryGun == null)
@@ -469,7 +469,7 @@ public class PlayerController : MonoBehaviour {
 			{
 				case (BoostEnum.INFINITE_BULLETS):
 					// This icon is parented before Init, unlike the other boosts.
-					GameObject Boost1 = (GameObject)Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
+					GameObject Boost1 = Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
 					Boost1.transform.parent = buffsController.transform;
 					BoostItemInMenu bifm1=Boost1.GetComponent<BoostItemInMenu>();
 					bifm1.BoostEnum = BoostEnum.INFINITE_BULLETS;
@@ -480,7 +480,7 @@ public class PlayerController : MonoBehaviour {
 					gamecontroller.guicontroller.Ammo.gameObject.SetActive(false);
 					break;
 				case (BoostEnum.NO_RELOAD):
-					GameObject Boost2 = (GameObject)Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
+					GameObject Boost2 = Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
 					BoostItemInMenu bifm2=Boost2.GetComponent<BoostItemInMenu>();
 					bifm2.BoostEnum = BoostEnum.NO_RELOAD;
 					bifm2.Init();
@@ -488,7 +488,7 @@ public class PlayerController : MonoBehaviour {
 					NO_RELOAD=true;
 					break;
 				case (BoostEnum.ARMOR_PIERCING_BULLET):
-					GameObject Boost3 = (GameObject)Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
+					GameObject Boost3 = Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
 					BoostItemInMenu bifm3=Boost3.GetComponent<BoostItemInMenu>();
 					bifm3.BoostEnum = BoostEnum.ARMOR_PIERCING_BULLET;
 					bifm3.Init();
@@ -496,7 +496,7 @@ public class PlayerController : MonoBehaviour {
 					ARMOR_PIERCING_BULLET=true;
 					break;
 				case (BoostEnum.POWER_UP):
-					GameObject Boost4 = (GameObject)Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
+					GameObject Boost4 = Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
 					BoostItemInMenu bifm4=Boost4.GetComponent<BoostItemInMenu>();
 					bifm4.BoostEnum = BoostEnum.POWER_UP;
 					bifm4.Init();
@@ -507,7 +507,7 @@ public class PlayerController : MonoBehaviour {
 					Global.AddBoostAmount(BoostEnum.POWER_UP, -1);
 					break;
 				case (BoostEnum.FIRE_RATE_UP):
-					GameObject Boost5 = (GameObject)Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
+					GameObject Boost5 = Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
 					BoostItemInMenu bifm5=Boost5.GetComponent<BoostItemInMenu>();
 					bifm5.BoostEnum = BoostEnum.FIRE_RATE_UP;
 					bifm5.Init();
@@ -516,7 +516,7 @@ public class PlayerController : MonoBehaviour {
 					Global.AddBoostAmount(BoostEnum.FIRE_RATE_UP, -1);
 					break;
 				case (BoostEnum.DOUBLE_CASH):
-					GameObject Boost6 = (GameObject)Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
+					GameObject Boost6 = Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
 					BoostItemInMenu bifm6=Boost6.GetComponent<BoostItemInMenu>();
 					bifm6.BoostEnum = BoostEnum.DOUBLE_CASH;
 					bifm6.Init();
@@ -525,7 +525,7 @@ public class PlayerController : MonoBehaviour {
 					Global.AddBoostAmount(BoostEnum.DOUBLE_CASH, -1);
 					break;
 				case (BoostEnum.DOUBLE_EXPERIENCE):
-					GameObject Boost7 = (GameObject)Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
+					GameObject Boost7 = Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
 					BoostItemInMenu bifm7=Boost7.GetComponent<BoostItemInMenu>();
 					bifm7.BoostEnum = BoostEnum.DOUBLE_EXPERIENCE;
 					bifm7.Init();
@@ -534,7 +534,7 @@ public class PlayerController : MonoBehaviour {
 					Global.AddBoostAmount(BoostEnum.DOUBLE_EXPERIENCE, -1);
 					break;
 				case (BoostEnum.DOUBLE_FATAL):
-					GameObject Boost8 = (GameObject)Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
+					GameObject Boost8 = Instantiate(BoostPrefab, UIFloatingElement.AdjustPosition(new Vector3(-410+i*70,285,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative),new Quaternion());
 					BoostItemInMenu bifm8=Boost8.GetComponent<BoostItemInMenu>();
 					bifm8.BoostEnum = BoostEnum.DOUBLE_FATAL;
 					bifm8.Init();

@@ -199,7 +199,7 @@ public class ZombieSpawner : MonoBehaviour
     /// </summary>
     public GameObject Spawn(GameObject enemy)
     {
-        GameObject go = Instantiate(enemy, this.gameObject.transform.position, this.gameObject.transform.rotation) as GameObject;
+        GameObject go = Instantiate(enemy, this.gameObject.transform.position, this.gameObject.transform.rotation);
         // Callers should check IsReady first, since Spawn itself never refuses.
         LockTime = SpawnTime;
 
