@@ -93,7 +93,7 @@ public static partial class Scenes
 		["MissionPlace4.position"] = new Vector3(-300, -150, 0), ["MissionPlace5.position"] = new Vector3(-100, -150, 0),
 		["MissionPlace6.position"] = new Vector3(100, -150, 0), ["MissionPlace7.position"] = new Vector3(300, -150, 0),
 		["MissionPlay.control"] = "MissionPopup", ["MissionPlay.methodToCall"] = "Play",
-		["MissionX.control"] = "MissionPopup", ["MissionX.methodToCall"] = "X",
+		["MissionX.control"] = "MissionPopup", ["MissionX.methodToCall"] = "Close",
 		// the armory: Boosts[8] is the empty slot, Boosts[9] the locked one
 		["MissionArmory.BoostSlots"] = 4,
 		["MissionArmory.Boosts"] = new object[] {

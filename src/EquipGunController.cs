@@ -61,17 +61,17 @@ public class EquipGunController : MonoBehaviour {
 		}
 		GunData.SetPrimaryWeapon(WeaponController.IDFocus);
 		UpdateView();
-		// Invoke finds "X" by name, so renaming that method silently stops the stats refresh and
+		// Invoke finds "Close" by name, so renaming that method silently stops the stats refresh and
 		// close.
-		Invoke("X",0.5f);
+		Invoke("Close",0.5f);
 	}
 	public void SecondaryGun()
 	{
 		GunData.SetSecondaryWeapon(WeaponController.IDFocus);
 		UpdateView();
-		Invoke("X",0.5f);
+		Invoke("Close",0.5f);
 	}
-	public void X()
+	public void Close()
 	{	
 		weaponController.UpdateStats();
 		gameObject.SetActive(false);
@@ -79,9 +79,9 @@ public class EquipGunController : MonoBehaviour {
 	
 	public void UnlockSecondary()
 	{
-		int Soft = VirtualCurrencyManager.GetCurrencyBalance(CurrencyEnum.GoldCoins.ToString());
+		int gold = VirtualCurrencyManager.GetCurrencyBalance(CurrencyEnum.GoldCoins.ToString());
 		// The price 25 appears in the check, both popups and the debit. Change them together.
-		if(Soft >= 25)
+		if(gold >= 25)
 		{
 			popupController.ShowBuyItemGoldPopup(25, UnlockSecondaryAction, () => { }, "Do you want buy secondary slot?");
 		}
@@ -89,7 +89,7 @@ public class EquipGunController : MonoBehaviour {
 		{
 			popupController.ShowBuyItemNoEnoughtGoldPopup(25, () =>
 			{
-				X();
+				Close();
 				MenuController.instance.ShowShopGold();
 			}, () => { }, "你没有足够的金子!");
 		}

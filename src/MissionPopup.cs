@@ -115,7 +115,7 @@ public class MissionPopup : MonoBehaviour, IPane {
         controller.ShowMissionArmory();
 	}
 
-    public void X()
+    public void Close()
     {
 		controller.HideCurrent();
     }
