@@ -11,7 +11,7 @@ public class KillSwitchManager : MonoBehaviour
     /// Timeout in seconds for IsReady. After it passes, startup goes on with whatever values are
     /// set.
     /// </summary>
-    public static int t = 3;
+    public static int timeout = 3;
     private static string link = string.Empty;
     public static bool summary = true;
     public static bool freeWeapon = true;
@@ -100,9 +100,9 @@ public class KillSwitchManager : MonoBehaviour
 
     public static bool IsReady()
     {
-        // count grows only while this is polled. Once it passes t, readiness is forced even if the
+        // count grows only while this is polled. Once it passes timeout, readiness is forced even if the
         // download never answers.
-        if (count > t)
+        if (count > timeout)
         {
             isReady = true;
         }

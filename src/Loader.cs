@@ -42,7 +42,7 @@ public class Loader : MonoBehaviour
 
     /// <summary>
     /// Waits for the feature switches before the rest of startup runs. The wait is bounded by
-    /// KillSwitchManager.t.
+    /// KillSwitchManager.timeout.
     /// </summary>
     IEnumerator Start()
     {
