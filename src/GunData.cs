@@ -143,7 +143,7 @@ public class GunData : MonoBehaviour
 	{
 		// Achievement progress is written before the range check, so it is recorded even when the
 		// level is rejected. Example: Lv 2 of 4 upgrades gives 50.
-		AchievementData.SetAchievementCompleteProgress(Gun, (int)Mathf.Clamp(1f * (float)Lv / (float)GunData.GetGunUpgradeCount(Gun) * 100f, 0f, 100f));
+		AchievementData.SetAchievementCompleteProgress(Gun, (int)Mathf.Clamp(1f * Lv / GunData.GetGunUpgradeCount(Gun) * 100f, 0f, 100f));
 		// Levels above the upgrade count are ignored; negative levels are not checked.
 		if (GunData.GetGunUpgradeCount(Gun) < Lv)
 		{
@@ -292,8 +292,7 @@ public class GunData : MonoBehaviour
 		TSVData.Row row = GunData.data[rowIndex];
 		// Cost scales with how full the heat is: 30 of 60 heat with a full repair cost of 100
 		// gives 50. Divides by zero if ammo_overheat is 0.
-		float num = (float)GunData.GetGunOVERHEATED(Gun) / (float)GunData.GetGunOVERHEAT(Gun, Upgrade) * (float)int.Parse(row["full_cash_repair_cost"]);
-		return (int)num;
+		return (int)((float)GunData.GetGunOVERHEATED(Gun) / GunData.GetGunOVERHEAT(Gun, Upgrade) * int.Parse(row["full_cash_repair_cost"]));
 	}
 
 	/// <summary>
@@ -302,14 +301,14 @@ public class GunData : MonoBehaviour
 	/// </summary>
 	public static int GetGunOVERHEATED(int Gun)
 	{
-		int num = PlayerPrefs.GetInt("GunOVERHEATED" + Gun.ToString(), 0);
-		DateTime value;
+		int heat = PlayerPrefs.GetInt("GunOVERHEATED" + Gun.ToString(), 0);
+		DateTime heatTime;
 		// One shared timestamp for all guns, so setting any gun's heat resets the cooling clock of
 		// every gun. A missing or unparseable value counts as no time passed.
-		DateTime.TryParse(PlayerPrefs.GetString("TimeOVERHEATED", DateTime.Now.ToString()), out value);
-		float num2 = (float)DateTime.Now.Subtract(value).TotalSeconds / 60f;
-		num -= (int)((float)GunData.GetGunOVERHEAT(Gun, 0) * num2 / 15f);
-		return Mathf.Clamp(num, 0, GunData.GetGunOVERHEAT(Gun, 0));
+		DateTime.TryParse(PlayerPrefs.GetString("TimeOVERHEATED", DateTime.Now.ToString()), out heatTime);
+		float minutes = (float)DateTime.Now.Subtract(heatTime).TotalSeconds / 60f;
+		heat -= (int)(GunData.GetGunOVERHEAT(Gun, 0) * minutes / 15f);
+		return Mathf.Clamp(heat, 0, GunData.GetGunOVERHEAT(Gun, 0));
 	}
 
 	public static bool GunIsPremium(int Gun)
@@ -355,15 +354,15 @@ public class GunData : MonoBehaviour
 		{
 			GunData.Initialize();
 		}
-		int num = -1;
+		int count = -1;
 		for (int i = 0; i < GunData.data.Count; i++)
 		{
 			if (GunData.data[i]["id"] != string.Empty && GunData.data[i]["id"] == Gun.ToString())
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	/// <summary>
@@ -371,7 +370,6 @@ public class GunData : MonoBehaviour
 	/// </summary>
 	public static int GetGunRow(int Gun)
 	{
-		int result = 0;
 		for (int i = 0; i < GunData.data.Count; i++)
 		{
 			TSVData.Row row = GunData.data[i];
@@ -380,7 +378,7 @@ public class GunData : MonoBehaviour
 				return i;
 			}
 		}
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -389,7 +387,6 @@ public class GunData : MonoBehaviour
 	/// </summary>
 	private static int GetGunRow(int Gun, int Upgrade)
 	{
-		int result = 0;
 		for (int i = 0; i < GunData.data.Count; i++)
 		{
 			TSVData.Row row = GunData.data[i];
@@ -398,7 +395,7 @@ public class GunData : MonoBehaviour
 				return i + Upgrade;
 			}
 		}
-		return result;
+		return 0;
 	}
 
 	/// <summary>
