@@ -199,8 +199,6 @@ public class BossMissionsData : MonoBehaviour {
 	/// Returns 1 for colors not listed in the switch.
 	/// </summary>
 	public static int GetColorChance(int mission, EnemyColorEnum color){
-		int value = 1;
-		
 		if(!Init)
 			Initialize();
 		
@@ -232,7 +230,7 @@ public class BossMissionsData : MonoBehaviour {
 				return int.Parse(rowAt["type5_chance"].Split(',')[0]);
 			}
 		}
-		return value;
+		return 1;
 	}
 
 	public static int GetZombieIDinLoader(int mission){

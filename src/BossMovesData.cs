@@ -24,40 +24,40 @@ public class BossMovesData : MonoBehaviour {
 		
 		// Bosses are numbered from 1; boss 1 reads row 0.
 		var rowAt = data[boss-1];
-		BossAI[] TempArray = new BossAI[GetBossMovesAmount(boss)];
-		for(var i =0; i<TempArray.Length;i++){
+		BossAI[] moves = new BossAI[GetBossMovesAmount(boss)];
+		for(var i =0; i<moves.Length;i++){
 			// Column names are 1-based, so slot i reads column "i+1". A letter not listed here
 			// leaves the slot at the enum's default value.
 			switch (rowAt[(i+1).ToString()])
 			{
 			case "R":
 			{
-				TempArray[i] = BossAI.MoveRight; break;
+				moves[i] = BossAI.MoveRight; break;
 			}
 			case "L":
 			{
-				TempArray[i] = BossAI.MoveLeft; break;
+				moves[i] = BossAI.MoveLeft; break;
 			}
 			case "F":
 			{
-				TempArray[i] = BossAI.MoveToPlayer; break;
+				moves[i] = BossAI.MoveToPlayer; break;
 			}
 			case "B":
 			{
-				TempArray[i] = BossAI.MoveFromPlayer; break;
+				moves[i] = BossAI.MoveFromPlayer; break;
 			}
 			case "T":
 			{
-				TempArray[i] = BossAI.Throw; break;
+				moves[i] = BossAI.Throw; break;
 			}
 			case "A":
 			{
-				TempArray[i] = BossAI.Atack; break;
+				moves[i] = BossAI.Atack; break;
 			}
 			}
 		}
 		
-		return TempArray;
+		return moves;
 	}
 	
 	/// <summary>

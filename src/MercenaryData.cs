@@ -75,7 +75,7 @@ public class MercenaryData : MonoBehaviour
 
     public static string GetMercenaryDesc(int Mercenary)
     {
-        string[] Mercenaries = 
+        string[] descriptions = 
         {
             "Standard prototype gun turret. It shoots .50 caliber bullets\nto obliterate Zombie Demons.",
             "Special twin cannon turret with healing module.\nIt will heal your wounds during missions.",
@@ -84,7 +84,7 @@ public class MercenaryData : MonoBehaviour
             "This advanced gatling turret can extract silver from Demon flesh.\nIncreases silver gain from missions."
         };
         // Takes IDs 1..5; the ID maps to array index ID - 1.
-        return Mercenaries[Mercenary-1];
+        return descriptions[Mercenary-1];
     }
 
     public static int GetMercenaryLevelLock(int Mercenary)
@@ -219,7 +219,6 @@ public class MercenaryData : MonoBehaviour
     /// </summary>
     static int GetMercenaryRow(int Mercenary,int Upgrade)
     {
-        int J = 0;
         for (int i = 0; i < data.Count; i++) 
         {
             if(data[i]["mercenary_id"] == Mercenary.ToString())
@@ -227,7 +226,7 @@ public class MercenaryData : MonoBehaviour
                 return i + Upgrade;
             }
         }
-        return J;
+        return 0;
     }
 
     /// <summary>

@@ -36,9 +36,8 @@ public class PurchaseData : MonoBehaviour {
 
 	static int GetPurchaseRow(string ID)
 	{
-        int row = -1;
 		for (int i = 0; i < data.Count; i++) if (data[i]["id"] == ID) return i;
-		return row;
+		return -1;
 	}
 
 	/// <summary>
@@ -50,15 +49,13 @@ public class PurchaseData : MonoBehaviour {
 			Initialize();
 		}
 		
-		int row = 0;
-		
 		for (int i = 0; i < data.Count; i++) {
 			
 			if (data[i]["iapid"] == IAPID) return i;
 		}
 		
 		
-		return row;
+		return 0;
 	}
 
 	public static string GetIDByIAPID(string IAPID)
@@ -67,10 +64,10 @@ public class PurchaseData : MonoBehaviour {
 			Initialize();
 		}
 
-		int rate = GetPurchaseRowByIAPID(IAPID);
+		int rowIndex = GetPurchaseRowByIAPID(IAPID);
 		
 		// Strips carriage returns left over from line endings in the TSV.
-		return data[rate]["id"].Replace("\r",string.Empty);
+		return data[rowIndex]["id"].Replace("\r",string.Empty);
 	}
 
 	public static int GetCount()
@@ -94,9 +91,9 @@ public class PurchaseData : MonoBehaviour {
 			Initialize();
 		}
 
-		int rate = GetPurchaseRow(ID);
+		int rowIndex = GetPurchaseRow(ID);
 		
-		TSVData.Row row = data[rate];
+		TSVData.Row row = data[rowIndex];
 		if(row["hard"] == string.Empty)
 		{
 			return 0;
@@ -113,9 +110,9 @@ public class PurchaseData : MonoBehaviour {
 			Initialize();
 		}
 
-		int rate = GetPurchaseRow(ID);
+		int rowIndex = GetPurchaseRow(ID);
 		
-		TSVData.Row row = data[rate];
+		TSVData.Row row = data[rowIndex];
 		if(row["fake_soft"] == string.Empty)
 		{
 			return 0;
@@ -130,9 +127,9 @@ public class PurchaseData : MonoBehaviour {
 			Initialize();
 		}
 
-		int rate = GetPurchaseRow(ID);
+		int rowIndex = GetPurchaseRow(ID);
 		
-		TSVData.Row row = data[rate];
+		TSVData.Row row = data[rowIndex];
 		if(row["soft"] == string.Empty)
 		{
 			return 0;
@@ -147,9 +144,9 @@ public class PurchaseData : MonoBehaviour {
 			Initialize();
 		}
 		
-		int rate = GetPurchaseRow(ID);
+		int rowIndex = GetPurchaseRow(ID);
 		
-		TSVData.Row row = data[rate];
+		TSVData.Row row = data[rowIndex];
 
 		return row["desc"];
 	}
@@ -160,9 +157,9 @@ public class PurchaseData : MonoBehaviour {
 			Initialize();
 		}
 
-		int rate = GetPurchaseRow(ID);
+		int rowIndex = GetPurchaseRow(ID);
 		
-		TSVData.Row row = data[rate];
+		TSVData.Row row = data[rowIndex];
 	
 		if(row["real_price"] == string.Empty)
 		{
@@ -180,9 +177,9 @@ public class PurchaseData : MonoBehaviour {
 			Initialize();
 		}
 
-		int rate = GetPurchaseRow(ID);
+		int rowIndex = GetPurchaseRow(ID);
 		
-		TSVData.Row row = data[rate];
+		TSVData.Row row = data[rowIndex];
 		
 		return row["iapid"].TrimEnd (Environment.NewLine.ToCharArray ()).Replace ("\r", string.Empty);
 	}

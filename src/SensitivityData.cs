@@ -41,8 +41,7 @@ public class SensitivityData
     if (!Init)
       Initialize();
 
-    int result = int.Parse(data[FindRowByDiagonal(diagonal)]["min_sensitivity"]);
-    return result;
+    return int.Parse(data[FindRowByDiagonal(diagonal)]["min_sensitivity"]);
   }
 
   public static int FindMaxSensitivityByDiagonal(float diagonal)
@@ -50,7 +49,6 @@ public class SensitivityData
     if (!Init)
       Initialize();
 
-    int result = int.Parse(data[FindRowByDiagonal(diagonal)]["max_sensitivity"]);
-    return result;
+    return int.Parse(data[FindRowByDiagonal(diagonal)]["max_sensitivity"]);
   }
 }

@@ -29,9 +29,7 @@ public class ShopData : MonoBehaviour
 
     MIVEFEN.GoogleDriveAccess.TSVData.Row row = data[id];
     // Turns the literal backslash-n written in the sheet into a real line break.
-    string description = row["Name"].Replace("\\n","\n");
-
-    return description;
+    return row["Name"].Replace("\\n","\n");
   }
 
   public static string GetBoostNames(int id)
@@ -41,9 +39,7 @@ public class ShopData : MonoBehaviour
     // Row layout: items from 0, boosts from 8, gold from 16, silver from 21; changing the table
     // order shifts every lookup.
     MIVEFEN.GoogleDriveAccess.TSVData.Row row = data[id + 8];
-    string description = row["Name"].Replace("\\n", "\n");
-
-    return description;
+    return row["Name"].Replace("\\n", "\n");
   }
 
   public static string GetSilverNames(int id)
@@ -51,9 +47,7 @@ public class ShopData : MonoBehaviour
     Init();
 
     MIVEFEN.GoogleDriveAccess.TSVData.Row row = data[id + 21];
-    string description = row["Name"].Replace("\\n", "\n");
-
-    return description;
+    return row["Name"].Replace("\\n", "\n");
   }
 
   public static string GetGoldNames(int id)
@@ -61,8 +55,6 @@ public class ShopData : MonoBehaviour
     Init();
 
     MIVEFEN.GoogleDriveAccess.TSVData.Row row = data[id + 16];
-    string description = row["Name"].Replace("\\n", "\n");
-
-    return description;
+    return row["Name"].Replace("\\n", "\n");
   }
 }

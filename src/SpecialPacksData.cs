@@ -204,8 +204,7 @@ public class SpecialPacksData : MonoBehaviour
         if (!Init)
             Initialize();
         // Unlike GetInt, a bad row index or missing column throws here.
-        string value = data[id][key];
-        return value;
+        return data[id][key];
     }
 
     private static double GetDouble(int id, string key)
@@ -217,10 +216,10 @@ public class SpecialPacksData : MonoBehaviour
         try
         {
             // Accepts a comma decimal separator and a dollar sign, so "4,99$" parses as 4.99.
-            var data = SpecialPacksData.data[id][key].Replace(',', '.').Replace("$", string.Empty);
+            var text = data[id][key].Replace(',', '.').Replace("$", string.Empty);
 
             value = double.Parse(
-                data,
+                text,
                 NumberStyles.Float,
                 CultureInfo.InvariantCulture);
         }
@@ -254,9 +253,9 @@ public class SpecialPacksData : MonoBehaviour
     private static DateTime GetDateFromSeconds (int id, string key)
     {
         // The cell is read as seconds; the result is that many seconds after DateTime.MinValue.
-        double days = GetDouble(id, key);
+        double seconds = GetDouble(id, key);
         DateTime value = new DateTime();
-        value = value.AddSeconds(days);
+        value = value.AddSeconds(seconds);
         return value;
     }
 

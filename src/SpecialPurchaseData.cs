@@ -25,7 +25,6 @@ public class SpecialPurchaseData : MonoBehaviour
     {
         if (!Init)
             Initialize();
-        int row = -1;
         for (int i = 0; i < data.Count; i++)
         {
             // Strips carriage returns so rows from CRLF sheets still match.
@@ -33,7 +32,7 @@ public class SpecialPurchaseData : MonoBehaviour
                 return i;
         }
         // -1 signals no match; callers return an empty string.
-        return row;
+        return -1;
     }
 
     public static int GetCount()
@@ -71,13 +70,12 @@ public class SpecialPurchaseData : MonoBehaviour
         if (!Init)
             Initialize();
         // Unlike the IAP id lookup, an unknown gun_id falls back to row 0.
-        int row = 0;
         for (int i = 0; i < data.Count; i++)
         {
             if (data[i]["gun_id"] == ID)
                 return i;
         }
-        return row;
+        return 0;
     }
 
     public static string GetIAPID(int ID)
