@@ -329,9 +329,9 @@ public class Global : MonoBehaviour
 	/// Unlike the setters, this writes even when the stored value is -1. No lower bound is applied.
 	/// </summary>
 	public static void AddBoostAmount(BoostEnum boost, int amount){
-		int a = PlayerPrefs.GetInt ("Boost"+boost.ToString()+"Amount",0);
-		a+=amount;
-		PlayerPrefs.SetInt ("Boost"+boost.ToString()+"Amount",a);
+		int total = PlayerPrefs.GetInt ("Boost"+boost.ToString()+"Amount",0);
+		total+=amount;
+		PlayerPrefs.SetInt ("Boost"+boost.ToString()+"Amount",total);
 		PlayerPrefs.Save ();
 		
 

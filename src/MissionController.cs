@@ -67,7 +67,7 @@ public class MissionController : MonoBehaviour {
 	{
 		// The boss pin appears only once the mission counter to the boss has reached zero.
 		if (Global.MissionToBoss <= 0) {
-			var boss = (GameObject)Instantiate (BossOnMapPrefab);
+			var boss = Instantiate (BossOnMapPrefab);
 			boss.transform.parent = gameObject.transform;
 			boss.transform.position = Vector3.zero;
 			BossOnMap = boss.GetComponent<MissionOnMapv2> ();
@@ -87,7 +87,7 @@ public class MissionController : MonoBehaviour {
 		// must remain unfinished.
 		for (int i = 0, j = 1; i < missionOnMapv2.Length; j++) {
 			if (!MissionData.MissionDone (j)) {
-				GameObject gb = (GameObject)Instantiate (MissionOnMapv2Prefab);
+				GameObject gb = Instantiate (MissionOnMapv2Prefab);
 				gb.transform.parent = gameObject.transform;
 				gb.transform.position = Vector3.zero;
 				missionOnMapv2 [i] = gb.GetComponent<MissionOnMapv2> ();

@@ -114,12 +114,12 @@ public class MissionOnMapv2 : MonoBehaviour, IClickable
     {
         int arraycount = 0;
 
-        foreach(GameObject obj in DifficultyStars)
+        foreach(GameObject star in DifficultyStars)
         {
             if (arraycount == id)
-                obj.SetActive(true);
+                star.SetActive(true);
             else
-                obj.SetActive(false);
+                star.SetActive(false);
 
             arraycount++;
         }
