@@ -36,7 +36,7 @@ public class DrumController : MonoBehaviour
 		// item. That gives Count * 4 + 2 entries, and GoToItem's 2 * Count offset relies on this
 		// layout.
 		Items = new RewardItem[Count * 4 + 2];
-		int num = 0;
+		int itemIndex = 0;
 		// The loop scans downward and stops at the first match, so the leading item is the
 		// highest-numbered slot on this wheel. It shows the slot just before the first run.
 		for (int i = SlotsData.GetSlotsCount () - 1; i >= 0; i--)
@@ -44,29 +44,29 @@ public class DrumController : MonoBehaviour
 			if(SlotsData.GetSlotSPINWHEEL(i) == Weel)
 			{
 				// Items are stacked 200 units apart, starting at -400.
-				Vector3 position = new Vector3 (0f, -400 + 200 * num, 1);
-				GameObject reward = (GameObject)Instantiate (RewardItemPrefab, base.transform.position, base.transform.rotation);
+				Vector3 position = new Vector3 (0f, -400 + 200 * itemIndex, 1);
+				GameObject reward = Instantiate (RewardItemPrefab, base.transform.position, base.transform.rotation);
 				reward.transform.parent = base.transform;
 				reward.transform.localPosition = position;
-				Items [num] = reward.GetComponent<RewardItem> ();
-				Items[num].ID = i;
-				Items [num].Amount.text = SlotsData.GetSlotQUANTITY (i).ToString ();
-				Items [num].Separator.transform.parent = base.transform;
+				Items [itemIndex] = reward.GetComponent<RewardItem> ();
+				Items[itemIndex].ID = i;
+				Items [itemIndex].Amount.text = SlotsData.GetSlotQUANTITY (i).ToString ();
+				Items [itemIndex].Separator.transform.parent = base.transform;
 				// A quantity of -1 hides the number and shows the infinite marker instead.
-				if(Items[num].Amount.text.Equals("-1"))
+				if(Items[itemIndex].Amount.text.Equals("-1"))
 				{
-					Items[num].Amount.gameObject.SetActive(false);
-					Items[num].Infini.SetActive(true);
+					Items[itemIndex].Amount.gameObject.SetActive(false);
+					Items[itemIndex].Infini.SetActive(true);
 				}
 				if(Weel == 3)
 				{
 					if(SlotsData.GetSlotITEMENUM(i) == ItemEnum.GRANADE || SlotsData.GetSlotITEMENUM(i) == ItemEnum.MEDKIT)
 					{
-						Items[num].texture.gameObject.transform.localScale = Vector3.one;
+						Items[itemIndex].texture.gameObject.transform.localScale = Vector3.one;
 					}
 				}
-				Items[num].texture.sprite = slotController.GetSpriteByEnum(SlotsData.GetSlotITEMENUM(i), SlotsData.GetSlotQUANTITY (i));
-				num++;
+				Items[itemIndex].texture.sprite = slotController.GetSpriteByEnum(SlotsData.GetSlotITEMENUM(i), SlotsData.GetSlotQUANTITY (i));
+				itemIndex++;
 				break;
 			}
 		}
@@ -76,112 +76,112 @@ public class DrumController : MonoBehaviour
 		{
 			if(SlotsData.GetSlotSPINWHEEL(i) == Weel) 
 			{
-				Vector3 position = new Vector3 (0f, -400 + 200 * num, 1);
-				GameObject reward = (GameObject)Instantiate (RewardItemPrefab, base.transform.position, base.transform.rotation);
+				Vector3 position = new Vector3 (0f, -400 + 200 * itemIndex, 1);
+				GameObject reward = Instantiate (RewardItemPrefab, base.transform.position, base.transform.rotation);
 				reward.transform.parent = base.transform;
 				reward.transform.localPosition = position;
-				Items [num] = reward.GetComponent<RewardItem> ();
-				Items[num].ID = i;
-				Items [num].Amount.text = SlotsData.GetSlotQUANTITY (i).ToString ();
-				Items [num].Separator.transform.parent = base.transform;
-				if(Items[num].Amount.text.Equals("-1"))
+				Items [itemIndex] = reward.GetComponent<RewardItem> ();
+				Items[itemIndex].ID = i;
+				Items [itemIndex].Amount.text = SlotsData.GetSlotQUANTITY (i).ToString ();
+				Items [itemIndex].Separator.transform.parent = base.transform;
+				if(Items[itemIndex].Amount.text.Equals("-1"))
 				{
-					Items[num].Amount.gameObject.SetActive(false);
-					Items[num].Infini.SetActive(true);
+					Items[itemIndex].Amount.gameObject.SetActive(false);
+					Items[itemIndex].Infini.SetActive(true);
 				}
 				if(Weel == 3)
 				{
 					if(SlotsData.GetSlotITEMENUM(i) == ItemEnum.GRANADE || SlotsData.GetSlotITEMENUM(i) == ItemEnum.MEDKIT)
 					{
-						Items[num].texture.gameObject.transform.localScale = Vector3.one;
+						Items[itemIndex].texture.gameObject.transform.localScale = Vector3.one;
 					}
 				}
-				Items[num].texture.sprite = slotController.GetSpriteByEnum(SlotsData.GetSlotITEMENUM(i), SlotsData.GetSlotQUANTITY (i));
-				num++;
+				Items[itemIndex].texture.sprite = slotController.GetSpriteByEnum(SlotsData.GetSlotITEMENUM(i), SlotsData.GetSlotQUANTITY (i));
+				itemIndex++;
 			}
 		}
 		for (int i = 1; i < SlotsData.GetSlotsCount (); i++)
 		{
 			if(SlotsData.GetSlotSPINWHEEL(i) == Weel) 
 			{   
-				Vector3 position = new Vector3(0.0f, -400 + 200 * num, 1);
-				GameObject reward = (GameObject)Instantiate (RewardItemPrefab, base.transform.position, base.transform.rotation);
+				Vector3 position = new Vector3(0.0f, -400 + 200 * itemIndex, 1);
+				GameObject reward = Instantiate (RewardItemPrefab, base.transform.position, base.transform.rotation);
 				reward.transform.parent = base.transform;
 				reward.transform.localPosition = position;
-				Items [num] = reward.GetComponent<RewardItem> ();
-				Items[num].ID = i;
-				Items [num].Amount.text = SlotsData.GetSlotQUANTITY (i).ToString ();
-				Items [num].Separator.transform.parent = base.transform;
-				if(Items[num].Amount.text.Equals("-1"))
+				Items [itemIndex] = reward.GetComponent<RewardItem> ();
+				Items[itemIndex].ID = i;
+				Items [itemIndex].Amount.text = SlotsData.GetSlotQUANTITY (i).ToString ();
+				Items [itemIndex].Separator.transform.parent = base.transform;
+				if(Items[itemIndex].Amount.text.Equals("-1"))
 				{
-					Items[num].Amount.gameObject.SetActive(false);
-					Items[num].Infini.SetActive(true);
+					Items[itemIndex].Amount.gameObject.SetActive(false);
+					Items[itemIndex].Infini.SetActive(true);
 				}
 				if(Weel == 3)
 				{
 					if(SlotsData.GetSlotITEMENUM(i) == ItemEnum.GRANADE || SlotsData.GetSlotITEMENUM(i) == ItemEnum.MEDKIT)
 					{
-						Items[num].texture.gameObject.transform.localScale = Vector3.one;
+						Items[itemIndex].texture.gameObject.transform.localScale = Vector3.one;
 					}
 				}
-				Items[num].texture.sprite = slotController.GetSpriteByEnum(SlotsData.GetSlotITEMENUM(i), SlotsData.GetSlotQUANTITY (i));
-				num++;
+				Items[itemIndex].texture.sprite = slotController.GetSpriteByEnum(SlotsData.GetSlotITEMENUM(i), SlotsData.GetSlotQUANTITY (i));
+				itemIndex++;
 			}
 		}
 		for (int i = 1; i < SlotsData.GetSlotsCount (); i++)
 		{
 			if(SlotsData.GetSlotSPINWHEEL(i) == Weel) 
 			{   
-				Vector3 position = new Vector3(0.0f, -400 + 200 * num, 1);
-				GameObject reward = (GameObject)Instantiate (RewardItemPrefab, base.transform.position, base.transform.rotation);
+				Vector3 position = new Vector3(0.0f, -400 + 200 * itemIndex, 1);
+				GameObject reward = Instantiate (RewardItemPrefab, base.transform.position, base.transform.rotation);
 				reward.transform.parent = base.transform;
 				reward.transform.localPosition = position;
-				Items [num] = reward.GetComponent<RewardItem> ();
-				Items[num].ID = i;
-				Items [num].Amount.text = SlotsData.GetSlotQUANTITY (i).ToString ();
-				Items [num].Separator.transform.parent = base.transform;
-				if(Items[num].Amount.text.Equals("-1"))
+				Items [itemIndex] = reward.GetComponent<RewardItem> ();
+				Items[itemIndex].ID = i;
+				Items [itemIndex].Amount.text = SlotsData.GetSlotQUANTITY (i).ToString ();
+				Items [itemIndex].Separator.transform.parent = base.transform;
+				if(Items[itemIndex].Amount.text.Equals("-1"))
 				{
-					Items[num].Amount.gameObject.SetActive(false);
-					Items[num].Infini.SetActive(true);
+					Items[itemIndex].Amount.gameObject.SetActive(false);
+					Items[itemIndex].Infini.SetActive(true);
 				}
 				if(Weel == 3)
 				{
 					if(SlotsData.GetSlotITEMENUM(i) == ItemEnum.GRANADE || SlotsData.GetSlotITEMENUM(i) == ItemEnum.MEDKIT)
 					{
-						Items[num].texture.gameObject.transform.localScale = Vector3.one;
+						Items[itemIndex].texture.gameObject.transform.localScale = Vector3.one;
 					}
 				}
-				Items[num].texture.sprite = slotController.GetSpriteByEnum(SlotsData.GetSlotITEMENUM(i), SlotsData.GetSlotQUANTITY (i));
-				num++;
+				Items[itemIndex].texture.sprite = slotController.GetSpriteByEnum(SlotsData.GetSlotITEMENUM(i), SlotsData.GetSlotQUANTITY (i));
+				itemIndex++;
 			}
 		}
 		for (int i = 1; i < SlotsData.GetSlotsCount (); i++)
 		{
 			if(SlotsData.GetSlotSPINWHEEL(i) == Weel) 
 			{
-				Vector3 position = new Vector3(0.0f, -400 + 200 * num, 1);
-				GameObject reward = (GameObject)Instantiate (RewardItemPrefab, base.transform.position, base.transform.rotation);
+				Vector3 position = new Vector3(0.0f, -400 + 200 * itemIndex, 1);
+				GameObject reward = Instantiate (RewardItemPrefab, base.transform.position, base.transform.rotation);
 				reward.transform.parent = base.transform;
 				reward.transform.localPosition = position;
-				Items [num] = reward.GetComponent<RewardItem> ();
-				Items[num].ID = i;
-				Items [num].Amount.text = SlotsData.GetSlotQUANTITY (i).ToString ();
-				Items [num].Separator.transform.parent = base.transform;
-				if(Items[num].Amount.text.Equals("-1"))
+				Items [itemIndex] = reward.GetComponent<RewardItem> ();
+				Items[itemIndex].ID = i;
+				Items [itemIndex].Amount.text = SlotsData.GetSlotQUANTITY (i).ToString ();
+				Items [itemIndex].Separator.transform.parent = base.transform;
+				if(Items[itemIndex].Amount.text.Equals("-1"))
 				{
-					Items[num].Amount.gameObject.SetActive(false);
-					Items[num].Infini.SetActive(true);
+					Items[itemIndex].Amount.gameObject.SetActive(false);
+					Items[itemIndex].Infini.SetActive(true);
 				}
 				if(Weel == 3)
 				{
 					if(SlotsData.GetSlotITEMENUM(i) == ItemEnum.GRANADE || SlotsData.GetSlotITEMENUM(i) == ItemEnum.MEDKIT)
 					{
-						Items[num].texture.gameObject.transform.localScale = Vector3.one;
+						Items[itemIndex].texture.gameObject.transform.localScale = Vector3.one;
 					}
 				}
-				Items[num].texture.sprite = slotController.GetSpriteByEnum(SlotsData.GetSlotITEMENUM(i), SlotsData.GetSlotQUANTITY (i));
-				num++;
+				Items[itemIndex].texture.sprite = slotController.GetSpriteByEnum(SlotsData.GetSlotITEMENUM(i), SlotsData.GetSlotQUANTITY (i));
+				itemIndex++;
 			}
 		}
 		// The closing item repeats the first slot of a run.
@@ -189,28 +189,28 @@ public class DrumController : MonoBehaviour
 		{
 			if(SlotsData.GetSlotSPINWHEEL(i) == Weel) 
 			{
-				Vector3 position = new Vector3(0.0f, -400 + 200 * num, 1);
-				GameObject reward = (GameObject)Instantiate (RewardItemPrefab, base.transform.position, base.transform.rotation);
+				Vector3 position = new Vector3(0.0f, -400 + 200 * itemIndex, 1);
+				GameObject reward = Instantiate (RewardItemPrefab, base.transform.position, base.transform.rotation);
 				reward.transform.parent = base.transform;
 				reward.transform.localPosition = position;
-				Items [num] = reward.GetComponent<RewardItem> ();
-				Items[num].ID = i;
-				Items [num].Separator.transform.parent = base.transform;
-				Items [num].Amount.text = SlotsData.GetSlotQUANTITY (i).ToString ();
-				if(Items[num].Amount.text.Equals("-1"))
+				Items [itemIndex] = reward.GetComponent<RewardItem> ();
+				Items[itemIndex].ID = i;
+				Items [itemIndex].Separator.transform.parent = base.transform;
+				Items [itemIndex].Amount.text = SlotsData.GetSlotQUANTITY (i).ToString ();
+				if(Items[itemIndex].Amount.text.Equals("-1"))
 				{
-					Items[num].Amount.gameObject.SetActive(false);
-					Items[num].Infini.SetActive(true);
+					Items[itemIndex].Amount.gameObject.SetActive(false);
+					Items[itemIndex].Infini.SetActive(true);
 				}
 				if(Weel == 3)
 				{
 					if(SlotsData.GetSlotITEMENUM(i) == ItemEnum.GRANADE || SlotsData.GetSlotITEMENUM(i) == ItemEnum.MEDKIT)
 					{
-						Items[num].texture.gameObject.transform.localScale = Vector3.one;
+						Items[itemIndex].texture.gameObject.transform.localScale = Vector3.one;
 					}
 				}
-				Items[num].texture.sprite = slotController.GetSpriteByEnum(SlotsData.GetSlotITEMENUM(i), SlotsData.GetSlotQUANTITY (i));
-				num++;
+				Items[itemIndex].texture.sprite = slotController.GetSpriteByEnum(SlotsData.GetSlotITEMENUM(i), SlotsData.GetSlotQUANTITY (i));
+				itemIndex++;
 				break;
 			}
 		}        
@@ -280,7 +280,7 @@ public class DrumController : MonoBehaviour
 		iTween.FadeTo(SpinFade, iTween.Hash("alpha", 0f, "time", 1f, "delay", 2.5f));
 		// Moving the reel to minus the item's local y brings that item to the reel's origin.
 		// CorrectPos is called by name when the 4-second move ends.
-		iTween.MoveTo(base.gameObject, iTween.Hash("position", new Vector3(base.gameObject.transform.localPosition.x, -NeededPos.y, 0), "time", (float)4, "easetype", iTween.EaseType.easeInOutQuad, "oncomplete", "CorrectPos"));
+		iTween.MoveTo(base.gameObject, iTween.Hash("position", new Vector3(base.gameObject.transform.localPosition.x, -NeededPos.y, 0), "time", 4f, "easetype", iTween.EaseType.easeInOutQuad, "oncomplete", "CorrectPos"));
 	}
 	
 	public void CorrectPos()

@@ -26,13 +26,13 @@ public class SpinButton : MonoBehaviour, IClickable {
             drumController.Spin();
             upperBarcontroller.UpdateStats();
 
-            var balLvlSoft = VirtualCurrencyManager.GetCurrencyBalance(CurrencyEnum.NormalCoins.ToString());
-            var balLvlHard = VirtualCurrencyManager.GetCurrencyBalance(CurrencyEnum.GoldCoins.ToString());
-            Firebase.Analytics.Parameter[] productparameters =
+            var softBalance = VirtualCurrencyManager.GetCurrencyBalance(CurrencyEnum.NormalCoins.ToString());
+            var hardBalance = VirtualCurrencyManager.GetCurrencyBalance(CurrencyEnum.GoldCoins.ToString());
+            Firebase.Analytics.Parameter[] parameters =
             {
-				new Firebase.Analytics.Parameter("soft_amount", (long)balLvlSoft),
-				new Firebase.Analytics.Parameter("hard_amount", (long)balLvlHard),
-                new Firebase.Analytics.Parameter("reward_id", (long)(drumController.item + 1)),
+				new Firebase.Analytics.Parameter("soft_amount", softBalance),
+				new Firebase.Analytics.Parameter("hard_amount", hardBalance),
+                new Firebase.Analytics.Parameter("reward_id", drumController.item + 1),
             };
         }
         // Returns 0.1 whether or not a spin happened.
