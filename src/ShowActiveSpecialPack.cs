@@ -46,25 +46,25 @@ public class ShowActiveSpecialPack : MonoBehaviour {
         // Creating a MonoBehaviour with new is not attached to any object; Item is reassigned from
         // the prefab below.
         Item = new SpecialOfferButton();
-        GameObject prefab = null;
+        GameObject packObject = null;
         for (int i = 0; i < specialPacks.Length; i++)
         {
             // Clones the first entry whose ID matches the active pack. If none matches, the button
             // is hidden until a later call finds one.
             if (SpecialPack.GetActiveSpecialPack().GetId() == specialPacks[i].ID)
             {
-                prefab = Instantiate(specialPacks[i].go, position, gameObject.transform.rotation);
+                packObject = Instantiate(specialPacks[i].go, position, gameObject.transform.rotation);
                 break;
             }
         }
-        gameObject.SetActive(prefab != null);
-        if (prefab == null)
+        gameObject.SetActive(packObject != null);
+        if (packObject == null)
             return;
-        prefab.transform.parent = gameObject.transform;
+        packObject.transform.parent = gameObject.transform;
         // Scaling is relative to the prefab's own scale, so scale 0.8 shrinks it to 80%.
-        prefab.transform.localScale = prefab.transform.localScale * scale;
-        prefab.transform.position = position;
-        Item = prefab.GetComponent<SpecialOfferButton>();
+        packObject.transform.localScale = packObject.transform.localScale * scale;
+        packObject.transform.position = position;
+        Item = packObject.GetComponent<SpecialOfferButton>();
         Item.IsShopItem = false;
         Item.IdOfSpecialPack = SpecialPack.GetActiveSpecialPack().GetId();
         Item.Initialize();

@@ -112,7 +112,7 @@ public class SpecialOfferButton : MonoBehaviour{
 
 
 
-			Parameter[] itemToSend = new Parameter[] {
+			Parameter[] parameters = new Parameter[] {
 				new Parameter ("purchase_id", sp.GetBundle()),
 				new Parameter ("hard_amount", VirtualCurrencyManager.GetCurrencyBalance (CurrencyEnum.GoldCoins.ToString ())),
 				new Parameter ("soft_amount", VirtualCurrencyManager.GetCurrencyBalance (CurrencyEnum.NormalCoins.ToString ())),

@@ -57,16 +57,16 @@ public class SpecialPack : MonoBehaviour {
             // KillSwitchManager.newWeapon is set, it must also have no weapon id of 16 or more.
             if (PlayerPrefs.GetInt("PackBought" + i, 0) == 0 || SpecialPacksData.GetIsRepetable(i)){
                 if (SpecialPacksData.GetRotation(i) == 1) {
-                    bool isDrynk = true;
+                    bool isAllowed = true;
                     if (!KillSwitchManager.newWeapon)
                     {
                         for (int k = 0; k < SpecialPacksData.GetWeapons(i).Length; k++)
                         {
                             if (SpecialPacksData.GetWeapons(i)[k] >= 16)
-                                isDrynk = false;
+                                isAllowed = false;
                         }
                     }
-                    if(isDrynk) specialPacks.Add(new SpecialPackItem(i));
+                    if(isAllowed) specialPacks.Add(new SpecialPackItem(i));
                 }
             }
 		}
@@ -112,14 +112,14 @@ public class SpecialPack : MonoBehaviour {
     public static void SetNextSpecialPack(int id, bool isRepeatable){ 
         if (isRepeatable)
             return;
-        int id1 = GetSpecialPackNumber(GetActiveSpecialPack().GetId());
-        int id2 = GetSpecialPackNumber(id);
+        int activeIndex = GetSpecialPackNumber(GetActiveSpecialPack().GetId());
+        int boughtIndex = GetSpecialPackNumber(id);
 
-        if (id2 < id1)
+        if (boughtIndex < activeIndex)
         {
             SpecialPackId--;
         }
-        else if (id2 == id1 && id1 == specialPacks.Count - 1)
+        else if (boughtIndex == activeIndex && activeIndex == specialPacks.Count - 1)
         {
             SpecialPackId = 0;
         }
