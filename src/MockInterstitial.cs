@@ -11,13 +11,13 @@ public class MockInterstitial : MonoBehaviour
 
     void OnGUI()
     {
-        var text = new GUIStyle(GUI.skin.button);
-        text.fontSize = 30;
-        text.fontStyle = FontStyle.Bold;
+        var style = new GUIStyle(GUI.skin.button);
+        style.fontSize = 30;
+        style.fontStyle = FontStyle.Bold;
 
         // A lower depth draws this GUI above other OnGUI output.
         GUI.depth = -1;
-        if(GUI.Button(new Rect(0, 0, Screen.width, Screen.height), "This is an interstitial\nAd unit: " + adUnit, text))
+        if(GUI.Button(new Rect(0, 0, Screen.width, Screen.height), "This is an interstitial\nAd unit: " + adUnit, style))
         {
             Destroy(this.gameObject);
         }

@@ -82,13 +82,13 @@ public class NewRaterController : MonoBehaviour {
     }
     void SetGiftText()
     {
-        string softSurround = softAmount.ToString() + "x";
-        string hardSurround = hardAmount.ToString()+"x";
+        string softText = softAmount.ToString() + "x";
+        string hardText = hardAmount.ToString()+"x";
 
-        giftHardTextMain.text = hardSurround;
-        giftHardTextClaim.text = hardSurround;
-        giftSoftTextMain.text = softSurround;
-        giftSoftTextClaim.text = softSurround;
+        giftHardTextMain.text = hardText;
+        giftHardTextClaim.text = hardText;
+        giftSoftTextMain.text = softText;
+        giftSoftTextClaim.text = softText;
 
     }
     void GiveGifts()

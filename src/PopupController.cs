@@ -44,7 +44,7 @@ public class PopupController : MonoBehaviour {
     public GameObject AppRater;
 
     //technical
-    private bool ShowAppRaterInThisSesion;
+    private bool AppRaterShownThisSession;
 
     public GameObject AppRaterThanks;
 
@@ -90,7 +90,7 @@ public class PopupController : MonoBehaviour {
     /// </summary>
     public bool WillShowAppRater()
 	{
-		return !ShowAppRaterInThisSesion && !RateGame;
+		return !AppRaterShownThisSession && !RateGame;
 	}
 
 
@@ -149,7 +149,7 @@ public class PopupController : MonoBehaviour {
                 }
                
             };
-            ShowAppRaterInThisSesion = true;
+            AppRaterShownThisSession = true;
 		}
 	}
 

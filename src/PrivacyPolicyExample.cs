@@ -4,7 +4,7 @@ using MIVEFEN.Other.Info;
 
 public class PrivacyPolicyExample : MonoBehaviour
 {
-    bool brik;
+    bool closed;
 
     /// <summary>
     /// Removing the handler before adding it prevents a double subscription if Awake runs again for
@@ -21,7 +21,7 @@ public class PrivacyPolicyExample : MonoBehaviour
     /// </summary>
     IEnumerator Start()
 	{
-		while (!brik)
+		while (!closed)
 		{
         yield return null;
 		}
@@ -36,9 +36,9 @@ public class PrivacyPolicyExample : MonoBehaviour
     /// <summary>
     /// Unsubscribes itself, so only the first close is handled.
     /// </summary>
-    void OnClose(bool b)
+    void OnClose(bool accepted)
     {
         PrivacyPolicy.onClosed -= OnClose;
-        brik = true;
+        closed = true;
     }
 }

@@ -64,9 +64,9 @@ public class SharePopup : MonoBehaviour
     }
   }
 
-  void ManualFBComplete(string a)
+  void ManualFBComplete(string response)
   {
-    if (a.Contains("post") && OnShareComplete != null)
+    if (response.Contains("post") && OnShareComplete != null)
     {
       OnShareComplete();
     }
