@@ -72,7 +72,7 @@ public class DailyRewardController : MonoBehaviour, IPane
         ShowHideAudio.Play();
         Fade.SetActive(true);
         // Show and Hide both report 1, matching the one-second slide of Book.
-        iTween.MoveTo(Book, iTween.Hash("position", new Vector3(0f, 0f, 0f), "time", 1f));
+        iTween.MoveTo(Book, iTween.Hash("position", Vector3.zero, "time", 1f));
         return 1;
     }
 

@@ -51,7 +51,7 @@ public class DailyTaskContoller : MonoBehaviour, IClickable, IPane
         // The collider is the panel's own click area; clicking it hides the current menu.
         GetComponent<Collider>().enabled = true;
         Fade.SetActive(true);
-        iTween.MoveTo(Book, iTween.Hash("position", new Vector3(0f, 0f, 0f), "time", 1f));
+        iTween.MoveTo(Book, iTween.Hash("position", Vector3.zero, "time", 1f));
         ShowHideSound.Play();
         return 1f; //#97
     }

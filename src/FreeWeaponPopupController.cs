@@ -107,7 +107,7 @@ public class FreeWeaponPopupController : MonoBehaviour
 
     private void ShowInProgressPopup()
     {
-        InProgressPopup.transform.localPosition = new Vector3(0,0,0);
+        InProgressPopup.transform.localPosition = Vector3.zero;
 	    ProgressFill.FillPercent (fillAmount);
         description.text = "You need to clear " + (missionsToComplete - missionsCompleted).ToString() + " more Missions\nbefore you can collect weapon";
         InProgressPopup.SetActive(true);
@@ -115,7 +115,7 @@ public class FreeWeaponPopupController : MonoBehaviour
 
     void ShowCompletePopup()
     {
-        CompletePopup.transform.localPosition = new Vector3(0, 0, 0);
+        CompletePopup.transform.localPosition = Vector3.zero;
 	    WeaponImage.sprite = WeaponSpriteController.instance.weaponSprites (weaponId-1);
         CompletePopup.SetActive(true);
     }

@@ -161,7 +161,7 @@ public class PopupController : MonoBehaviour {
 
 		BuyItemGoldPopupDesc.text = "Do you want to buy this item? \n It cost:";
 		BuyItemGoldPopupAmount.text = Amount.ToString();
-		BuyItemGoldPopupAmount.color = new Color (1, 1, 1);
+		BuyItemGoldPopupAmount.color = Color.white;
 		Button1Action = b1;
 		Button2Action = b2;
 		BuyItemGoldPopup.SetActive (true);
@@ -177,7 +177,7 @@ public class PopupController : MonoBehaviour {
 
 		BuyItemGoldPopupDesc.text = desc;
 		BuyItemGoldPopupAmount.text = Amount.ToString();
-		BuyItemGoldPopupAmount.color = new Color (1, 1, 1);
+		BuyItemGoldPopupAmount.color = Color.white;
 		Button1Action = b1;
 		Button2Action = b2;
 		BuyItemGoldPopup.SetActive (true);
@@ -193,7 +193,7 @@ public class PopupController : MonoBehaviour {
 
 			BuyItemNormalPopupDesc.text = desc;
 			BuyItemNormalPopupAmount.text = Amount.ToString ();
-			BuyItemNormalPopupAmount.color = new Color (1, 1, 1);
+			BuyItemNormalPopupAmount.color = Color.white;
 			Button1Action = b1;
 			Button2Action = b2;
 			BuyItemNormalPopup.SetActive (true);
