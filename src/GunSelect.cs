@@ -32,10 +32,10 @@ public class GunSelect : ShopPosition
 		this.SortGuns();
 		if (this.missionArmory.weaponFocus == WeaponEnum.Secondary)
 		{
-			this.gunX = GunData.GetSecondaryWeapon();
+			this.equippedGun = GunData.GetSecondaryWeapon();
 			for (int i = 0; i < this.Guns.Length; i++)
 			{
-				if (this.Guns[i].GunNum == this.gunX)
+				if (this.Guns[i].GunNum == this.equippedGun)
 				{
 					// The currently equipped gun for the focused slot has its button animation
 					// disabled.
@@ -48,10 +48,10 @@ public class GunSelect : ShopPosition
 			}
 			return;
 		}
-		this.gunX = GunData.GetPrimaryWeapon();
+		this.equippedGun = GunData.GetPrimaryWeapon();
 		for (int i = 0; i < this.Guns.Length; i++)
 		{
-			if (this.Guns[i].GunNum == this.gunX)
+			if (this.Guns[i].GunNum == this.equippedGun)
 			{
 				this.GunsButton[i].isActive = false;
 			}
@@ -80,27 +80,27 @@ public class GunSelect : ShopPosition
 		this.GunsButton = new ButtonAnim[this.Guns.Length];
 		for (int i = 0; i < GunData.GetGunCount(); i++)
 		{
-			GameObject gameObject;
+			GameObject gunObject;
 			if (KillSwitchManager.newWeapon)
 			{
 				// Grid cell comes from the gun's order: order 5 gives column 1, row 1, so x = -20,
 				// y = -30.
-				gameObject = UnityEngine.Object.Instantiate<GameObject>(this.GunPrefab, new Vector3((float)(-280 + (GunData.GetGunOrder(i + 1) - 1) % 3 * 260), (float)(230 - (GunData.GetGunOrder(i + 1) - 1) / 3 * 260), base.gameObject.transform.position.z - 1f), base.gameObject.transform.rotation);
+				gunObject = UnityEngine.Object.Instantiate<GameObject>(this.GunPrefab, new Vector3((float)(-280 + (GunData.GetGunOrder(i + 1) - 1) % 3 * 260), (float)(230 - (GunData.GetGunOrder(i + 1) - 1) / 3 * 260), base.gameObject.transform.position.z - 1f), base.gameObject.transform.rotation);
 			}
 			else
 			{
-				gameObject = UnityEngine.Object.Instantiate<GameObject>(this.GunPrefab, new Vector3((float)(-280 + i % 3 * 260), (float)(230 - i / 3 * 260), base.gameObject.transform.position.z - 1f), base.gameObject.transform.rotation);
+				gunObject = UnityEngine.Object.Instantiate<GameObject>(this.GunPrefab, new Vector3((float)(-280 + i % 3 * 260), (float)(230 - i / 3 * 260), base.gameObject.transform.position.z - 1f), base.gameObject.transform.rotation);
 			}
-			gameObject.transform.parent = base.gameObject.transform;
-			GunChoosenStamp component = gameObject.GetComponent<GunChoosenStamp>();
-			this.Guns[i] = component;
-			this.GunsButton[i] = component.GetComponent<ButtonAnim>();
-			component.gunselect = this;
+			gunObject.transform.parent = base.gameObject.transform;
+			GunChoosenStamp stamp = gunObject.GetComponent<GunChoosenStamp>();
+			this.Guns[i] = stamp;
+			this.GunsButton[i] = stamp.GetComponent<ButtonAnim>();
+			stamp.gunselect = this;
 			// Gun numbers are 1-based while the array and sprite indices are 0-based.
-			component.GunNum = i + 1;
-			component.GunName.text = GunData.GetGunName(i + 1);
-			component.GunTexture.sprite = WeaponSpriteController.instance.weaponSprites(i);
-			component.Init();
+			stamp.GunNum = i + 1;
+			stamp.GunName.text = GunData.GetGunName(i + 1);
+			stamp.GunTexture.sprite = WeaponSpriteController.instance.weaponSprites(i);
+			stamp.Init();
 		}
 		// Scroll limit in rows beyond the first two visible ones: 18 guns gives 6 - 2 = 4.
 		this.items = (int)((float)this.Guns.Length / 3f - 2f);
@@ -109,7 +109,7 @@ public class GunSelect : ShopPosition
 
 	public void GunChoosen(int ID)
 	{
-		if (ID != this.gunX)
+		if (ID != this.equippedGun)
 		{
 			this.missionArmory.SetGun(ID);
 		}
@@ -146,8 +146,8 @@ public class GunSelect : ShopPosition
 				int index = row * 3 + column;
 				if (index < this.Guns.Length)
 				{
-					int num = GunData.GetGunOrder(index + 1);
-					this.Guns[index].gameObject.transform.localPosition = this.AdjustPosition((float)((num - 1) / 3) + this.actualPosition, index);
+					int order = GunData.GetGunOrder(index + 1);
+					this.Guns[index].gameObject.transform.localPosition = this.AdjustPosition((float)((order - 1) / 3) + this.actualPosition, index);
 				}
 			}
 		}
@@ -295,16 +295,16 @@ public class GunSelect : ShopPosition
 		{
 			if (this.missionArmory.weaponFocus == WeaponEnum.Secondary)
 			{
-				this.gunX = GunData.GetSecondaryWeapon();
-				if (GunNum != this.gunX)
+				this.equippedGun = GunData.GetSecondaryWeapon();
+				if (GunNum != this.equippedGun)
 				{
 					this.GunChoosen(GunNum);
 				}
 			}
 			else
 			{
-				this.gunX = GunData.GetPrimaryWeapon();
-				if (GunNum != this.gunX)
+				this.equippedGun = GunData.GetPrimaryWeapon();
+				if (GunNum != this.equippedGun)
 				{
 					this.GunChoosen(GunNum);
 				}
@@ -337,5 +337,5 @@ public class GunSelect : ShopPosition
 
 	private bool onTouch;
 
-	private int gunX;
+	private int equippedGun;
 }
