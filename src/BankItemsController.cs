@@ -166,10 +166,10 @@ public class BankItemsController : ShopPosition
         for (int i = 0; i < IAPKeys.Length; i++)
         {
             Vector3 p = AdjustPosition(i);
-            GameObject g = Instantiate(BankItemPrefab, p, gameObject.transform.rotation);
-            g.transform.parent = gameObject.transform;
-            g.transform.localPosition = p;
-            BankItems[i] = g.GetComponent<BankItem>();
+            GameObject newItem = Instantiate(BankItemPrefab, p, gameObject.transform.rotation);
+            newItem.transform.parent = gameObject.transform;
+            newItem.transform.localPosition = p;
+            BankItems[i] = newItem.GetComponent<BankItem>();
             BankItems[i].PutchaseID = IAPValues[i];
             BankItems[i].ID = i;
             BankItems[i].bankItemController = this;

@@ -121,26 +121,26 @@ public class BoostItemController : ShopPosition
 
     private void Init()
     {
-        int discountedBoostsArray = 0;
+        int ownedPermanentBoosts = 0;
 
         // Each permanent boost already owned (stored as -1) takes one item out of the shop, so the
         // array is sized to the remaining count.
         if (Global.GetBoostAmountICloude(BoostEnum.INFINITE_BULLETS) == -1)
         {
-            discountedBoostsArray++;
+            ownedPermanentBoosts++;
         }
 
         if (Global.GetBoostAmountICloude(BoostEnum.NO_RELOAD) == -1)
         {
-            discountedBoostsArray++;
+            ownedPermanentBoosts++;
         }
 
         if (Global.GetBoostAmountICloude(BoostEnum.ARMOR_PIERCING_BULLET) == -1)
         {
-            discountedBoostsArray++;
+            ownedPermanentBoosts++;
         }
 
-        BoostItems = new BoostItem[BoostObjects.Length - discountedBoostsArray];
+        BoostItems = new BoostItem[BoostObjects.Length - ownedPermanentBoosts];
 
         int pos = 0;
 
@@ -156,11 +156,11 @@ public class BoostItemController : ShopPosition
                     {
                         Vector3 position = AdjustPosition(pos);
 
-                        GameObject newItem2 = Instantiate(BoostItemPrefab, position, gameObject.transform.rotation);
-                        newItem2.transform.parent = itemsHolder.transform;
-                        newItem2.transform.localPosition = position;
+                        GameObject newItem = Instantiate(BoostItemPrefab, position, gameObject.transform.rotation);
+                        newItem.transform.parent = itemsHolder.transform;
+                        newItem.transform.localPosition = position;
 
-                        BoostItems[pos] = newItem2.GetComponent<BoostItem>();
+                        BoostItems[pos] = newItem.GetComponent<BoostItem>();
                         BoostItems[pos].boostItemController = this;
                         BoostItems[pos].BoostPlaceHolder.sprite = BoostObjects[i].BoostTexture;
                         // The name comes from the BoostObjects index i, not the packed slot pos.
@@ -325,8 +325,8 @@ public class BoostItemController : ShopPosition
             case BoostEnum.NO_RELOAD:
                 if (boostObj.LvLock > Global.Lvl)
                 {
-                    string textLvlReq2 = "这个额外的项目是 \n 解锁在等级 " + boostObj.LvLock.ToString() + ".\n你现在的等级是 " + Global.Lvl.ToString() + ".";
-                    popupController.ShowInfoPopup(textLvlReq2, null);
+                    string textLvlReq = "这个额外的项目是 \n 解锁在等级 " + boostObj.LvLock.ToString() + ".\n你现在的等级是 " + Global.Lvl.ToString() + ".";
+                    popupController.ShowInfoPopup(textLvlReq, null);
                 }
                 else
                 if (VirtualCurrencyManager.GetCurrencyBalance("GoldCoins") >= 300)
@@ -339,8 +339,8 @@ public class BoostItemController : ShopPosition
             case BoostEnum.ARMOR_PIERCING_BULLET:
                 if (boostObj.LvLock > Global.Lvl)
                 {
-                    string textLvlReq3 = "这个额外的项目是 \n 解锁在等级 " + boostObj.LvLock.ToString() + ".\n你现在的等级是 " + Global.Lvl.ToString() + ".";
-                    popupController.ShowInfoPopup(textLvlReq3, null);
+                    string textLvlReq = "这个额外的项目是 \n 解锁在等级 " + boostObj.LvLock.ToString() + ".\n你现在的等级是 " + Global.Lvl.ToString() + ".";
+                    popupController.ShowInfoPopup(textLvlReq, null);
                 }
                 else
                 if (VirtualCurrencyManager.GetCurrencyBalance("GoldCoins") >= 500)
@@ -353,8 +353,8 @@ public class BoostItemController : ShopPosition
             case BoostEnum.POWER_UP:
                 if (boostObj.LvLock > Global.Lvl)
                 {
-                    string textLvlReq4 = "这个额外的项目是 \n 解锁在等级 " + boostObj.LvLock.ToString() + ".\n你现在的等级是 " + Global.Lvl.ToString() + ".";
-                    popupController.ShowInfoPopup(textLvlReq4, null);
+                    string textLvlReq = "这个额外的项目是 \n 解锁在等级 " + boostObj.LvLock.ToString() + ".\n你现在的等级是 " + Global.Lvl.ToString() + ".";
+                    popupController.ShowInfoPopup(textLvlReq, null);
                 }
                 else
                 if (VirtualCurrencyManager.GetCurrencyBalance("GoldCoins") >= 8)
@@ -367,8 +367,8 @@ public class BoostItemController : ShopPosition
             case BoostEnum.FIRE_RATE_UP:
                 if (boostObj.LvLock > Global.Lvl)
                 {
-                    string textLvlReq5 = "这个额外的项目是 \n 解锁在等级 " + boostObj.LvLock.ToString() + ".\n你现在的等级是 " + Global.Lvl.ToString() + ".";
-                    popupController.ShowInfoPopup(textLvlReq5, null);
+                    string textLvlReq = "这个额外的项目是 \n 解锁在等级 " + boostObj.LvLock.ToString() + ".\n你现在的等级是 " + Global.Lvl.ToString() + ".";
+                    popupController.ShowInfoPopup(textLvlReq, null);
                 }
                 else
                 if (VirtualCurrencyManager.GetCurrencyBalance("GoldCoins") >= 6)
@@ -381,8 +381,8 @@ public class BoostItemController : ShopPosition
             case BoostEnum.DOUBLE_CASH:
                 if (boostObj.LvLock > Global.Lvl)
                 {
-                    string textLvlReq6 = "这个额外的项目是 \n 解锁在等级 " + boostObj.LvLock.ToString() + ".\n你现在的等级是 " + Global.Lvl.ToString() + ".";
-                    popupController.ShowInfoPopup(textLvlReq6, null);
+                    string textLvlReq = "这个额外的项目是 \n 解锁在等级 " + boostObj.LvLock.ToString() + ".\n你现在的等级是 " + Global.Lvl.ToString() + ".";
+                    popupController.ShowInfoPopup(textLvlReq, null);
                 }
                 else
                 if (VirtualCurrencyManager.GetCurrencyBalance("GoldCoins") >= 10)
@@ -395,8 +395,8 @@ public class BoostItemController : ShopPosition
             case BoostEnum.DOUBLE_EXPERIENCE:
                 if (boostObj.LvLock > Global.Lvl)
                 {
-                    string textLvlReq7 = "这个额外的项目是 \n 解锁在等级 " + boostObj.LvLock.ToString() + ".\n你现在的等级是 " + Global.Lvl.ToString() + ".";
-                    popupController.ShowInfoPopup(textLvlReq7, null);
+                    string textLvlReq = "这个额外的项目是 \n 解锁在等级 " + boostObj.LvLock.ToString() + ".\n你现在的等级是 " + Global.Lvl.ToString() + ".";
+                    popupController.ShowInfoPopup(textLvlReq, null);
                 }
                 else
                 if (VirtualCurrencyManager.GetCurrencyBalance("GoldCoins") >= 8)
@@ -409,8 +409,8 @@ public class BoostItemController : ShopPosition
             case BoostEnum.DOUBLE_FATAL:
                 if (boostObj.LvLock > Global.Lvl)
                 {
-                    string textLvlReq8 = "这个额外的项目是 \n 解锁在等级 " + boostObj.LvLock.ToString() + ".\n你现在的等级是 " + Global.Lvl.ToString() + ".";
-                    popupController.ShowInfoPopup(textLvlReq8, null);
+                    string textLvlReq = "这个额外的项目是 \n 解锁在等级 " + boostObj.LvLock.ToString() + ".\n你现在的等级是 " + Global.Lvl.ToString() + ".";
+                    popupController.ShowInfoPopup(textLvlReq, null);
                 }
                 else
                 if (VirtualCurrencyManager.GetCurrencyBalance("GoldCoins") >= 5)

@@ -109,15 +109,15 @@ public class GunSwipe : MonoBehaviour
                 // differ from ID order.
                 Vector3 desiredLocalPosition = new Vector3(0, 180 - 160 * (GunData.GetGunOrder(i + 1) - 1), -1);
 
-                GameObject fe =
+                GameObject newItem =
                     Instantiate(GunItemPrefab
                     , desiredLocalPosition
                     , gameObject.transform.rotation);
 
-                fe.transform.parent = gameObject.transform;
-                fe.transform.localPosition = desiredLocalPosition;
+                newItem.transform.parent = gameObject.transform;
+                newItem.transform.localPosition = desiredLocalPosition;
 
-                gunItems[i] = fe.GetComponent<GunItem>();
+                gunItems[i] = newItem.GetComponent<GunItem>();
                 // IDs are one-based and match sprite index i, so ID n uses weaponSprites(n-1).
                 gunItems[i].ID = i + 1;
                 gunItems[i].name.text = GunData.GetGunName( gunItems[i].ID );

@@ -134,11 +134,11 @@ public class ShopItemController : ShopPosition
         for (int i = 0; i < shopItemObjects.Length; i++)
         {
             Vector3 pos = AdjustPosition(i);
-            GameObject Prefab = (GameObject)Instantiate(ShopItemPrefab, pos, gameObject.transform.rotation);
-            Prefab.transform.parent = ItemsHolder.transform;
-            Prefab.transform.localPosition = pos;
+            GameObject newItem = Instantiate(ShopItemPrefab, pos, gameObject.transform.rotation);
+            newItem.transform.parent = ItemsHolder.transform;
+            newItem.transform.localPosition = pos;
 
-            ShopItems[i] = Prefab.GetComponent<ShopItem>();
+            ShopItems[i] = newItem.GetComponent<ShopItem>();
             ShopItems[i].shopItemController = this;
             ShopItems[i].ID = i;
             ShopItems[i].Cost.text = shopItemObjects[i].Cost.ToString();

@@ -234,9 +234,9 @@ public class WeaponStatisticsController : MonoBehaviour {
         OverHeatTemp.transform.localPosition = new Vector3(0, 0, 0);
         for (int i = 0; i < overheat; i++)
         {
-            GameObject obar = Instantiate(OverheatBarPrefab, this.Overheat.transform.position, this.gameObject.transform.rotation) as GameObject;
-            obar.transform.parent = OverHeatTemp.transform;
-            obar.transform.localPosition = pos;
+            GameObject overheatBar = Instantiate(OverheatBarPrefab, this.Overheat.transform.position, this.gameObject.transform.rotation) as GameObject;
+            overheatBar.transform.parent = OverHeatTemp.transform;
+            overheatBar.transform.localPosition = pos;
             // Overheat bars sit 8 local units apart, closer than the stat bars.
             pos.x += 8;
         }
