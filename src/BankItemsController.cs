@@ -193,7 +193,7 @@ public class BankItemsController : ShopPosition
         }
         // 1.6842105 is 32:19; narrower screens show one item fewer at a time, so one more scroll
         // step is allowed.
-        if ((float)(Screen.width) / (float)(Screen.height) <= 1.6842105f )
+        if ((float)Screen.width / Screen.height <= 1.6842105f )
         {
             items = BankItems.Length - 3;
         }
@@ -309,10 +309,10 @@ public class BankItemsController : ShopPosition
     {
         Firebase.Analytics.Parameter[] parameters = {
                     new Firebase.Analytics.Parameter("purchase_id", purchasableId),
-                    new Firebase.Analytics.Parameter("hard_amount", (long)(VirtualCurrencyManager.GetCurrencyBalance(CurrencyEnum.GoldCoins.ToString()))),
-                    new Firebase.Analytics.Parameter("soft_amount", (long)(VirtualCurrencyManager.GetCurrencyBalance(CurrencyEnum.NormalCoins.ToString()))),
-                    new Firebase.Analytics.Parameter("level_amount", (long)(Global.Lvl)),
-                    new Firebase.Analytics.Parameter("last_played_mission_id", (long)(MissionData.MissionToRun - 1))
+                    new Firebase.Analytics.Parameter("hard_amount", VirtualCurrencyManager.GetCurrencyBalance(CurrencyEnum.GoldCoins.ToString())),
+                    new Firebase.Analytics.Parameter("soft_amount", VirtualCurrencyManager.GetCurrencyBalance(CurrencyEnum.NormalCoins.ToString())),
+                    new Firebase.Analytics.Parameter("level_amount", Global.Lvl),
+                    new Firebase.Analytics.Parameter("last_played_mission_id", MissionData.MissionToRun - 1)
                 };
         Billing.Purchase(PurchaseData.GetIAPID(purchasableId), () =>
         {

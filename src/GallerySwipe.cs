@@ -32,7 +32,7 @@ public class GallerySwipe : MonoBehaviour
 		for (int i = 0; i < length; i++)
 		{
 			Vector3 v = new Vector3(0, 180-160*i, -1);
-			GameObject itm = (GameObject)Instantiate(GalleryItemPrefab, v, transform.rotation);
+			GameObject itm = Instantiate(GalleryItemPrefab, v, transform.rotation);
 			itm.transform.parent = gameObject.transform;
 			itm.transform.localPosition = v;
 			itm.GetComponent<SpriteRenderer>().sprite = Texture[i];

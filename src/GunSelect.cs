@@ -85,11 +85,11 @@ public class GunSelect : ShopPosition
 			{
 				// Grid cell comes from the gun's order: order 5 gives column 1, row 1, so x = -20,
 				// y = -30.
-				gunObject = UnityEngine.Object.Instantiate<GameObject>(this.GunPrefab, new Vector3((float)(-280 + (GunData.GetGunOrder(i + 1) - 1) % 3 * 260), (float)(230 - (GunData.GetGunOrder(i + 1) - 1) / 3 * 260), base.gameObject.transform.position.z - 1f), base.gameObject.transform.rotation);
+				gunObject = UnityEngine.Object.Instantiate<GameObject>(this.GunPrefab, new Vector3(-280 + (GunData.GetGunOrder(i + 1) - 1) % 3 * 260, 230 - (GunData.GetGunOrder(i + 1) - 1) / 3 * 260, base.gameObject.transform.position.z - 1f), base.gameObject.transform.rotation);
 			}
 			else
 			{
-				gunObject = UnityEngine.Object.Instantiate<GameObject>(this.GunPrefab, new Vector3((float)(-280 + i % 3 * 260), (float)(230 - i / 3 * 260), base.gameObject.transform.position.z - 1f), base.gameObject.transform.rotation);
+				gunObject = UnityEngine.Object.Instantiate<GameObject>(this.GunPrefab, new Vector3(-280 + i % 3 * 260, 230 - i / 3 * 260, base.gameObject.transform.position.z - 1f), base.gameObject.transform.rotation);
 			}
 			gunObject.transform.parent = base.gameObject.transform;
 			GunChoosenStamp stamp = gunObject.GetComponent<GunChoosenStamp>();
@@ -103,7 +103,7 @@ public class GunSelect : ShopPosition
 			stamp.Init();
 		}
 		// Scroll limit in rows beyond the first two visible ones: 18 guns gives 6 - 2 = 4.
-		this.items = (int)((float)this.Guns.Length / 3f - 2f);
+		this.items = (int)(this.Guns.Length / 3f - 2f);
 		this.UpdateGunSelect();
 	}
 
@@ -133,7 +133,7 @@ public class GunSelect : ShopPosition
 	/// </summary>
 	public Vector3 AdjustPosition(float i, int weaponNr)
 	{
-		return new Vector3((float)(-280 + (GunData.GetGunOrder(weaponNr + 1) - 1) % 3 * 260), 230f - 260f * i, base.gameObject.transform.position.z - 1f);
+		return new Vector3(-280 + (GunData.GetGunOrder(weaponNr + 1) - 1) % 3 * 260, 230f - 260f * i, base.gameObject.transform.position.z - 1f);
 	}
 
 	public void SortGuns()
@@ -147,7 +147,7 @@ public class GunSelect : ShopPosition
 				if (index < this.Guns.Length)
 				{
 					int order = GunData.GetGunOrder(index + 1);
-					this.Guns[index].gameObject.transform.localPosition = this.AdjustPosition((float)((order - 1) / 3) + this.actualPosition, index);
+					this.Guns[index].gameObject.transform.localPosition = this.AdjustPosition((order - 1) / 3 + this.actualPosition, index);
 				}
 			}
 		}
@@ -158,14 +158,14 @@ public class GunSelect : ShopPosition
 		yield return null;
 		// Steps a tenth of the distance from the starting position each frame, so it arrives in
 		// about ten frames; the 0.1 tolerance ends the loop there.
-		float step = ((float)(-(float)(GunSelect.Focus - 1)) - this.actualPosition) * 0.1f;
-		while ((double)Mathf.Abs(this.actualPosition - (float)(-(float)(GunSelect.Focus - 1))) > 0.1)
+		float step = (-(GunSelect.Focus - 1) - this.actualPosition) * 0.1f;
+		while (Mathf.Abs(this.actualPosition - -(GunSelect.Focus - 1)) > 0.1)
 		{
 			this.actualPosition += step;
 			this.SortGuns();
 			yield return null;
 		}
-		this.actualPosition = (float)(-(float)(GunSelect.Focus - 1));
+		this.actualPosition = -(GunSelect.Focus - 1);
 		yield break;
 	}
 
@@ -176,12 +176,12 @@ public class GunSelect : ShopPosition
 			this.OldActualPosition = (int)this.actualPosition;
 			this.actualPosition += this.kick;
 			// Overscrolling past either end cancels the fling and snaps back.
-			if ((double)this.actualPosition > 0.4)
+			if (this.actualPosition > 0.4)
 			{
 				this.kick = 0f;
 				base.StartCoroutine("SetAtNearest");
 			}
-			if ((double)this.actualPosition < -(double)this.items - 0.4)
+			if (this.actualPosition < -this.items - 0.4)
 			{
 				this.kick = 0f;
 				base.StartCoroutine("SetAtNearest");
@@ -217,9 +217,9 @@ public class GunSelect : ShopPosition
 		{
 			this.actualPosition = 0.4f;
 		}
-		else if (this.actualPosition < -(float)this.items - 0.5f)
+		else if (this.actualPosition < -this.items - 0.5f)
 		{
-			this.actualPosition = -(float)this.items - 0.5f;
+			this.actualPosition = -this.items - 0.5f;
 		}
 		this.startPosition = -Camera.main.ScreenToViewportPoint(Input.mousePosition).y * 5f;
 		this.SortGuns();
@@ -232,9 +232,9 @@ public class GunSelect : ShopPosition
 		{
 			this.actualPosition = 0.4f;
 		}
-		else if (this.actualPosition < -(float)this.items - 0.5f)
+		else if (this.actualPosition < -this.items - 0.5f)
 		{
-			this.actualPosition = -(float)this.items - 0.5f;
+			this.actualPosition = -this.items - 0.5f;
 		}
 		this.startPosition = -Camera.main.ScreenToViewportPoint(Input.mousePosition).y * 5f;
 		this.SortGuns();
@@ -266,13 +266,13 @@ public class GunSelect : ShopPosition
 	{
 		// Moves 0.08 rows per frame toward the nearest whole row inside 0..-items, restarting
 		// itself each frame until within 0.05.
-		if ((double)(this.actualPosition - (float)Mathf.RoundToInt(Mathf.Clamp(this.actualPosition, (float)(-(float)this.items), 0f))) > 0.05)
+		if (this.actualPosition - Mathf.RoundToInt(Mathf.Clamp(this.actualPosition, -this.items, 0f)) > 0.05)
 		{
 			this.actualPosition -= 0.08f;
 			yield return null;
 			base.StartCoroutine("SetAtNearest");
 		}
-		else if ((double)(this.actualPosition - (float)Mathf.RoundToInt(Mathf.Clamp(this.actualPosition, (float)(-(float)this.items), 0f))) < -0.05)
+		else if (this.actualPosition - Mathf.RoundToInt(Mathf.Clamp(this.actualPosition, -this.items, 0f)) < -0.05)
 		{
 			this.actualPosition += 0.08f;
 			yield return null;
@@ -282,7 +282,7 @@ public class GunSelect : ShopPosition
 		{
 			this.kick = 0f;
 			// Rounds without the clamp; the 0.05 window already keeps it at that clamped row.
-			this.actualPosition = (float)Mathf.RoundToInt(this.actualPosition);
+			this.actualPosition = Mathf.RoundToInt(this.actualPosition);
 		}
 		this.SortGuns();
 		yield break;

@@ -151,11 +151,11 @@ public class MercenaryController : MonoBehaviour, IPane
         // Gold unlock is offered only while the player's level is below the table's lv_lock.
         if (VirtualCurrencyManager.GetCurrencyBalance (CurrencyEnum.GoldCoins.ToString ()) >= MercenaryGoldUnlockCost) 
         {
-            menuController.popupController.ShowBuyItemGoldPopup(MercenaryGoldUnlockCost,GoldUnlockMercenaryConfirm,(System.Action)null,"你确定想要 \n 解锁?"); 
+            menuController.popupController.ShowBuyItemGoldPopup(MercenaryGoldUnlockCost,GoldUnlockMercenaryConfirm,null,"你确定想要 \n 解锁?"); 
         } 
         else 
         {
-            menuController.popupController.ShowBuyItemNoEnoughtGoldPopup(MercenaryGoldUnlockCost,() => StartCoroutine(MenuController.instance.ShowShop(ShopEnum.GOLD,true)),(System.Action)null,"你没有足够的金子!"); 
+            menuController.popupController.ShowBuyItemNoEnoughtGoldPopup(MercenaryGoldUnlockCost,() => StartCoroutine(MenuController.instance.ShowShop(ShopEnum.GOLD,true)),null,"你没有足够的金子!"); 
         }
     }
 

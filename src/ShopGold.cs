@@ -108,7 +108,7 @@ public class ShopGold : MonoBehaviour
     /// </summary>
     public void CreateShopElement(string Title, string Description, string ButtonText, int imageNumber)
     {
-        GameObject element = (GameObject)Instantiate(ShopElementPrefab, ShopElementPrefab.transform.position, Quaternion.identity);
+        GameObject element = Instantiate(ShopElementPrefab, ShopElementPrefab.transform.position, Quaternion.identity);
         // Assigning parent keeps the world position taken from the prefab rather than re-laying it
         // out locally.
         element.transform.parent = parent.transform;
@@ -129,7 +129,7 @@ public class ShopGold : MonoBehaviour
     /// </summary>
     public void CreateShopElement(string Title, string ButtonText, int imageNumber)
     {
-        GameObject element = (GameObject)Instantiate(ShopElementPrefab, ShopElementPrefab.transform.position, Quaternion.identity);
+        GameObject element = Instantiate(ShopElementPrefab, ShopElementPrefab.transform.position, Quaternion.identity);
         element.transform.parent = parent.transform;
         title = element.transform.Find("Title").GetComponent<Text>();
         title.text = Title;

@@ -162,7 +162,7 @@ public class ShopItemController : ShopPosition
 
         // 1.6842105 is 32/19. Narrower screens show one card fewer, so the scroll range items is
         // larger by one.
-        if ((float)Screen.width / (float)Screen.height <= 1.6842105f)
+        if ((float)Screen.width / Screen.height <= 1.6842105f)
         {
             items = ShopItems.Length - 3;
         }

@@ -34,7 +34,7 @@ public class ShopScrollBar : ScrollBar
 
     public override void OnBarStateChanged()
     {
-        item.SetPosition(((float)item.items) *((float)GetBarPercentPos()) / 100f * -1);
+        item.SetPosition(item.items * GetBarPercentPos() / 100f * -1);
     }
 
     public void SwitchMenu(ShopEnum shopenum)
@@ -44,7 +44,7 @@ public class ShopScrollBar : ScrollBar
 
     public void ShowLastItem()
     {
-        item.SetPosition(((float)item.items)*-1);
+        item.SetPosition(item.items * -1);
     }
 
     private void ShowLast()

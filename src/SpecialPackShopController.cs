@@ -133,19 +133,19 @@ public class SpecialPackShopController : ShopPosition {
             // SpecialOfferButton.
             if (SpecialPack.specialPacks[i].GetId() == 0)
             {
-                item = (GameObject)Instantiate(SpecialPackItemPrefab,pos,gameObject.transform.rotation);
+                item = Instantiate(SpecialPackItemPrefab,pos,gameObject.transform.rotation);
             }
             else if (SpecialPack.specialPacks[i].GetId() == 1)
             {
-                item = (GameObject)Instantiate(WeaponPackPrefab, pos, gameObject.transform.rotation);
+                item = Instantiate(WeaponPackPrefab, pos, gameObject.transform.rotation);
             }
             else if (SpecialPack.specialPacks[i].GetId() == 3)
             {
-                item = (GameObject)Instantiate(HugeWeaponPackPrefab, pos, gameObject.transform.rotation);
+                item = Instantiate(HugeWeaponPackPrefab, pos, gameObject.transform.rotation);
             }
             else if (SpecialPack.specialPacks[i].GetId() == 4)
             {
-                item = (GameObject)Instantiate(CurrencyPackPrefab, pos, gameObject.transform.rotation);
+                item = Instantiate(CurrencyPackPrefab, pos, gameObject.transform.rotation);
             }
             item.transform.parent = gameObject.transform;
             item.transform.localPosition = pos;
@@ -158,7 +158,7 @@ public class SpecialPackShopController : ShopPosition {
 
         // 1.6842105 is 32/19; at this aspect or narrower two items fit on screen, wider screens
         // fit three. Fewer packs than fit cannot scroll.
-        if ((float)Screen.width / (float)Screen.height <= 1.6842105f)
+        if ((float)Screen.width / Screen.height <= 1.6842105f)
         {
             items = Items.Length > 2 ? Items.Length - 2 : 0;
         }

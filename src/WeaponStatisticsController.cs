@@ -145,7 +145,7 @@ public class WeaponStatisticsController : MonoBehaviour {
         {
             for (int y = 0; y < damage[i]; y++)
             {
-                GameObject skillbar = Instantiate(SkillBarPrefab, this.Damage.transform.position, this.gameObject.transform.rotation) as GameObject;
+                GameObject skillbar = Instantiate(SkillBarPrefab, this.Damage.transform.position, this.gameObject.transform.rotation);
                 skillbar.transform.parent = DamageTemp.transform;
                 // The bar colour comes from its upgrade level: level i uses Upgrade[i].
                 skillbar.GetComponent<Renderer>().material.color = Upgrade[i];
@@ -165,7 +165,7 @@ public class WeaponStatisticsController : MonoBehaviour {
         {
             for (int y = 0; y < accuracy[i]; y++)
             {
-                GameObject skillbar = Instantiate(SkillBarPrefab, this.Accuracy.transform.position, this.gameObject.transform.rotation) as GameObject;
+                GameObject skillbar = Instantiate(SkillBarPrefab, this.Accuracy.transform.position, this.gameObject.transform.rotation);
                 skillbar.transform.parent = AccuracyTemp.transform;
                 skillbar.GetComponent<Renderer>().material.color = Upgrade[i];
                 skillbar.transform.localPosition = pos;
@@ -183,7 +183,7 @@ public class WeaponStatisticsController : MonoBehaviour {
         {
             for (int y = 0; y < frate[i]; y++)
             {
-                GameObject skillbar = Instantiate(SkillBarPrefab, this.Frate.transform.position, this.gameObject.transform.rotation) as GameObject;
+                GameObject skillbar = Instantiate(SkillBarPrefab, this.Frate.transform.position, this.gameObject.transform.rotation);
                 skillbar.transform.parent = FrateTemp.transform;
                 skillbar.GetComponent<Renderer>().material.color = Upgrade[i];
                 skillbar.transform.localPosition = pos;
@@ -201,7 +201,7 @@ public class WeaponStatisticsController : MonoBehaviour {
         {
             for (int y = 0; y < reload[i]; y++)
             {
-                GameObject skillbar = Instantiate(SkillBarPrefab, this.Reload.transform.position, this.gameObject.transform.rotation) as GameObject;
+                GameObject skillbar = Instantiate(SkillBarPrefab, this.Reload.transform.position, this.gameObject.transform.rotation);
                 skillbar.transform.parent = ReloadTemp.transform;
                 skillbar.GetComponent<Renderer>().material.color = Upgrade[i];
                 skillbar.transform.localPosition = pos;
@@ -219,7 +219,7 @@ public class WeaponStatisticsController : MonoBehaviour {
         {
             for (int y = 0; y < fatal[i]; y++)
             {
-                GameObject skillbar = Instantiate(SkillBarPrefab, this.Fatal.transform.position, this.gameObject.transform.rotation) as GameObject;
+                GameObject skillbar = Instantiate(SkillBarPrefab, this.Fatal.transform.position, this.gameObject.transform.rotation);
                 skillbar.transform.parent = FatalTemp.transform;
                 skillbar.GetComponent<Renderer>().material.color = Upgrade[i];
                 skillbar.transform.localPosition = pos;
@@ -234,7 +234,7 @@ public class WeaponStatisticsController : MonoBehaviour {
         OverHeatTemp.transform.localPosition = new Vector3(0, 0, 0);
         for (int i = 0; i < overheat; i++)
         {
-            GameObject overheatBar = Instantiate(OverheatBarPrefab, this.Overheat.transform.position, this.gameObject.transform.rotation) as GameObject;
+            GameObject overheatBar = Instantiate(OverheatBarPrefab, this.Overheat.transform.position, this.gameObject.transform.rotation);
             overheatBar.transform.parent = OverHeatTemp.transform;
             overheatBar.transform.localPosition = pos;
             // Overheat bars sit 8 local units apart, closer than the stat bars.

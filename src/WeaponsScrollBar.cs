@@ -24,6 +24,6 @@ public class WeaponsScrollBar : ScrollBar
     /// </summary>
     public override void OnBarStateChanged()
     {
-        this.item.SetPosition((float)item.items * (float)GetBarPercentPos() / 100f * -1);
+        this.item.SetPosition(item.items * GetBarPercentPos() / 100f * -1);
     }
 }
