@@ -230,16 +230,15 @@ public class BoostItemController : ShopPosition
 
     public void OnTouchUp1(BoostEnum id)
     {
-        float timeAux = Time.time;
         // A release within 0.4 s of touch-down turns the final movement into a fling.
-        if (timeAux - time < 0.4f)
+        if (Time.time - time < 0.4f)
         {
             kick = startPosition + Camera.main.ScreenToViewportPoint(Input.mousePosition).x * 5;
         }
 
         // A short, nearly still tap (under 0.3 s, movement under 0.08 slot) counts as a purchase
         // tap instead of a scroll.
-        if ((timeAux - time < 0.3f) && (Mathf.Abs(kick) < 0.0801f))
+        if ((Time.time - time < 0.3f) && (Mathf.Abs(kick) < 0.0801f))
         {
             Buy(id);
         }

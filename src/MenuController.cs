@@ -571,14 +571,14 @@ public class MenuController : MonoBehaviour
 				if (Currentpane != null)
 				{
 					// Every pane object must carry an IPane component or this cast fails.
-					float duration = ((IPane)Currentpane.transform.GetComponent(typeof(IPane))).Hide();
+					((IPane)Currentpane.transform.GetComponent(typeof(IPane))).Hide();
 				}
 
 				Currentpane = pane;
 
 				if (Currentpane != null)
 				{
-					float duration = ((IPane)Currentpane.transform.GetComponent(typeof(IPane))).Show();
+					((IPane)Currentpane.transform.GetComponent(typeof(IPane))).Show();
 				}
 				LockAction = false;
 			}
