@@ -354,12 +354,12 @@ public class NewLoader : MonoBehaviour, IClickable
 
     void OnLevelFinishedLoading(Scene scene, LoadSceneMode mode)
     {
-       AudioListener a = GetComponent<AudioListener>();
+       AudioListener listener = GetComponent<AudioListener>();
         // The scene being loaded brings its own listener, so this one is turned off to avoid two
         // at once.
-        if(a)
+        if(listener)
         {
-            a.enabled = false;
+            listener.enabled = false;
         }
       }
 }

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Forces the camera aspect to width / height, 800 / 480 ≈ 1.667 by default.
 /// </summary>
-public class zsy : MonoBehaviour {
+public class CameraAspect : MonoBehaviour {
 
     public Camera camera;
     public float width = 800;
