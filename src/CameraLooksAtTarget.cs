@@ -12,9 +12,7 @@ public class CameraLooksAtTarget : MonoBehaviour
 		// LookRotation needs a non-zero direction, so this skips frames where both positions
 		// coincide.
 		if (pos != Vector3.zero) {
-			Quaternion look_rotation = Quaternion.LookRotation(target.transform.position - transform.position);
-
-			transform.rotation = look_rotation;
+			transform.rotation = Quaternion.LookRotation(target.transform.position - transform.position);
 		}
 	}
 }

@@ -36,7 +36,7 @@ public class Clicker : MonoBehaviour
             {
                 ray = cam.ScreenPointToRay(Input.mousePosition);//Camera -> Screenpoint -> Ray
                 if (Physics.Raycast(ray, out hit, 2000, layerMaskVal)     //Using physics
-                    && ((IClickable)hit.transform.GetComponent(typeof(IClickable)) is IClickable))
+                    && (hit.transform.GetComponent(typeof(IClickable)) is IClickable))
                     {
                     IClickable ic = (IClickable)hit.transform.GetComponent(typeof(IClickable));//Get Clickable interface
                     if (ic != null)

@@ -107,10 +107,10 @@ public class MouseLooking : MonoBehaviour {
             stunY += (0 - stunY) / 20;
             // After the loop only the last touch's offsets are kept.
             for(var i = 0 ; i < Input.touchCount ; ++i) {
-                temppos =(Vector2) cameragui.WorldToScreenPoint(GrenadeGO.transform.position);
+                temppos = cameragui.WorldToScreenPoint(GrenadeGO.transform.position);
                 posforgrenadex = Input.GetTouch(i).position.x - temppos.x;
                 posforgrenadey = Input.GetTouch(i).position.y - temppos.y;
-                temppos = (Vector2)cameragui.WorldToScreenPoint(MedkitGO.transform.position);
+                temppos = cameragui.WorldToScreenPoint(MedkitGO.transform.position);
                 posformedkitx = Input.GetTouch(i).position.x - temppos.x;
                 posformedkity = Input.GetTouch(i).position.y - temppos.y;
             }
