@@ -169,7 +169,7 @@ public class MissionTests
 	[Fact]
 	public void ABossMissionIsWonByKillingTheBossWhoseHitsCountOnlyOutOfItsImmunePhase()
 	{
-		// The gun upgraded in the menu fights at its upgraded level (B10).
+		// The gun upgraded in the menu fights at its upgraded level.
 		GunData.GunBuy(18);
 		GunData.SetPrimaryWeapon(18);
 		GunData.SetGunUpgradeLv(18, 3);
