@@ -46,7 +46,7 @@ public class Boost {
 			}
 			else
 			{
-				Image.GetComponent<Renderer> ().material.SetColor ("_Color", new Color (1f, 1f, 1f, 1f));
+				Image.GetComponent<Renderer> ().material.SetColor ("_Color", Color.white);
 				return false;
 			}
 		}

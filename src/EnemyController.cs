@@ -118,7 +118,7 @@ public class EnemyController : MonoBehaviour
     
 	void Start () 
 	{	
-		renderer.material.color = new Color(1f, 1f, 1f, 1f);
+		renderer.material.color = Color.white;
 		Ground = GameObject.FindGameObjectWithTag("Ground").GetComponent<Collider>();
 		if (!IntroScene)
 		{
@@ -190,7 +190,7 @@ public class EnemyController : MonoBehaviour
 		{
 		case EnemyColorEnum.Normal:
 			renderer.material.color = new Color (1f, 1f, 1f, renderer.material.color.a);
-			MaterialColor = new Color (1f, 1f, 1f);
+			MaterialColor = Color.white;
 			break;
 		case EnemyColorEnum.Green:
 			renderer.material.color = new Color (0.15f, 1f, 0f, renderer.material.color.a);
@@ -830,7 +830,7 @@ public class EnemyController : MonoBehaviour
 
 	IEnumerator Blink()
 	{
-		renderer.material.color = new Color(1f, 1f, 1f);
+		renderer.material.color = Color.white;
 		renderer.material.SetFloat("_Amount", 3f);
 		yield return null;
 		yield return null;

@@ -7,6 +7,6 @@ public class TrainIn : MonoBehaviour,IAnimation
     public void Play()
     {        
         // Moves the train to the world origin over 12 s.
-        iTween.MoveTo(Train, iTween.Hash("position", new Vector3(0, 0, 0), "time", 12f, "easetype", iTween.EaseType.easeInOutSine));   
+        iTween.MoveTo(Train, iTween.Hash("position", Vector3.zero, "time", 12f, "easetype", iTween.EaseType.easeInOutSine));   
     }
 }
