@@ -70,7 +70,7 @@ public class MissionArmory : MonoBehaviour, IPane
 		ArmorUpdate ();
 		UpdateGun ();
 		iTween.MoveTo (LeftBook, iTween.Hash ("position", UIFloatingElement.AdjustPosition (new Vector3 (-175, 105, 0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative), "time", 1f));
-		iTween.MoveTo (RightBook, iTween.Hash ("position", UIFloatingElement.AdjustPosition (new Vector3 (0, 0, 0), UIFloatingElement.UIFloatSide.Right, UIFloatingElement.UIFloatType.Relative), "time", 1f));
+		iTween.MoveTo (RightBook, iTween.Hash ("position", UIFloatingElement.AdjustPosition (Vector3.zero, UIFloatingElement.UIFloatSide.Right, UIFloatingElement.UIFloatType.Relative), "time", 1f));
 
 		return 1f;
 	}

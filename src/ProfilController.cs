@@ -129,7 +129,7 @@ public class ProfilController : MonoBehaviour, IPane
         // The books slide to the on-screen positions here. Hide moves them to -550 and 800, which
         // are off screen.
         iTween.MoveTo(LeftBook, iTween.Hash("position", UIFloatingElement.AdjustPosition(new Vector3(-280, 0, 0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative), "time", 1f));
-        iTween.MoveTo(RightBook, iTween.Hash("position", UIFloatingElement.AdjustPosition(new Vector3(0, 0, 0), UIFloatingElement.UIFloatSide.Right, UIFloatingElement.UIFloatType.Relative), "time", 1f));
+        iTween.MoveTo(RightBook, iTween.Hash("position", UIFloatingElement.AdjustPosition(Vector3.zero, UIFloatingElement.UIFloatSide.Right, UIFloatingElement.UIFloatType.Relative), "time", 1f));
         Fade.SetActive(true);
 
         UpdateStats();
