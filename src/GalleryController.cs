@@ -24,7 +24,7 @@ public class GalleryController : MonoBehaviour, IPane
 	public float Show()
 	{
 		iTween.MoveTo(LeftBook, iTween.Hash("position", UIFloatingElement.AdjustPosition(new Vector3(-240,0,0), UIFloatingElement.UIFloatSide.Left, UIFloatingElement.UIFloatType.Relative), "time", 1f));
-		iTween.MoveTo(RightBook, iTween.Hash("position", new Vector3(0,0,0), "time", 1f));
+		iTween.MoveTo(RightBook, iTween.Hash("position", Vector3.zero, "time", 1f));
 		Fade.SetActive(true);
 		ShowHideSound.Play();
 		return 1f;

@@ -57,7 +57,7 @@ public class GunChoosenStamp:MonoBehaviour{
 			LockIco.SetActive(true);
 			UnlockIco.SetActive(false);
 		}else{
-			GunTexture.GetComponent<Renderer>().material.SetColor("_Color", new Color(1,1,1,1));
+			GunTexture.GetComponent<Renderer>().material.SetColor("_Color", Color.white);
 			LockIco.SetActive(false);
 			UnlockIco.SetActive(true);
 		}

@@ -87,7 +87,7 @@ public class GunSwipe : MonoBehaviour
             }
             else
             {
-                gunItems[i].PlaceHolder.color = new Color(1, 1, 1, 1);
+                gunItems[i].PlaceHolder.color = Color.white;
                 gunItems[i].Lock.SetActive( false );
             }
         }
@@ -138,7 +138,7 @@ public class GunSwipe : MonoBehaviour
                 }
                 else
                 {
-                    gunItems[i].PlaceHolder.color = new Color(1, 1, 1, 1);
+                    gunItems[i].PlaceHolder.color = Color.white;
                     gunItems[i].Lock.SetActive( false );
                 }
 

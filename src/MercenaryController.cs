@@ -51,7 +51,7 @@ public class MercenaryController : MonoBehaviour, IPane
     public float Show()
     {
         ShowHideAudio.Play ();
-        iTween.MoveTo(RightBook, iTween.Hash("position", UIFloatingElement.AdjustPosition(new Vector3(0,0,0), UIFloatingElement.UIFloatSide.Right, UIFloatingElement.UIFloatType.Relative),"time",1.0f));
+        iTween.MoveTo(RightBook, iTween.Hash("position", UIFloatingElement.AdjustPosition(Vector3.zero, UIFloatingElement.UIFloatSide.Right, UIFloatingElement.UIFloatType.Relative),"time",1.0f));
         Model.SetActive (true);
         Fade.SetActive (true);
         // Stats must be loaded from the table before UpdateMercenary pushes them into the
@@ -303,23 +303,23 @@ public class MercenaryController : MonoBehaviour, IPane
         switch (MercenaryFocus) 
         {
         case MercenaryEnum.MERCENARY1:
-            Mercenary1.MercenaryPlaceHolder.GetComponent<Renderer>().material.color = new Color(1, 1, 1,1);
+            Mercenary1.MercenaryPlaceHolder.GetComponent<Renderer>().material.color = Color.white;
             Models [0].SetActive (true);
             break;
         case MercenaryEnum.MERCENARY2:
-            Mercenary2.MercenaryPlaceHolder.GetComponent<Renderer>().material.color = new Color(1, 1, 1,1);
+            Mercenary2.MercenaryPlaceHolder.GetComponent<Renderer>().material.color = Color.white;
             Models [1].SetActive (true);
             break;
         case MercenaryEnum.MERCENARY3:
-            Mercenary3.MercenaryPlaceHolder.GetComponent<Renderer>().material.color = new Color(1, 1, 1,1);
+            Mercenary3.MercenaryPlaceHolder.GetComponent<Renderer>().material.color = Color.white;
             Models [2].SetActive (true);
             break;
         case MercenaryEnum.MERCENARY4:
-            Mercenary4.MercenaryPlaceHolder.GetComponent<Renderer>().material.color = new Color(1, 1, 1,1);
+            Mercenary4.MercenaryPlaceHolder.GetComponent<Renderer>().material.color = Color.white;
             Models [3].SetActive (true);
             break;
         case MercenaryEnum.MERCENARY5:
-            Mercenary5.MercenaryPlaceHolder.GetComponent<Renderer>().material.color = new Color(1, 1, 1,1);
+            Mercenary5.MercenaryPlaceHolder.GetComponent<Renderer>().material.color = Color.white;
             Models [4].SetActive (true);
             break;
         }

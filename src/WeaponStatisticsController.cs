@@ -133,11 +133,11 @@ public class WeaponStatisticsController : MonoBehaviour {
         // Removes the bars from the previous call before building new ones.
         CleanStats();
 
-        Vector3 pos = new Vector3(0, 0, 0);
+        Vector3 pos = Vector3.zero;
 
         DamageTemp = new GameObject();
         DamageTemp.transform.parent = this.Damage.transform;
-        DamageTemp.transform.localPosition = new Vector3(0, 0, 0);
+        DamageTemp.transform.localPosition = Vector3.zero;
         
         // pos is not reset between levels, so each level's bars continue the row after the last
         // one. A zero or negative gain adds no bars.
@@ -155,11 +155,11 @@ public class WeaponStatisticsController : MonoBehaviour {
             }
         }
 
-        pos = new Vector3(0, 0, 0);
+        pos = Vector3.zero;
 
         AccuracyTemp = new GameObject();
         AccuracyTemp.transform.parent = this.Accuracy.transform;
-        AccuracyTemp.transform.localPosition = new Vector3(0, 0, 0);
+        AccuracyTemp.transform.localPosition = Vector3.zero;
 
         for (int i = 0; i < accuracy.Length; i++)
         {
@@ -173,11 +173,11 @@ public class WeaponStatisticsController : MonoBehaviour {
             }
         }
 
-        pos = new Vector3(0, 0, 0);
+        pos = Vector3.zero;
 
         FrateTemp = new GameObject();
         FrateTemp.transform.parent = this.Frate.transform;
-        FrateTemp.transform.localPosition = new Vector3(0, 0, 0);
+        FrateTemp.transform.localPosition = Vector3.zero;
 
         for (int i = 0; i < frate.Length; i++)
         {
@@ -191,11 +191,11 @@ public class WeaponStatisticsController : MonoBehaviour {
             }
         }
 
-        pos = new Vector3(0, 0, 0);
+        pos = Vector3.zero;
 
         ReloadTemp = new GameObject();
         ReloadTemp.transform.parent = this.Reload.transform;
-        ReloadTemp.transform.localPosition = new Vector3(0, 0, 0);
+        ReloadTemp.transform.localPosition = Vector3.zero;
 
         for (int i = 0; i < reload.Length; i++)
         {
@@ -209,11 +209,11 @@ public class WeaponStatisticsController : MonoBehaviour {
             }
         }
 
-        pos = new Vector3(0, 0, 0);
+        pos = Vector3.zero;
 
         FatalTemp = new GameObject();
         FatalTemp.transform.parent = this.Fatal.transform;
-        FatalTemp.transform.localPosition = new Vector3(0, 0, 0);
+        FatalTemp.transform.localPosition = Vector3.zero;
 
         for (int i = 0; i < fatal.Length; i++)
         {
@@ -227,11 +227,11 @@ public class WeaponStatisticsController : MonoBehaviour {
             }
         }
 
-        pos = new Vector3(0, 0, 0);
+        pos = Vector3.zero;
 
         OverHeatTemp = new GameObject();
         OverHeatTemp.transform.parent = this.Overheat.transform;
-        OverHeatTemp.transform.localPosition = new Vector3(0, 0, 0);
+        OverHeatTemp.transform.localPosition = Vector3.zero;
         for (int i = 0; i < overheat; i++)
         {
             GameObject overheatBar = Instantiate(OverheatBarPrefab, this.Overheat.transform.position, this.gameObject.transform.rotation);
